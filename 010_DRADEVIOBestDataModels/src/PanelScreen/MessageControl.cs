@@ -1,0 +1,7 @@
+namespace DRADEVIO.BestDataModels.PanelScreen
+{
+    public class MessageControl
+    {
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting;
+using System.IO;
+using DRADEVIO.LogManager.DataAccess;
+
+namespace DRADEVIO.LogManager
+{
+    public class RemotingServer
+    {
+        private static TcpServerChannel m_channel = null;
+        
+        public static void Initialize()
+        {
+            if (m_channel != null)
+            {
+                return;
+            }
+
+            string db_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB\smc.sdf");
+            string constr_db = "Data Source = " + db_path;
+            Properties.Settings.Default["smcConnectionString"] = constr_db;
+
+            CommonControl.Access.RegCommon reg = new CommonControl.Access.RegCommon();
+            // TCPチャネルの作成
+            m_channel = new TcpServerChannel("smcServer", reg.GetLogManagerPort());
+
+            //リモートオブジェクトをチャネルへ登録
+            ChannelServices.RegisterChannel(m_channel, false);
+
+            //リモートのエラーをクライアントに伝えるために必要
+            RemotingConfiguration.CustomErrorsMode = CustomErrorsModes.Off;
+
+            // リモートオブジェクトのリフレクションクラスを公開
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(BoxLogDataAccess), "BoxLogDataAccess", WellKnownObjectMode.SingleCall);
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(FaxLogDataAccess), "FaxLogDataAccess", WellKnownObjectMode.SingleCall);
+        }
+    
+
+    }
+}

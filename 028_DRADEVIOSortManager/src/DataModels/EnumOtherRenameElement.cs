@@ -1,0 +1,38 @@
+namespace DRADEVIO.SortManager.DataModels
+{
+    /// <summary>
+    /// リネームに使用する要素
+    /// </summary>
+    public enum EnumOtherRenameElement
+    {
+        /// <summary>
+        /// 任意の文字列１
+        /// </summary>
+        AnyString1,
+
+        /// <summary>
+        /// 任意の文字列２
+        /// </summary>
+        AnyString2,
+
+        /// <summary>
+        /// 任意の文字列３
+        /// </summary>
+        AnyString3,
+
+        /// <summary>
+        /// 日付
+        /// </summary>
+        Date,
+
+        /// <summary>
+        /// 時刻
+        /// </summary>
+        Time,
+
+        /// <summary>
+        /// ファイル名
+        /// </summary>
+        FileName,
+    }
+}

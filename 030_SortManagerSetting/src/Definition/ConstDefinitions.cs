@@ -1,0 +1,35 @@
+using System.Drawing;
+
+namespace SortManagerSetting.Definition
+{
+    /// <summary>
+    /// Shared UI colours and fixed identifiers; fields are static readonly rather than const, so
+    /// callers read the value at run time instead of compiling it in.
+    /// </summary>
+    public class ConstDefinitions
+    {
+        /// <summary>プレビューのコントロール配色</summary>
+        public static readonly Color BACKCOLOR_CHECK_ERROR = Color.Red;
+
+        /// <summary>端末情報画面の単体指定入力必須(未入力の警告)</summary>
+        public static readonly Color BACKCOLOR_EMPTY_WARN = Color.LightSalmon;
+
+        /// <summary>端末情報画面の単体指定入力必須(未入力のエラー)</summary>
+        public static readonly Color BACKCOLOR_EMPTY_ERROR = Color.Red;
+
+        /// <summary>「設定する」ボタン配色</summary>
+        public static readonly Color BACKCOLOR_SET_BUTTON = Color.Aqua;
+
+        /// <summary>「設定する」ボタン配色(水色)</summary>
+        public static readonly Color BACKCOLOR_SETTING_BUTTON = Color.Aqua;
+
+        /// <summary>「★(MFP設定必要)の設定が不足しています。必ずMFP側の設定を行ってください。」警告表示</summary>
+        public static readonly Color BACKCOLOR_MFP_INCOMPLETE = Color.Red;
+
+        /// <summary>APの APID</summary>
+        public static readonly string APID = "SORT001000";
+
+        /// <summary>ログインでエラーが発生した場合のエラーコード</summary>
+        public static readonly string LOGIN_ERROR_CODE = "14";
+    }
+}
