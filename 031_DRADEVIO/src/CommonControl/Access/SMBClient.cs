@@ -170,5 +170,36 @@ namespace DRADEVIO.CommonControl.Access
 
             return result;
         }
+
+        /// <summary>
+        /// Code of WNetCancelConnection2A when nothing is connected under the name.
+        /// </summary>
+        public const int ERROR_NOT_CONNECTED = 2250;
+
+        [DllImport("mpr.dll", SetLastError = false)]
+        public static extern int WNetCancelConnection2A(string lpName, int dwFlags, bool fForce);
+
+        /// <summary>
+        /// Drops the connection to this share only, normalised as ConnectDisk does.
+        /// </summary>
+        /// <param name="force">true drops it even while files are open on it</param>
+        /// <returns>0, or ERROR_NOT_CONNECTED; any other code throws SMBClientException</returns>
+        public int DisConnectDisk(string remoteName, bool force)
+        {
+            if (remoteName.Substring(0, 2) != @"\\")
+            {
+                remoteName = @"\\" + remoteName;
+            }
+            if (remoteName.EndsWith(@"\"))
+            {
+                remoteName = remoteName.Remove(remoteName.Length - 1);
+            }
+            int result = WNetCancelConnection2A(remoteName.Replace('/', '\\'), 0, force);
+            if (result != 0 && result != ERROR_NOT_CONNECTED)
+            {
+                throw new SMBClientException(result);
+            }
+            return result;
+        }
     }
 }

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel;
+
+namespace DRADEVIO.CommonControl.Access
+{
+    /// <summary>
+    /// A share could not be disconnected; carries the Win32 code.
+    /// </summary>
+    public class SMBClientException : Exception
+    {
+        public SMBClientException(int errorCode)
+            : base(new Win32Exception(errorCode).Message)
+        {
+            ErrorCode = errorCode;
+        }
+
+        public int ErrorCode { get; private set; }
+    }
+}
