@@ -10,7 +10,7 @@ out=$(mktemp)
 dlls=$(dotnet sln DRADEVIO.sln list | sed -n 's#.*/\([^/]*\.Tests\)\.csproj$#build/\1/\1.dll#p')
 xvfb-run -a mono "$runner" $dlls -noshadow 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
-read total failed skipped < <(awk '/Total: [0-9]+, Errors/ { gsub(/,/, ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Errors:" || $i == "Failed:") f += $(i+1); if ($i == "Skipped:") s += $(i+1) } } END { print t+0, f+0, s+0 }' "$out")
+read total failed skipped < <(awk '/Total: +[0-9]+, Errors/ { gsub(/,/, ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Errors:" || $i == "Failed:") f += $(i+1); if ($i == "Skipped:") s += $(i+1) } } END { print t+0, f+0, s+0 }' "$out")
 rm -f "$out"
 [ "$total" -gt 0 ] || failed=$((failed + 1))
 echo "$((total - failed - skipped)) passed, $failed failed"

@@ -1,46 +1,20 @@
 using DRADEVIO.OpenAPISDK.CommonLibrary;
-using DRADEVIO.OpenAPISDK.SequenceCommonLibrary.Event;
-using DRADEVIO.OpenAPISDK.SequenceCommonLibrary.AccessCtrl;
 
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FunctionVersionNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.RegistrationInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.EventInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.PrintFunctionInformationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ServerConfigurationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.DateTimeNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.JobInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.JobAttributeNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FileNameNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FileInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FileAttributeNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.AuthenticationInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ImageTransferProtocolSettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ScanFunctionInformationNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ApplicationRegistrationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.BackGroundInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.IconNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ImageDataNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.StatusInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlsNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.AccessTokenNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ServerConfigurationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.AuthenticationOptionNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.EntryConfigurationNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.PrintFunctionInformationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ShortcutConfigurationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.StatusInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.PrintJobInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ApplicationRegistrationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.BackGroundInfoNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.IconNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ImageDataNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.StatusInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlsNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary
 {
@@ -101,32 +75,5 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary
 	/// SessionConfirmEventのデリゲート
 	/// </summary>
 	internal delegate bool SessionConfirmEventHandler( object sender, SessionConrirmEventArgs e );
-	#endregion
-}
-
-
-namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade
-{
-	#region デリゲート宣言
-	/// <summary>
-	/// BoxSettingScreenCloseイベントのデリゲート
-	/// </summary>
-	public delegate void BoxSettingScreenCloseEventHandler( object sender, BoxSettingScreenCloseEventArgs e );
-	/// <summary>
-	/// CategoryScreenItemsRequestイベントのデリゲート
-	/// </summary>
-	public delegate void CategoryScreenItemsRequestEventHandler ( object sender, CategoryScreenItemsEventArgs e );
-	/// <summary>
-	/// ApplicationAuthenticateイベントのデリゲート
-	/// </summary>
-	public delegate void ApplicationAuthenticateEventHandler( object sender, ApplicationAuthenticateEventArgs e );
-	/// <summary>
-	/// ApplicationAuthenticateWithScreenイベントのデリゲート
-	/// </summary>
-	public delegate void ApplicationAuthenticateWithScreenEventHandler( object sender, ApplicationAuthenticateWithScreenEventArgs e );
-	/// <summary>
-	/// AuthenticationScreenItemsRequestイベントのデリゲート
-	/// </summary>
-	public delegate void AuthenticationScreenItemsRequestEventHandler( object sender, AuthenticationScreenItemsRequestEventArgs e );
 	#endregion
 }

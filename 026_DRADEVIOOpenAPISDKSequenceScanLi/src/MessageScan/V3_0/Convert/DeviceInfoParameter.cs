@@ -1,7 +1,6 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Convert;
 using DRADEVIO.OpenAPISDK.MessageScan3_0Library.IF.AppResExtGetDeviceInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.DeviceInfoNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V3_0.Convert

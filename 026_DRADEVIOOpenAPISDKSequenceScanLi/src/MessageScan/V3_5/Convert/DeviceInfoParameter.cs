@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ScanningConditionNS;
-using DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.DeviceDetailNS;
-using NVCommonSdk.StringUtil;
 using DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.GetDeviceInfoNS;
-using DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.DeviceDetailListNS;
-using DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.AuthenticationNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.DeviceInfoNS;
 using DRADEVIO.OpenAPISDK.MessageScan2_0Library.IF.GetDeviceInfoNS;
 using DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.AppResExtGetDeviceInfoNS;

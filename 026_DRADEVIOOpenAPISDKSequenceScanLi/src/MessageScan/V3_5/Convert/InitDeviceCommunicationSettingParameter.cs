@@ -3,8 +3,6 @@ using DRADEVIO.OpenAPISDK.CommonLibrary;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Serialization;
 using DRADEVIO.OpenAPISDK.MessageScan3_5Library.Deserialization;
-using DRADEVIO.OpenAPISDK.MessageScan3_5Library.Request;
-using DRADEVIO.OpenAPISDK.MessageScan3_5Library.Response;
 using DRADEVIO.OpenAPISDK.MessageScan3_5Library.Serialization;
 using Freq = DRADEVIO.OpenAPISDK.MessageScan3_5Library.IF.DeviceCommunicationSettingNS;
 using System.Collections.Generic;

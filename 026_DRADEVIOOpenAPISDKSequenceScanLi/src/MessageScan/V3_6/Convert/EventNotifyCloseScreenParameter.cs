@@ -1,7 +1,6 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Convert;
 using DRADEVIO.OpenAPISDK.MessageScan3_6Library.IF.DevRptExtNotifyCloseScreenNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.RptNotifyCloseScreenNS;
 
 

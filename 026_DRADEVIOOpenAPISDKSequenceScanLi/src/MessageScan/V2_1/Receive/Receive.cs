@@ -1,0 +1,13 @@
+using DRADEVIO.OpenAPISDK.CommonLibrary.Serialization;
+
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V2_1.Receive
+{
+    /// <summary>The device's requests and reports of function version SCAN 2.1.</summary>
+    internal class Receive : DevReqManager
+    {
+        public Receive(DRADEVIO.OpenAPISDK.MessageScan2_1Library.MainControlManager message)
+            : base(message)
+        {
+        }
+    }
+}

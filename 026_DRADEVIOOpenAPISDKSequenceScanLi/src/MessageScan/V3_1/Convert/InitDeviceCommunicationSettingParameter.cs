@@ -1,0 +1,18 @@
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V3_1.Convert
+{
+    /// <summary>The SDK's DeviceCommunicationSetting in the form of the SCAN 3.1 message library.</summary>
+    internal class InitDeviceCommunicationSettingParameter
+    {
+        public static DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting input)
+        {
+            string[,] parameterTable = {
+                {"DeviceCommunicationSetting.SendSetting", "DeviceCommunicationSetting.SendSetting"},
+                {"DeviceCommunicationSetting.ReceiveSetting", "DeviceCommunicationSetting.ReceiveSetting"},
+                {"DeviceCommunicationSetting.FunctionVersionSetting", "DeviceCommunicationSetting.FunctionVersionSetting"}
+            };
+            DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting output = new DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting();
+            new CopyValue().CopyTo(true, parameterTable, input, output);
+            return output;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using DRADEVIO.OpenAPISDK.CommonLibrary.Serialization;
+
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V3_6.Sequence
+{
+    /// <summary>The application's calls to the device in function version SCAN 3.6.</summary>
+    internal class Sequence : SequenceManager
+    {
+        public Sequence(DRADEVIO.OpenAPISDK.MessageScan3_6Library.MainControlManager message)
+            : base(message)
+        {
+        }
+
+        protected override string ToMessage(string name, object request)
+        {
+            switch (name)
+            {
+                case "AppReqExtChangeScreen":
+                    return XmlMessage.Serialize(Convert.ChangeScreenParameter.ToReqMessage((IF.ReqChangeScreenNS.ReqChangeScreen)request), name);
+                default:
+                    return base.ToMessage(name, request);
+            }
+        }
+
+        protected override T ToSdk<T>(string xml)
+        {
+            string name = XmlMessage.RootName(xml);
+            switch (name)
+            {
+                case "AppResExtGetDeviceInfo":
+                    return (T)(object)Convert.DeviceInfoParameter.ToResSdkIF(XmlMessage.Deserialize<DRADEVIO.OpenAPISDK.MessageScan3_6Library.IF.AppResExtGetDeviceInfoNS.AppResExtGetDeviceInfo>(xml, name));
+                default:
+                    return base.ToSdk<T>(xml);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using DRADEVIO.OpenAPISDK.CommonLibrary.Serialization;
+
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScanBrowser.V1_1.Receive
+{
+    /// <summary>The device's requests and reports of function version SCAN BROWSER 1.1.</summary>
+    internal class Receive : DevReqManager
+    {
+        public Receive(DRADEVIO.OpenAPISDK.MessageScanBrowser1_1Library.MainControlManager message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using DRADEVIO.OpenAPISDK.CommonLibrary.Serialization;
+
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScanBrowser.V1_1.Sequence
+{
+    /// <summary>The application's calls to the device in function version SCAN BROWSER 1.1.</summary>
+    internal class Sequence : SequenceManager
+    {
+        public Sequence(DRADEVIO.OpenAPISDK.MessageScanBrowser1_1Library.MainControlManager message)
+            : base(message)
+        {
+        }
+    }
+}

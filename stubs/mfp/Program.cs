@@ -1,0 +1,59 @@
+// Stand-in for the multifunction printer: see MfpDevice. Run "MfpStub.exe" to answer the application's
+// calls until Enter is pressed, or "MfpStub.exe session <applicationNo>" to go through one panel session
+// (connect, screen, data, confirm setting, application configuration, job status, disconnect) and print
+// each answer. Addresses and ports come from MfpStub.exe.config.
+using System;
+using System.Configuration;
+using System.Xml.Linq;
+
+namespace MfpStub
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var s = ConfigurationManager.AppSettings;
+            using (MfpDevice device = new MfpDevice(s["AppAddress"], int.Parse(s["AppPort"]), int.Parse(s["DevicePort"]), s["FunctionVersion"], s["DeviceID"], s["MacAddress"]))
+            {
+                device.Start();
+                if (args.Length >= 2 && args[0] == "session")
+                {
+                    return Session(device, args[1]) ? 0 : 1;
+                }
+                Console.WriteLine("Device " + device.DeviceID + " answers on port " + s["DevicePort"] + "; Enter stops it.");
+                Console.ReadLine();
+            }
+            return 0;
+        }
+
+        private static bool Session(MfpDevice device, string applicationNo)
+        {
+            XElement answer = Print(device.Send("DevReqExtConnect", device.Header(applicationNo, null), new XElement("Langcode", "1")));
+            if ((string)answer.Element("Result").Element("ResultInfo") != "1")
+            {
+                return false;
+            }
+            string session = (string)answer.Element("Session").Element("ID");
+            answer = Print(device.Send("DevReqExtGetScreen", device.Header(applicationNo, session), new XElement("EventInfo", new XElement("Type", "1")), new XElement("Langcode", "1")));
+            XElement screen = answer.Element("Screen");
+            Print(device.Send("DevReqExtGetData", device.Header(applicationNo, session), screen,
+                new XElement("ObtainCondition", new XElement("Start", "1"), new XElement("Length", "10")), new XElement("Langcode", "1")));
+            Print(device.Send("DevReqExtConfirmSetting", device.Header(applicationNo, session), new XElement("JobTicket", new XElement("ID", (string)screen.Element("ID"))), new XElement("CategoryNode", "1")));
+            Print(device.Send("DevReqExtGetApplicationConfiguration", device.Header(applicationNo, session)));
+            string job = DateTime.Now.ToString("HHmmss");
+            foreach (string status in new[] { "1", "2" })
+            {
+                device.Send("DevRptExtJobStatus", device.Header(applicationNo, session), new XElement("JobInformation",
+                    new XElement("BasicInformation", new XElement("JobID", job)), new XElement("Configuration", new XElement("Status", status))));
+            }
+            device.Send("DevRptExtDisconnect", new XElement("Session", new XElement("ID", session)), new XElement("DeviceInformation", new XElement("DeviceID", device.DeviceID)));
+            return true;
+        }
+
+        private static XElement Print(XElement answer)
+        {
+            Console.WriteLine(answer);
+            return answer;
+        }
+    }
+}
