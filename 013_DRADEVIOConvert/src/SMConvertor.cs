@@ -187,7 +187,7 @@ namespace DRADEVIO.Convert
                 serialID.InnerText = seriarId;
                 mfpInfo.AppendChild(serialID);
 
-                mfpInfo.SelectSingleNode("/PanelSetting/MFPList/MFPInfo/Type").InnerText = "0";
+                mfpInfo.SelectSingleNode("Type").InnerText = "0";
                 LogOutput(EnumApLogOutputType.Info, string.Format("MfpInfo converted. {0}", mfpInfo.InnerXml));
 
             }
@@ -757,7 +757,7 @@ namespace DRADEVIO.Convert
                             if (!hostName.StartsWith(@"\\"))
                                 hostName = @"\\" + hostName;
                             shareName = GetInnerText(sortInfo, "SMBInfo/FilePath");
-                            return Path.Combine(hostName, shareName);
+                            return Path.Combine(hostName, shareName).Replace('/', '\\');
                         case "2":
                             ftpHostName = GetInnerText(sortInfo, "FTPInfo/HostName");
                             portNo = GetInnerText(sortInfo, "FTPInfo/PortNo");

@@ -1,0 +1,9 @@
+using LicenseManagement.com.dradevio.lms_enabler;
+
+namespace LicenseManagement
+{
+    /// <summary>
+    /// Creates the licence web-service client (LMSConnector.CreateDlkEnabler).
+    /// </summary>
+    public delegate DLKEnabler CreateDLKEnablerDelegate();
+}
