@@ -119,7 +119,7 @@ namespace DRADEVIO
             // The date stamp gives one file per day per log type, for example
             // activity_20240131.log.
             ymd = dt.Date.ToString("yyyyMMdd");
-            logFoldPath = AppDomain.CurrentDomain.BaseDirectory;
+            logFoldPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
 
             // Log Folder(Activity,Error,Debug) Create
             if (!Directory.Exists(logFoldPath + "FtpLogs/activity"))
@@ -167,7 +167,7 @@ namespace DRADEVIO
                         string logFoldPath;
                         DateTime dt2 = DateTime.Now;
                         ymd = dt2.Date.ToString("yyyyMMdd");
-                        logFoldPath = AppDomain.CurrentDomain.BaseDirectory;
+                        logFoldPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "/";
 
                         FindAllFileAndDel(logFoldPath + "FtpLogs/activity/");
                         FindAllFileAndDel(logFoldPath + "FtpLogs/error/");
