@@ -9,7 +9,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
     /// This class is used to open, close access to the file contains the connect-path for Catatogy tab.
     /// This file also is to store the CategoryPath if the user has changed it.
     /// </summary>
-    public class CategoryDataAccess
+    public partial class CategoryDataAccess
     {
         /// <summary>
         /// Prefix marking a locked category path file.

@@ -59,6 +59,9 @@ namespace DRADEVIO.SortDataControls.DataAccess
             m_SortSetting = new SortDataModels.Sort.SortSetting();
 
             m_OtherSortSetting = new SortDataModels.Sort.OtherSortSetting();
+            m_BoxSortSetting = new SortDataModels.Sort.BoxSortSetting();
+            m_FAXTSISortSetting = new SortDataModels.Sort.FAXTSISortSetting();
+            m_FAXTransferSortSetting = new SortDataModels.Sort.FAXTransferSortSetting();
         }
 
         /// <summary>デストラクタ</summary>

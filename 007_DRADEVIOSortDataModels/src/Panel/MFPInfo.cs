@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DRADEVIO.SortDataModels.Schedule;
 
 namespace DRADEVIO.SortDataModels.Panel
 {
@@ -8,7 +7,7 @@ namespace DRADEVIO.SortDataModels.Panel
     /// Connection, registration and feature settings for one multifunction printer.
     /// </summary>
     [Serializable()]
-    public class MFPInfo
+    public partial class MFPInfo
     {
         private string m_MACAddress;
         private string m_MFPName;

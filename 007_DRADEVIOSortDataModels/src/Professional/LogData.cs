@@ -16,7 +16,7 @@ namespace DRADEVIO.SortDataModels.Professional
   /// 
   /// </remarks>
   [System.SerializableAttribute()]
-  public class LogData
+  public partial class LogData
   {
     #region メンバー
     /// <summary>

@@ -14,7 +14,7 @@ namespace DRADEVIO.SortDataModels.Sort
   /// 
   /// </remarks>
   [System.SerializableAttribute()]
-  public class SortInfo
+  public partial class SortInfo
   {
     // 分別する場所のプロトコル指定
     // 0:ローカル

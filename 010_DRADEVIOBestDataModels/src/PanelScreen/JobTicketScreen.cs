@@ -5,7 +5,6 @@ using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.JobTicketNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ScreenNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.IconNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.TimeNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.SelectionDataNS;
 
 namespace DRADEVIO.BestDataModels.PanelScreen

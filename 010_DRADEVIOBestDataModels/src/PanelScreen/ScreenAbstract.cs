@@ -4,7 +4,6 @@ using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ScreenNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.IconNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.TimeNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.SelectionDataNS;
 
 namespace DRADEVIO.BestDataModels.PanelScreen

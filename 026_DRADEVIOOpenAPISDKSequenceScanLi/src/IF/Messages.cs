@@ -24,6 +24,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.CategoryNS
     {
         public string ID;
         public string Name;
+        public IconNS.Icon Icon;
     }
 }
 

@@ -8,7 +8,6 @@ using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataControls.DataAccessors.DataXmlAccessor;
 using DRADEVIO.SortDataControls.DataAccessors.FileAccessors;
 using DRADEVIO.SortDataModels;
-using DRADEVIO.SortDataModels.ApplicationSetting;
 using DRADEVIO.SortDataModels.Message;
 using DRADEVIO.SortDataModels.Notice;
 using SortManagerSetting.Common;

@@ -8,7 +8,6 @@ using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels.Sort;
 using SortManagerSetting.Common;
 using SortManagerSetting.Control;
-using DRADEVIO.SortDataModels.Common;
 using DRADEVIO.SortDataModels.Notice;
 using DRADEVIO.SortDataModels.Message;
 using DRADEVIO.CommonControl.Access;

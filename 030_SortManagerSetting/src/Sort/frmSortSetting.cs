@@ -10,10 +10,6 @@ using System.Windows.Forms;
 
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels;
-using DRADEVIO.SortDataModels.Acquire;
-using DRADEVIO.SortDataModels.Analysis;
-using DRADEVIO.SortDataModels.Device;
-using DRADEVIO.SortDataModels.Log;
 using DRADEVIO.SortDataModels.Notice;
 using DRADEVIO.SortDataModels.Sort;
 using SortManagerSetting.Common;

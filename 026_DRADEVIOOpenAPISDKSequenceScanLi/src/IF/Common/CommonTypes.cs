@@ -122,6 +122,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.JobTicketNS
         public string Name;
         public ScanSettingNS.ScanSetting ScanSetting;
         public CustomSetting CustomSetting;
+        public IconNS.Icon Icon;
     }
 
     /// <summary>The custom setting screen a job ticket opens (Type, and Interlock "1" on, "2" off).</summary>

@@ -12,7 +12,6 @@ using SortManagerSetting.Definition;
 
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels;
-using DRADEVIO.SortDataModels.DataUnit;
 using DRADEVIO.SortDataModels.Panel;
 using DRADEVIO.SortDataModels.MFPSpec;
 

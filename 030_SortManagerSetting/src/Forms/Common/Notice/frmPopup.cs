@@ -8,7 +8,6 @@ using SortManagerSetting.Definition;
 using SortManagerSetting.Utility;
 using BestDataModels.ApSetup.Data;
 using DRADEVIO.SortDataControls.DataAccess;
-using DRADEVIO.SortDataModels.DataBase.Interface;
 
 namespace SortManagerSetting.Forms.Common.Notice {
 	/// <summary>

@@ -5,7 +5,6 @@ using SortManagerSetting.UserControls.Custom;
 using SortManagerSetting.Control;
 using SortManagerSetting.Definition;
 using SortManagerSetting.Utility;
-using DRADEVIO.SortDataModels.DataModel.Professional;
 using System.IO;
 using SortManagerSetting.Forms.Main;
 
