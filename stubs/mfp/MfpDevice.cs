@@ -1,6 +1,7 @@
 // Stand-in for the multifunction printer (the device) on the SDK's transport: it sends the device's panel
 // requests and reports to the application's receive server and answers the application's calls to the
-// device. It is not the device: it keeps only the sessions and the screen the application gave it.
+// device. It is not the device: it keeps only the sessions and the screen the application gave it, and
+// (MfpApplications, MfpDiscovery) its registered applications and what makes it findable.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +39,11 @@ namespace MfpStub
         /// <summary>The last screen the application put on the panel (ChangeScreen).</summary>
         public XElement Screen { get; private set; }
 
+        /// <summary>The setup function ("6/3.5") and its applications; set before Start to answer setup calls.</summary>
+        public string SetupFunctionVersion { get; set; }
+
+        public MfpApplications Applications { get; set; }
+
         public IList<string> Sessions
         {
             get { lock (m_Sessions) { return m_Sessions.ToList(); } }
@@ -48,6 +54,10 @@ namespace MfpStub
         {
             HttpMessageServer.Register(m_DeviceSetting, m_Path, HttpMessageServer.ANY_DEVICE, OnAppRequest);
             HttpMessageServer.Register(m_DeviceSetting, "/DeviceDescription", HttpMessageServer.ANY_DEVICE, (xml, remote) => Description());
+            if (Applications != null)
+            {
+                HttpMessageServer.Register(m_DeviceSetting, "/" + SetupFunctionVersion, HttpMessageServer.ANY_DEVICE, Applications.OnSetupRequest);
+            }
             m_Started = true;
         }
 
@@ -57,6 +67,10 @@ namespace MfpStub
             {
                 HttpMessageServer.Unregister(m_DeviceSetting.Port, m_Path, HttpMessageServer.ANY_DEVICE);
                 HttpMessageServer.Unregister(m_DeviceSetting.Port, "/DeviceDescription", HttpMessageServer.ANY_DEVICE);
+                if (Applications != null)
+                {
+                    HttpMessageServer.Unregister(m_DeviceSetting.Port, "/" + SetupFunctionVersion, HttpMessageServer.ANY_DEVICE);
+                }
                 m_Started = false;
             }
         }
@@ -104,12 +118,21 @@ namespace MfpStub
                 new XElement("Configuration",
                     new XElement("OpenApiConfiguration", new XElement("PortNo", m_DeviceSetting.Port), new XElement("Ssl", "false")),
                     new XElement("SupportVersionList", new XElement("SupportVersion", new XElement("OpenApiVersion",
-                        new XElement("ProtocolVersion", new XElement("Major", 101), new XElement("Minor", 0))))),
+                        new XElement("ProtocolVersion", new XElement("Major", 101), new XElement("Minor", 0)),
+                        new XElement("ImplementVersion", new XElement("Core", "1.0"), new XElement("DeviceCustomize", "0"))))),
                     new XElement("DeviceConfiguration", new XElement("ProductName", DeviceID))),
-                new XElement("External", new XElement("FunctionInfoList", new XElement("ArraySize", 1),
+                new XElement("External", new XElement("FunctionInfoList", new XElement("ArraySize", Applications == null ? 1 : 2),
                     new XElement("FunctionInfo", new XElement("Type", fv[0]),
-                        new XElement("FunctionVersion", new XElement("Major", fv[1]), new XElement("Minor", fv[2]))))))
+                        new XElement("FunctionVersion", new XElement("Major", fv[1]), new XElement("Minor", fv[2]))),
+                    Applications == null ? null : FunctionInfo(SetupFunctionVersion))))
                 .ToString(SaveOptions.DisableFormatting);
+        }
+
+        private static XElement FunctionInfo(string functionVersion)
+        {
+            string[] fv = functionVersion.Split('/', '.');
+            return new XElement("FunctionInfo", new XElement("Type", fv[0]),
+                new XElement("FunctionVersion", new XElement("Major", fv[1]), new XElement("Minor", fv[2])));
         }
 
         private static XElement Result(bool accepted, string description)

@@ -1,7 +1,8 @@
 // Stand-in for the multifunction printer: see MfpDevice. Run "MfpStub.exe" to answer the application's
 // calls until Enter is pressed, or "MfpStub.exe session <applicationNo>" to go through one panel session
 // (connect, screen, data, confirm setting, application configuration, job status, disconnect) and print
-// each answer. Addresses and ports come from MfpStub.exe.config.
+// each answer. Addresses and ports come from MfpStub.exe.config; it also answers the setup calls (registered
+// applications), SNMP gets on SnmpPort and UPnP searches.
 using System;
 using System.Configuration;
 using System.Xml.Linq;
@@ -14,8 +15,13 @@ namespace MfpStub
         {
             var s = ConfigurationManager.AppSettings;
             using (MfpDevice device = new MfpDevice(s["AppAddress"], int.Parse(s["AppPort"]), int.Parse(s["DevicePort"]), s["FunctionVersion"], s["DeviceID"], s["MacAddress"]))
+            using (MfpDiscovery discovery = new MfpDiscovery(s["DeviceAddress"], int.Parse(s["DevicePort"]), s["SnmpCommunity"], s["SnmpV3User"], s["DeviceID"], s["MacAddress"]))
             {
+                device.SetupFunctionVersion = s["SetupFunctionVersion"];
+                device.Applications = new MfpApplications(s["Applications"], s["AdminPassword"], s["DeviceID"]);
                 device.Start();
+                discovery.StartSnmp(int.Parse(s["SnmpPort"]));
+                discovery.StartSsdp();
                 if (args.Length >= 2 && args[0] == "session")
                 {
                     return Session(device, args[1]) ? 0 : 1;
