@@ -37,5 +37,9 @@ namespace DRADEZA
         BOOLEAN, //!< Boolean value
         [Description("SUBLIST")]
         SUBLIST,
+        String,
+        Long,
+        Date,
+        Double,
     };
 }

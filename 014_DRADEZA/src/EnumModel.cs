@@ -23,7 +23,15 @@ namespace DRADEZA
             [Description("LADManager.AddIndex.Date")]
             Date,
             [Description("LADManager.AddIndex.Static")]
-            Static
+            Static,
+            DataLink,
+            List,
+            NomFichier,
+            Numeric,
+            CurrencyRounding,
+            Texte,
+            Numerique,
+            NumeriqueAvecDecimale
         }
 
         /// <summary>
@@ -31,12 +39,14 @@ namespace DRADEZA
         /// </summary>
         public enum KeyWordMode
         {
-            ByLine, ByBlock, ByZone
+            ByLine, ByBlock, ByZone, NearestWord, AllWord, AnyWord
         }
         public enum SearchMode
         {
             ByPage,
-            ByZone
+            ByZone,
+            Zone,
+            Page
         }
         /// <summary>
         /// Defines the zones used by the keyword Search Strategy

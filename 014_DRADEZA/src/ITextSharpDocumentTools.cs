@@ -183,7 +183,8 @@ namespace DRADEZA
                 GetPDFDocumentProperties(fileInfo);
                 PdfWriter pdfWriter = null;
                 PdfReader pdfReader = null;
-                Document document = null;
+                iTextSharp.text.Document document = null;
+                FileStream tempStream = null;
                 try
                 {
                     foreach (Index ind in SelectedIndexesToPDFKeywords)
@@ -206,7 +207,7 @@ namespace DRADEZA
                     // The first page sets the initial size. Each page then resets it before
                     // NewPage.
                     document = new iTextSharp.text.Document(pdfReader.GetPageSizeWithRotation(1));
-                    pdfWriter = PdfWriter.GetInstance(document, new FileStream(tempFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write));
+                    pdfWriter = PdfWriter.GetInstance(document, tempStream = new FileStream(tempFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write));
                     document.AddKeywords(keyWords);
                     document.AddAuthor(Author);
                     document.AddTitle(Title);
@@ -249,6 +250,8 @@ namespace DRADEZA
                     document.Close();
                     pdfReader.Close();
                     pdfWriter.Close();
+                    // The writer leaves its stream open, so it is closed here before the move.
+                    tempStream.Close();
                     // The original is deleted only after the writer has closed. A failure earlier
                     // leaves it untouched, but a failure between Delete and Move leaves only the
                     // temp file.
@@ -278,6 +281,10 @@ namespace DRADEZA
                     if (pdfWriter != null)
                     {
                         pdfWriter.Close();
+                    }
+                    if (tempStream != null)
+                    {
+                        tempStream.Close();
                     }
                 }
             }

@@ -1,8 +1,6 @@
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using System.Data.SqlServerCe;
-using DRADEZA.DBConnector;
 using System.Windows.Forms;
 using OPI;
 using System.Data.OleDb;
@@ -28,7 +26,10 @@ namespace DRADEZA
             SQLServer=0,
             CompactSQL,
             MySQL,
-            ODBC
+            ODBC,
+            SQL_SERVER,
+            SQL_COMPACT,
+            MYSQL
         }
         //Data Members
         public string sgbd;

@@ -196,6 +196,8 @@ namespace DRADEZA
                     webresponse = (HttpWebResponse)wr.GetResponse();
                     var reader = new StreamReader(webresponse.GetResponseStream());
                     var responseServer = reader.ReadToEnd();
+                    // Closing frees the connection for the next batch.
+                    webresponse.Close();
                     return responseServer;
                     
                 }
@@ -285,7 +287,7 @@ namespace DRADEZA
                 if (!string.IsNullOrEmpty(port))
                     oOBPSetting.Port = Int32.Parse(port);
 
-                string DMS_FILE = OBSConst.OBS_WORKSPACE_FOLDER + OBSConst.DMSV4_NAME + "\\" + OBSConst.DMSV4_NAME + ".setting";
+                string DMS_FILE = OBSConst.DMSV4_SETTING_FILE;
                 // The old file is deleted before the save, so a failing save leaves no settings
                 // file at all.
                 Utility.DeleteFile(DMS_FILE);

@@ -1,6 +1,5 @@
 using log4net;
 using Microsoft.Win32;
-using DRADEZA.DMS;
 using OPI;
 using System;
 using System.Drawing;
@@ -113,7 +112,7 @@ namespace DRADEZA
         public static string support_mail_licence = _customization.support_mail_licence;
         public static string lblUrlText = _customization.lblUrlText;
 
-        public static string ResourcesFolder = BinFolder + "Ressources\\";
+        public static string ResourcesFolder = Path.GetFullPath(BinFolder + "Ressources\\");
         public static string ProductIco = ResourcesFolder + "product.ico";
         public static string MainPhoto = ResourcesFolder + "main-photo_849x700px.jpg";
         public static string ProductAbout = ResourcesFolder + "product_about.jpg";

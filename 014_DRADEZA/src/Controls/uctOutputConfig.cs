@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DRADEZA.Domaine.Enumeration;
 
 namespace DRADEZA.Controls
 {
