@@ -29,7 +29,7 @@ namespace DRADEVIO.SortDataModels
         public const string Message = "Message";
         public const string MFPIcons = "MFPIcons";
         public const string Resource = "Resource";
-        public const string SortWork = "SortWork";
+        public const string SortWork = EnumCategoryOutputPath;
         public const string EnumCategoryOutputPath = "CategoryInfo";
         public const string STUDY = EnumCategoryOutputPath;
     }

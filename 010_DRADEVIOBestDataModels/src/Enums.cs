@@ -28,6 +28,7 @@ namespace DRADEVIO.BestDataModels
         Toggle = 4,
         StaticSelection = 5,
         DateTime = 6,
+        StaticMultipleSelection = 7,
     }
 
     /// <summary>表示形式</summary>
@@ -78,6 +79,6 @@ namespace DRADEVIO.BestDataModels
     {
         None = 0,
         UP = 1,
-        ScanToD = 2,
+        ScanToD = UP,
     }
 }

@@ -22,6 +22,10 @@ namespace MfpStub
                 device.Start();
                 discovery.StartSnmp(int.Parse(s["SnmpPort"]));
                 discovery.StartSsdp();
+                if (args.Length >= 4 && args[0] == "panel")
+                {
+                    return MfpPanelSession.Run(device, args[1], args[2], args[3]) ? 0 : 1;
+                }
                 if (args.Length >= 2 && args[0] == "session")
                 {
                     return Session(device, args[1]) ? 0 : 1;

@@ -6,10 +6,7 @@ using DRADEVIO.BestDataModels;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.AddressInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FunctionCategory;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FunctionVersionNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.LocaleNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.StatusNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.CommonLibrarySettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.DeviceCommunicationSettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqAuthenticateNS;
@@ -17,9 +14,7 @@ using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqConnectNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqGetApplicationConfigurationNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqGetControlDataNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqGetDataNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqGetResourceNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqGetScreenNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqSetSettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResAuthenticateNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResConfirmSettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResConnectNS;
@@ -27,10 +22,8 @@ using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetApplicationConfigurationN
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetControlDataNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetDataNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetScreenNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResSetSettingNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.SessionNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.DeviceInformationNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.RequestParameterNS;
 namespace DRADEVIO.BestControls.Manager
 {
     /// <summary>

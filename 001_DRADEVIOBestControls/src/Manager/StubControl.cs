@@ -108,6 +108,7 @@ namespace DRADEVIO.BestControls.Manager
     using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ResultNS;
     using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResAuthenticateNS;
     using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetApplicationConfigurationNS;
+    using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.UserNS;
     using DRADEVIO.BestDataModels;
     using System;
 

@@ -24,6 +24,13 @@ using DRADEVIO.SortDataModels.Panel;
 using DRADEVIO.SortDataModels.Professional;
 using DRADEVIO.SortDataModels.ReName;
 using DRADEVIO.SortDataModels.Sort;
+using ScanSetting = DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ScanSettingNS.ScanSetting;
+using CustomSetting = DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.JobTicketNS.CustomSetting;
+using Selection = DRADEVIO.BestDataModels.PanelScreen.Selection;
+using StaticMultipleSelectionControl = DRADEVIO.BestDataModels.PanelScreen.StaticMultipleSelectionControl;
+using StringControl = DRADEVIO.BestDataModels.PanelScreen.StringControl;
+using TextControl = DRADEVIO.BestDataModels.PanelScreen.TextControl;
+using APMessage = DRADEVIO.SortDataModels.Message.APMessage;
 
 namespace DRADEVIO.ScanMfpPanelManager.Control
 {

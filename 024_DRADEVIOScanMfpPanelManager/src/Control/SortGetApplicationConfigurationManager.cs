@@ -6,8 +6,6 @@ using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF;
 using DRADEVIO.BestDataModels;
 using DRADEVIO.BestControls.Manager;
 using DRADEVIO.BestControls;
-using DRADEVIO.BestDataModels.Security;
-using DRADEVIO.BestDataModels.DataModels;
 using DRADEVIO.ScanMfpPanelManager.DataModels;
 
 namespace DRADEVIO.ScanMfpPanelManager.Control

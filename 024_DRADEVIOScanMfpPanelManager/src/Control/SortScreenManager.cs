@@ -10,10 +10,7 @@ using DRADEVIO.BestDataModels.PanelScreen;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.CategoryListNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlListNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.EventInfoNS;
-using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.FunctionAreaNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ResultNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ValueListListNS;
 using DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ResGetDataNS;
@@ -24,6 +21,9 @@ using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels;
 using DRADEVIO.SortDataModels.Sort;
 using DRADEVIO.SortDataModels.Panel;
+using CategoryData = DRADEVIO.BestDataModels.CategoryData;
+using JobTicketData = DRADEVIO.BestDataModels.JobTicketData;
+using ValueList = DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ValueListListNS.ValueList;
 
 namespace DRADEVIO.ScanMfpPanelManager.Control
 {

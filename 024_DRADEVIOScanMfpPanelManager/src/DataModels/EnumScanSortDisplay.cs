@@ -11,5 +11,9 @@ namespace DRADEVIO.ScanMfpPanelManager.DataModels
         , Tree
         /// <summary>ボタンダイアログのみ</summary>
         , ButtonOnly
+        /// <summary>ディレクトリ表示: the sort folder comes from the device's scan sort setting</summary>
+        , LowFunctionDevice = Directory
+        /// <summary>ボタン表示: the sort folder comes from the chosen use button</summary>
+        , Alititude = ButtonOnly
     }
 }

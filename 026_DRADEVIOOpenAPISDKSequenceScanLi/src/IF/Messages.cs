@@ -247,7 +247,18 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqConfirmSettingNS
     public class ValueListList
     {
         [XmlElement("ValueList")]
-        public string[] ValueList;
+        public Common.ValueListListNS.ValueList[] ValueList;
+    }
+}
+
+namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ValueListListNS
+{
+    /// <summary>The values the device gives for one control (ID) of the custom setting screen.</summary>
+    public class ValueList
+    {
+        public string ID;
+        [XmlElement("Value")]
+        public string[] Value;
     }
 }
 

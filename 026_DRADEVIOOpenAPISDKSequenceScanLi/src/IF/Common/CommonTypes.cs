@@ -53,6 +53,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.EventInfoNS
     public class EventInfo : DataModelsBase<EventInfo>
     {
         public string Type;
+        public ScreenNS.Screen Screen;
         public Source Source;
     }
 }
@@ -182,6 +183,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlNS
 {
     public class Selection : DataModelsBase<Selection>
     {
+        public string ID;
+        public string Name;
     }
 
     public class SelectionList : DataModelsBase<SelectionList>
@@ -230,6 +233,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ControlNS
 
     public class StaticMultipleSelectionControl : DataModelsBase<StaticMultipleSelectionControl>
     {
+        public string ListType;
+        public SelectionList SelectionList;
+        [XmlArrayItem("Value")]
+        public string[] ValueList;
     }
 
     public class DynamicSelectionControl : DataModelsBase<DynamicSelectionControl>

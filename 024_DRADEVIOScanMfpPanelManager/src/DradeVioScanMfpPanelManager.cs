@@ -1,0 +1,51 @@
+using System;
+using System.Reflection;
+using System.ServiceProcess;
+using DRADEVIO.ScanMfpPanelManager.Control;
+
+namespace DRADEVIO.ScanMfpPanelManager
+{
+    /// <summary>
+    /// The Windows service "DradeVioScanMfpPanelManager": answers the MFP's panel (connect, category and
+    /// job ticket screens, confirm setting, the FTP target of the scan).
+    /// </summary>
+    public class DradeVioScanMfpPanelManager : ServiceBase
+    {
+        public DradeVioScanMfpPanelManager()
+        {
+            ServiceName = "DradeVioScanMfpPanelManager";
+        }
+
+        /// <summary>
+        /// Service entry point
+        /// </summary>
+        public static void Main()
+        {
+            ServiceBase.Run(new ServiceBase[] { new DradeVioScanMfpPanelManager() });
+        }
+
+        /// <summary>
+        /// Loads and checks the settings and starts a receive server per function version; a setting that
+        /// fails its check stops the start.
+        /// </summary>
+        protected override void OnStart(string[] args)
+        {
+            // The code joins BaseDirectory and names directly (BaseDirectory + "Data"), as Windows ends it with
+            // a separator; mono-service gives the service's domain its folder without one, so it is put back.
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            if (!folder.EndsWith("/") && !folder.EndsWith("\\"))
+            {
+                AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain)
+                    .GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(AppDomain.CurrentDomain);
+                setup.ApplicationBase = folder + "/";
+            }
+            InternalDataControlSingleton.GetInstance().Initialize();
+        }
+
+        protected override void OnStop()
+        {
+            InternalDataControlSingleton.GetInstance().Dispose();
+        }
+    }
+}

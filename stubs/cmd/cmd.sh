@@ -1,0 +1,17 @@
+#!/bin/sh
+# Stand-in for Windows' command interpreter (cmd.exe, named by %ComSpec%), for the one command the panel
+# service runs through it: "/c netstat -an -p TCP". It prints this machine's TCP sockets (from ss) in the
+# layout of Windows' netstat: four header lines, then "  TCP    <local>  <foreign>  <state>" rows.
+# Anything else is refused.
+if [ "$1" != "/c" ] || [ "$2" != "netstat" ]; then
+    echo "cmd stand-in: only '/c netstat -an -p TCP' is served" >&2
+    exit 1
+fi
+printf '\r\nActive Connections\r\n\r\n  Proto  Local Address          Foreign Address        State\r\n'
+ss -tanH | awk '{
+    state = $1
+    if (state == "LISTEN") state = "LISTENING"; else if (state == "ESTAB") state = "ESTABLISHED"
+    local = $4; foreign = $5
+    sub(/^\*:/, "0.0.0.0:", local); sub(/^\*:/, "0.0.0.0:", foreign)
+    printf "  TCP    %-22s %-22s %s\r\n", local, foreign, state
+}'
