@@ -18,7 +18,7 @@ namespace DRADEVIO.LogManager
                 return;
             }
 
-            string db_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB\smc.sdf");
+            string db_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("DB", "smc.sdf"));
             string constr_db = "Data Source = " + db_path;
             Properties.Settings.Default["smcConnectionString"] = constr_db;
 

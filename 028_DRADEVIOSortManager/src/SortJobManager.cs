@@ -17,6 +17,7 @@ using DRADEVIO.SortDataControls.DataAccess;
 using System.Threading;
 using System.Text;
 
+using SortControlFile2 = DRADEVIO.ControlFile2;
 namespace DRADEVIO.SortManager
 {
     /// <summary>

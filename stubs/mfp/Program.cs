@@ -3,6 +3,7 @@
 // (connect, screen, data, confirm setting, application configuration, job status, disconnect) and print
 // each answer. Addresses and ports come from MfpStub.exe.config; it also answers the setup calls (registered
 // applications), SNMP gets on SnmpPort and UPnP searches.
+// "MfpStub.exe scan <jobNotifyPort> <ftpPort> <user> <password> <button> <text>" runs one scan job (MfpScanJob).
 using System;
 using System.Configuration;
 using System.Xml.Linq;
@@ -25,6 +26,10 @@ namespace MfpStub
                 if (args.Length >= 4 && args[0] == "panel")
                 {
                     return MfpPanelSession.Run(device, args[1], args[2], args[3]) ? 0 : 1;
+                }
+                if (args.Length >= 7 && args[0] == "scan")
+                {
+                    return MfpScanJob.Run(s, args) ? 0 : 1;
                 }
                 if (args.Length >= 2 && args[0] == "session")
                 {

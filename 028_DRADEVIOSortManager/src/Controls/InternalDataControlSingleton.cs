@@ -1,7 +1,6 @@
 // InternalDataControlSingleton
 namespace DRADEVIO.SortManager.Controls
 {
-    using DRADEVIO.SortManager.Info;
 
     /// <summary>
     /// 内部データコントロールのシングルトンクラス

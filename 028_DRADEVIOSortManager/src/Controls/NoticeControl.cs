@@ -15,6 +15,7 @@ using PanelNamespace = DRADEVIO.SortDataModels.Panel;
 using SortNamespace = DRADEVIO.SortDataModels.Sort;
 using ProfessionalNamespace = DRADEVIO.SortDataModels.Professional;
 
+using EnumProtocolType = DRADEVIO.SortManager.DataModels.EnumProtocolType;
 namespace DRADEVIO.SortManager.Controls
 {
     /// <summary>

@@ -8,6 +8,13 @@ using DRADEVIO.CommonControl.Access;
 using DRADEVIO.SortManager.Controls;
 using DRADEVIO.SortManager.Definition;
 using System.Web;
+using Sort = DRADEVIO.SortDataModels.Sort;
+using Panel = DRADEVIO.SortDataModels.Panel;
+using Notice = DRADEVIO.SortDataModels.Notice;
+using FaxSender = DRADEVIO.SortDataModels.FaxSender;
+using Professional = DRADEVIO.SortDataModels.Professional;
+using ReName = DRADEVIO.SortDataModels.ReName;
+using EnumProtocolType = DRADEVIO.SortManager.DataModels.EnumProtocolType;
 
 namespace DRADEVIO.SortManager.Controls
 {

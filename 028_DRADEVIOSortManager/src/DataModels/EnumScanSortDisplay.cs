@@ -18,6 +18,16 @@ namespace DRADEVIO.SortManager.DataModels
         /// <summary>
         /// ボタンのみ表示
         /// </summary>
-        ButtonOnly
+        ButtonOnly,
+
+        /// <summary>
+        /// 機器毎の仕分け先(ScanSortList)とカテゴリを使う表示(Directory の別名)
+        /// </summary>
+        Button = Directory,
+
+        /// <summary>
+        /// 機器毎の仕分け先(ScanSortList)とカテゴリを使う表示(Directory の別名)
+        /// </summary>
+        User = Directory
     }
 }

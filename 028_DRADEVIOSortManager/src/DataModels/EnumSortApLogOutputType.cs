@@ -44,6 +44,11 @@ namespace DRADEVIO.SortManager.DataModels
         /// <summary>
         /// デバッグログ(トレース)ログレベルを表します。
         /// </summary>
-        DebugTrace = 6
+        DebugTrace = 6,
+
+        /// <summary>
+        /// トレース(DebugTrace の別名)
+        /// </summary>
+        Trace = DebugTrace
     }
 }

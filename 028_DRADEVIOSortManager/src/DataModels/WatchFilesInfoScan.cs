@@ -1,6 +1,7 @@
 using DRADEVIO.SortDataModels.Professional;
 using DRADEVIO.SortDataModels.Sort;
 
+using SortControlFile2 = DRADEVIO.ControlFile2;
 namespace DRADEVIO.SortManager.DataModels
 {
     /// <summary>

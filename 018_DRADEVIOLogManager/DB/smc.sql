@@ -1,0 +1,41 @@
+CREATE TABLE IF NOT EXISTS FaxLog (
+  LogNo INTEGER PRIMARY KEY AUTOINCREMENT,
+  Status TINYINT NOT NULL DEFAULT 0,
+  ReceivedDate DATETIME,
+  SenderFaxId NVARCHAR(100),
+  SenderCompany NVARCHAR(100),
+  SenderName NVARCHAR(100),
+  SenderSection NVARCHAR(100),
+  ReceiverFaxId NVARCHAR(100),
+  ReceiverMfpIP NVARCHAR(50),
+  SortFilePath NVARCHAR(500),
+  FolderUser NVARCHAR(100),
+  FolderPass NVARCHAR(100),
+  OpUser NVARCHAR(100),
+  ConfirmDate DATETIME,
+  RegistDate DATETIME
+);
+CREATE TABLE IF NOT EXISTS NoticeGroup (
+  LogNo INT NOT NULL,
+  NoticeGroupId NVARCHAR(50) NOT NULL,
+  NoticeGroup NVARCHAR(100),
+  PRIMARY KEY (LogNo, NoticeGroupId)
+);
+CREATE TABLE IF NOT EXISTS BoxLog (
+  LogNo INTEGER PRIMARY KEY AUTOINCREMENT,
+  Status TINYINT,
+  BoxNo INT,
+  MfpIPAddress NVARCHAR(50),
+  FileName NVARCHAR(500),
+  Result NVARCHAR(50),
+  SaveFilename NVARCHAR(500),
+  FileDate DATETIME,
+  FileSize BIGINT,
+  RegistDate DATETIME,
+  ProtocolType TINYINT,
+  HostName NVARCHAR(100),
+  User NVARCHAR(100),
+  Password NVARCHAR(100),
+  Port INT,
+  FtpPassive TINYINT
+);
