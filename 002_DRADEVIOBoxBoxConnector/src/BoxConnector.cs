@@ -320,7 +320,7 @@ namespace DRADEVIO.Box.BoxConnector
                     this._sd_tcp.sAccountPass = this._mfpInfo.BOXList[boxIndex].SectionAuth.Password;
                     this._sd_tcp.bManualFlag = false;
                     this._sd_tcp.sSaveDirectory = this.GetTempPath();
-                    this._sd_tcp.nBOXUsed = (short)this._mfpInfo.BOXList[boxIndex].BOXUsed;
+                    this._sd_tcp.nBoxUsed = (short)this._mfpInfo.BOXList[boxIndex].BOXUsed;
 
                     // FAX転送先
                     // 未設定で存在しないとき

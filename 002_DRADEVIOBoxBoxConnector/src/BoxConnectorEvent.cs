@@ -93,7 +93,13 @@ namespace DRADEVIO.Box.BoxConnector
         /// <summary>
         /// 機種区分無し
         /// </summary>
-        MD_NON
+        MD_NON,
+        /// <summary>
+        /// FTPでBOXを取得する機種(MFPSpec.xmlのDetailCode)
+        /// </summary>
+        DTL_AC32,
+        DTL_AC33,
+        DTL_AC34
     }
 
     /// <summary>

@@ -35,6 +35,7 @@ namespace DRADEVIO.LogManager
             // リモートオブジェクトのリフレクションクラスを公開
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(BoxLogDataAccess), "BoxLogDataAccess", WellKnownObjectMode.SingleCall);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(FaxLogDataAccess), "FaxLogDataAccess", WellKnownObjectMode.SingleCall);
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(BoxEventSignal), "BoxEventSignal", WellKnownObjectMode.SingleCall);
         }
     
 

@@ -886,6 +886,7 @@ namespace SD_TCP
                     /**********************/
                     try
                     {
+                        pTcpSock = new TcpClient(); // under Mono a socket whose connect failed cannot connect again
                         pTcpSock.Connect(_sHostName, _lNonSSLPort);
                         m_bNonSSL = true;
                         m_dwStatus = STATUS_CONNECTED;

@@ -4,6 +4,8 @@
 // each answer. Addresses and ports come from MfpStub.exe.config; it also answers the setup calls (registered
 // applications), SNMP gets on SnmpPort and UPnP searches.
 // "MfpStub.exe scan <jobNotifyPort> <ftpPort> <user> <password> <button> <text>" runs one scan job (MfpScanJob).
+// With BoxPort set it also serves the document boxes under BoxRoot over the TCP box interface (MfpBox), and with
+// FtpBoxPort over the FTP box login (MfpFtpBox; ScanDirect always calls port 21).
 using System;
 using System.Configuration;
 using System.Xml.Linq;
@@ -23,6 +25,9 @@ namespace MfpStub
                 device.Start();
                 discovery.StartSnmp(int.Parse(s["SnmpPort"]));
                 discovery.StartSsdp();
+                MfpBox box = s["BoxPort"] == null ? null : new MfpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["BoxPort"]), s["DeviceID"]);
+                if (box != null) box.Start();
+                if (s["FtpBoxPort"] != null) new MfpFtpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["FtpBoxPort"])).Start();
                 if (args.Length >= 4 && args[0] == "panel")
                 {
                     return MfpPanelSession.Run(device, args[1], args[2], args[3]) ? 0 : 1;

@@ -34,14 +34,15 @@ namespace DRADEVIO.SortDataModels.MFPSpec
         public TCPParameter TCPParameter { get; set; } = new TCPParameter();
     }
 
-    /// <summary>Settings of the FTP box protocol; times in seconds, sizes in bytes.</summary>
+    /// <summary>Settings of the FTP box protocol; times in seconds, the receive block in KB (ScanDirect's
+    /// lRecvBufSize), written in units of WriteUnit blocks.</summary>
     [Serializable]
     public class FTPParameter
     {
         public int Port { get; set; }
         public int GetWaitTime { get; set; } = 30;
-        public int RecvBufSize { get; set; } = 65536;
-        public int WriteUnit { get; set; } = 65536;
+        public int RecvBufSize { get; set; } = 64;
+        public int WriteUnit { get; set; } = 4;
     }
 
     /// <summary>Settings of the TCP box protocol; times in seconds, sizes in bytes.</summary>

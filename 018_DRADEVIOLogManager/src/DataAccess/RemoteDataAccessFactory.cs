@@ -38,6 +38,12 @@ namespace DRADEVIO.LogManager.DataAccess
             return (IFaxLogDataAccess)Create(typeof(IFaxLogDataAccess), "FaxLogDataAccess");
         }
 
+        /// <summary>BOX取得完了イベントの通知(ログサーバのプロセスで名前付きイベントをセットする)</summary>
+        public BoxEventSignal CreateBoxEventSignal()
+        {
+            return (BoxEventSignal)Create(typeof(BoxEventSignal), "BoxEventSignal");
+        }
+
         private object Create(Type type, string name)
         {
             lock (m_instance)
