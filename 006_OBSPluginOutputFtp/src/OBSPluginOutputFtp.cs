@@ -636,8 +636,8 @@ namespace OBSPluginOutputFtp
         /// <summary>
         /// Processes a snapshot of the queue. Each document that is not ignored is either uploaded
         /// and deleted, or copied into the OBSOutputFtp subfolder and resent to the queue. Files
-        /// already inside that subfolder, or missing from disk, are resent without an upload
-        /// attempt. Any exception stops the rest of the batch, and only the log records it.
+        /// missing from disk are resent without an upload attempt. Any exception stops the rest of
+        /// the batch, and only the log records it.
         /// </summary>
         public override void start(ref DocumentQueue documentQueue)
         {
@@ -660,12 +660,9 @@ namespace OBSPluginOutputFtp
                         if (IsDocumentToSend(tabDocument[i]))
                         {
                             string errCode = string.Empty;
-                            // SendToFtp returns true on success, yet this branch runs the failure
-                            // handling: the notice, the move and the resend with errCode. On
-                            // success errCode is empty, and SendToFtp has already deleted the
-                            // source, so whether MoveDocumentInSpecificFolder can copy the file
-                            // depends on that deletion.
-                            if (SendToFtp(tabDocument[i], out errCode))
+                            // A document SendToFtp could not send gets the notice, the move and
+                            // the resend with errCode.
+                            if (!SendToFtp(tabDocument[i], out errCode))
                             {
                                 // The "not archived" notice shows only while _isStarting is true.
                                 // It is cleared after any successful upload and set again on an
@@ -685,8 +682,7 @@ namespace OBSPluginOutputFtp
                         else
                         {
                             // A document not to be sent is copied into the OBSOutputFtp subfolder
-                            // before requeueing. IsDocumentToSend then rejects that copy on its
-                            // next pass.
+                            // before requeueing.
                             var document = MoveDocumentInSpecificFolder(tabDocument[i]);
                             document.WorkflowName = tabDocument[i].WorkflowName;
                             var msmQsender = new MSMQsender();
@@ -714,10 +710,9 @@ namespace OBSPluginOutputFtp
         /// <returns></returns>
         private bool IsDocumentToSend(Document doc)
         {
-            // Documents already inside an "OBSOutputFtp" folder count as parked and are not
-            // uploaded again. The suffix test also matches any folder whose name merely ends with
-            // that text.
-            return doc.File.Exists && !doc.File.DirectoryName.EndsWith("OBSOutputFtp");
+            // A document parked in the "OBSOutputFtp" folder is sent again when the output
+            // service retries it.
+            return doc.File.Exists;
         }
         /// <summary>
         /// Sends one document using the output whose model matches the document's model, or the

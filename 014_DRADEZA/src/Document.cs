@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Xml.Serialization;
 
 namespace DRADEZA
@@ -10,7 +11,7 @@ namespace DRADEZA
     /// </summary>
     public class Document
     {
-        public string File { get; set; }
+        public FileInfo File { get; set; }
         public string WorkflowName { get; set; }
         public List<Index> Indexes { get; set; }
         public List<string> RelatedFiles { get; set; }
@@ -18,6 +19,12 @@ namespace DRADEZA
         public string IdLadModel { get; set; }
         public bool IsIgnored { get; set; }
         public string SourceOwner { get; set; }
+        public string MSQErrorMsg { get; set; }
+        /// <summary>
+        /// The tries of a document sent back from the message queue, kept for its next resend.
+        /// </summary>
+        public int TryTimes { get; set; }
+        public string FirstSendDate { get; set; }
 
         public Document()
         {
@@ -29,7 +36,7 @@ namespace DRADEZA
         public Document(string file)
             : this()
         {
-            File = file;
+            File = new FileInfo(file);
         }
 
         public Document(Document document)
@@ -40,6 +47,8 @@ namespace DRADEZA
             IdLadModel = document.IdLadModel;
             IsIgnored = document.IsIgnored;
             SourceOwner = document.SourceOwner;
+            TryTimes = document.TryTimes;
+            FirstSendDate = document.FirstSendDate;
             RelatedFiles.AddRange(document.RelatedFiles);
             ListPages.AddRange(document.ListPages);
             foreach (var index in document.Indexes)
@@ -51,7 +60,7 @@ namespace DRADEZA
         public Document(SerializableDocument document)
             : this()
         {
-            File = document.File;
+            File = new FileInfo(document.File);
             WorkflowName = document.WorkflowName;
             IdLadModel = document.IdLadModel;
             IsIgnored = document.IsIgnored;
@@ -66,10 +75,12 @@ namespace DRADEZA
         public Document(MSQDocument document)
             : this()
         {
-            File = document.File;
+            File = new FileInfo(document.File);
             WorkflowName = document.WorkflowName;
             IsIgnored = document.IsIgnored;
             SourceOwner = document.SourceOwner;
+            TryTimes = document.TryTimes;
+            FirstSendDate = document.FirstSendDate;
             Indexes.AddRange(document.Indexes);
         }
     }
@@ -99,7 +110,7 @@ namespace DRADEZA
         public SerializableDocument(Document document)
             : this()
         {
-            File = document.File;
+            File = document.File.FullName;
             WorkflowName = document.WorkflowName;
             IdLadModel = document.IdLadModel;
             IsIgnored = document.IsIgnored;

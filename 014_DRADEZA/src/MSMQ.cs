@@ -49,10 +49,12 @@ namespace DRADEZA
         {
             var msqDocument = new MSQDocument
             {
-                File = document.File,
+                File = document.File.FullName,
                 WorkflowName = document.WorkflowName,
                 SourceOwner = label,
-                IsIgnored = document.IsIgnored
+                IsIgnored = document.IsIgnored,
+                TryTimes = document.TryTimes,
+                FirstSendDate = document.FirstSendDate
             };
             msqDocument.Indexes.AddRange(document.Indexes);
             ResendDocumentToMSMQ(msqDocument, label, resetTries, errorCode);

@@ -14,6 +14,10 @@ namespace DRADEZA
         public string FriendlyName { get; set; }
         public XmlSerializableDictionary<string, string> Config { get; set; }
         public List<Output> Outputs { get; set; }
+        /// <summary>
+        /// The indexes of the running workflow.
+        /// </summary>
+        public List<Index> ListIndex { get { return PluginAPI.ListIndex; } }
         public bool IsConfigured { get; set; }
         public bool IsStartable { get; set; }
         public bool IsToGED { get; set; }
@@ -121,5 +125,9 @@ namespace DRADEZA
     /// </summary>
     public abstract class PluginOutput : Plugin
     {
+        /// <summary>
+        /// The format of the documents the workflow hands to this output.
+        /// </summary>
+        public string InputType { get; set; }
     }
 }

@@ -30,7 +30,8 @@ namespace DRADEZA
         {
             try
             {
-                var assembly = Assembly.LoadFrom(Path.Combine(OBSConst.BIN_FOLDER, name + ".dll"));
+                // The path goes with the platform's separator, so the plugin's own assemblies are found beside it.
+                var assembly = Assembly.LoadFrom(Path.Combine(OBSConst.BIN_FOLDER, name + ".dll").Replace('\\', Path.DirectorySeparatorChar));
                 var type = assembly.GetTypes().First(t => typeof(Plugin).IsAssignableFrom(t) && !t.IsAbstract);
                 var plugin = (Plugin)Activator.CreateInstance(type, true);
                 plugin.Name = assembly.GetName().Name;

@@ -23,8 +23,10 @@ namespace DRADEZA
         {
             var layout = new PatternLayout("%date %-5level %logger - %message%newline%exception");
             layout.ActivateOptions();
-            var appender = new FileAppender { File = OBSConst.LogFile, AppendToFile = true, Layout = layout };
+            // The programs of the product (the service, the workflow host) share the log of the day.
+            var appender = new FileAppender { File = OBSConst.LogFile, AppendToFile = true, Layout = layout, LockingModel = new FileAppender.MinimalLock() };
             appender.ActivateOptions();
+            log4net.LogManager.GetRepository(typeof(Utility).Assembly).ResetConfiguration();
             BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(Utility).Assembly), appender);
         }
 
@@ -42,7 +44,9 @@ namespace DRADEZA
             using (var aes = Aes.Create())
             {
                 aes.Key = PasswordKey;
-                aes.GenerateIV();
+                // One text always gives one cipher: the settings screens compare a stored password
+                // with the encrypted form value.
+                aes.IV = PasswordKey.Take(16).ToArray();
                 var plain = Encoding.UTF8.GetBytes(text);
                 var cipher = aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length);
                 return Convert.ToBase64String(aes.IV.Concat(cipher).ToArray());

@@ -33,6 +33,7 @@ namespace DRADEZA
         public string ConcatenatedIndex { get; set; }
 
         public Naming()
+            : this(string.Empty, string.Empty, string.Empty)
         {
         }
 

@@ -55,8 +55,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS
 
     public class OpenApiConfiguration
     {
-        public int PortNo;
+        public ushort PortNo;
         public bool Ssl;
+        /// <summary>"On" when the device takes OpenAPI calls without the OpenAPI authentication.</summary>
+        public string Type;
     }
 
     public class DeviceConfiguration

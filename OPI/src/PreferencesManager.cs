@@ -27,7 +27,7 @@ namespace OPI
             return attribute == null ? null : attribute.Value;
         }
 
-        public static void SetAttributeValue(string name, string value, bool save)
+        public static void SetAttributeValue(string name, string value, bool save = true)
         {
             _document.Root.SetAttributeValue(name, value);
             if (save && _file != null)

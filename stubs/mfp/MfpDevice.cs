@@ -116,7 +116,7 @@ namespace MfpStub
             return new XElement("DeviceDescription",
                 new XElement("device", new XElement("UDN", "uuid:00000000-0000-0000-0000-" + MacAddress)),
                 new XElement("Configuration",
-                    new XElement("OpenApiConfiguration", new XElement("PortNo", m_DeviceSetting.Port), new XElement("Ssl", "false")),
+                    new XElement("OpenApiConfiguration", new XElement("PortNo", m_DeviceSetting.Port), new XElement("Ssl", "false"), new XElement("Type", "On")),
                     new XElement("SupportVersionList", new XElement("SupportVersion", new XElement("OpenApiVersion",
                         new XElement("ProtocolVersion", new XElement("Major", 101), new XElement("Minor", 0)),
                         new XElement("ImplementVersion", new XElement("Core", "1.0"), new XElement("DeviceCustomize", "0"))))),

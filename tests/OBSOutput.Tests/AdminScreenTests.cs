@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRADEZA;
+using Xunit;
+
+namespace OBSOutput.Tests
+{
+    /// <summary>
+    /// The plugin's admin screen under Xvfb, opened as the workflow program opens it and filled in
+    /// as a user would; the dialogs it opens are answered as they come.
+    /// </summary>
+    public class AdminScreenTests
+    {
+        public AdminScreenTests()
+        {
+            Assert.NotNull(Install.Root);
+            OPI.PreferencesManager.init(OBSConst.PREFENRENCE_FILE);
+            OPI.I18n.init("EN-GB", "EN-GB", OBSConst.I18N_FILE);
+        }
+
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
+        private static void Set(object owner, string property, object value)
+        {
+            owner.GetType().GetProperty(property, Members).SetValue(owner, value);
+        }
+
+        private static object Get(object owner, string property)
+        {
+            return owner.GetType().GetProperty(property, Members).GetValue(owner);
+        }
+
+        private static List<string> Click(Button button, string folder = null)
+        {
+            return Answer(button.PerformClick, folder);
+        }
+
+        /// <summary>
+        /// Runs the action; each message box shown meanwhile is read and closed, and the FTP
+        /// browser gets the folder chosen.
+        /// </summary>
+        private static List<string> Answer(System.Action action, string folder = null)
+        {
+            var messages = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add((string)Field(form, "msgbox_text"));
+                            form.Close();
+                        }
+                        else if (form.GetType().Name == "frmFtpServerBrowser" && form.Visible)
+                        {
+                            var tree = (TreeView)Field(form, "treeFolders");
+                            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == folder);
+                            ((Button)Field(form, "btnSelect")).PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+                Application.DoEvents();
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void AdminScreenChecksTheServerBrowsesItsFoldersAndSavesTheOutput()
+        {
+            var port = Install.FreePort();
+            var ftpRoot = Install.NewFolder("ftp");
+            Directory.CreateDirectory(Path.Combine(ftpRoot, "archive"));
+            Directory.CreateDirectory(Path.Combine(ftpRoot, "scans"));
+            var ftp = Install.StartFtpServer(port, ftpRoot);
+            var plugin = (PluginOutput)PluginAPI.loadPluginByName("OBSPluginOutputFtp");
+            plugin.InputType = "PDF";
+            plugin.createAdminUI();
+            plugin.FillAdminUI();
+            var screen = plugin.AdminUI;
+            try
+            {
+                screen.Show();
+                Application.DoEvents();
+                var save = (Button)Field(screen, "BtnValider");
+
+                Set(screen, "FtpPort", "21a");
+                Assert.Equal(new[] { "The connection to the FTP server failed" }, Click(save));
+                Set(screen, "FtpPort", port.ToString());
+                Set(screen, "FtpServer", "");
+                Assert.Equal(new[] { "Fill in all the parameters" }, Click(save));
+                Assert.Empty(plugin.Outputs);
+
+                Set(screen, "FtpServer", "127.0.0.1");
+                Set(screen, "FtpUser", "user");
+                Set(screen, "FtpUserPwd", "pass");
+                var settings = Field(screen, "uctFtpServerSettings");
+                Assert.Empty(Click((Button)Field(settings, "btnBrowse"), "scans"));
+                Assert.Equal("/scans", Get(screen, "FtpSelectedPath"));
+
+                Assert.Equal(new[] { "The configuration is saved" }, Click(save));
+                var output = (FTPOutput)plugin.Outputs.Single();
+                Assert.Equal("127.0.0.1", output.FtpServer);
+                Assert.Equal(port.ToString(), output.FtpPort);
+                Assert.Equal("/scans/", output.RootFolder);
+                Assert.Equal("PDF", output.DocFormat);
+                Assert.Equal("pass", Utility.DecryptString(output.FtpUserPwd));
+
+                Assert.Empty(Answer(screen.Close));
+                Assert.True(plugin.IsConfigured);
+            }
+            finally
+            {
+                screen.Dispose();
+                Install.Stop(ftp);
+            }
+        }
+    }
+}
