@@ -16,6 +16,7 @@ using DRADEVIO.SortDataModels.Message;
 using DRADEVIO.SortDataModels.ReName;
 using DRADEVIO.SortDataModels;
 using DRADEVIO.BestDataModels;
+using APMessage = DRADEVIO.SortDataModels.Message.APMessage;
 using SortManagerSetting.Definition;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Principal;

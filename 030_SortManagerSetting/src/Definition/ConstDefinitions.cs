@@ -31,5 +31,14 @@ namespace SortManagerSetting.Definition
 
         /// <summary>ログインでエラーが発生した場合のエラーコード</summary>
         public static readonly string LOGIN_ERROR_CODE = "14";
+
+        /// <summary>string.Compare の一致</summary>
+        public static readonly int RESULT_STRING_COMPARE_EQUIVALENT = 0;
+
+        /// <summary>InternalDataControl.SortManagerService (2 = the services run)</summary>
+        public enum SERVICE
+        {
+            SEARCH = 2
+        }
     }
 }

@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CommonControl.Message;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels.Message;
 using DRADEVIO.SortDataModels.Professional;

@@ -5,7 +5,8 @@ using System.Text;
 namespace DRADEVIO.CommonControl.Control
 {
     /// <summary>
-    /// Appends timestamped lines to a log file; services and programs may share one file.
+    /// Appends timestamped lines to a log file; services and programs may share one file. Given a
+    /// log folder (the settings program's ApLogFilePath), it writes that day's file in it.
     /// </summary>
     public class LogControl
     {
@@ -15,6 +16,10 @@ namespace DRADEVIO.CommonControl.Control
         {
             lock (m_Lock)
             {
+                if (Directory.Exists(path))
+                {
+                    path = Path.Combine(path, DateTime.Now.ToString("yyyyMMdd") + ".log");
+                }
                 string folder = Path.GetDirectoryName(Path.GetFullPath(path));
                 Directory.CreateDirectory(folder);
                 using (FileStream file = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))

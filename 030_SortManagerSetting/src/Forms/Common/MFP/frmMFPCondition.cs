@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using DRADEVIO.SortManagerApSetup.DataModels;
-using DRADEVIO.SortManagerApSetup.Common.Libaray;
 using SortManagerSetting.Definition;
 using SortManagerSetting.Control;
 using SortManagerSetting.Utility;

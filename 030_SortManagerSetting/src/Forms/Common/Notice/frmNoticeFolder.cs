@@ -5,7 +5,6 @@ using DRADEVIO.SortDataModels.Notice;
 using DRADEVIO.SortDataModels.Sort;
 using SortManagerSetting.Utility;
 using SortManagerSetting.Definition;
-using DRADEVIO.SortDataControls.Define;
 using DRADEVIO.CommonControl.Access;
 using System.Text;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SortManagerSetting.Control;
 using SortManagerSetting.Definition;
 using SortManagerSetting.Utility;
-using BestDataModels.ApSetup.Data;
 using DRADEVIO.SortDataControls.DataAccess;
 
 namespace SortManagerSetting.Forms.Common.Notice {

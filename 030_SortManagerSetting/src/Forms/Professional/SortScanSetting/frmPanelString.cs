@@ -693,7 +693,7 @@ namespace SortManagerSetting.Forms.Professional.SortScanSetting {
                 messageDataAccess.SetMessage(CUSTOM, 17, txtFileStringMessage.Text);
                 messageDataAccess.SetMessage(CUSTOM, 18, txtFolderStringMessage.Text);
                 // 文言設定ファイルを更新
-                messageDataAccess.DataSave(@AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/Jp/PanelManagerMessage.xml");
+                messageDataAccess.DataSave(@AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Message + "/Jp/PanelManagerMessage.xml");
                 // ファイルリネーム設定を更新
                 SortManagerSetting.Control.InternalDataControlSingleton.GetInstance().SortDataAccess.RenameDataSave();
             }

@@ -1,0 +1,221 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using DRADEVIO.CommonControl.Access;
+using DRADEVIO.LogManager;
+using DRADEVIO.LogManager.DataAccess;
+using Microsoft.Win32;
+using SortManagerSetting.Forms.Log;
+using SortManagerSetting.Forms.Main;
+using SortManagerSetting.Forms.Professional.SortScanSetting;
+using SortManagerSetting.Forms.Professional.SystemSetting;
+using SortManagerSetting.Forms.Version;
+using SortManagerSetting.UserControls.Custom;
+using Xunit;
+
+namespace SortManagerSetting.Tests
+{
+    public class SettingsProgramTests
+    {
+        private static readonly string Root = Path.GetFullPath(Path.Combine(App.Base, "..", ".."));
+
+        [Fact]
+        public void MainWindowShowsTheLicenceStateOfTheRegistry()
+        {
+            using (new Licence(DateTime.Now.AddDays(-4)))
+            {
+                frmMain main = App.Start();
+                Assert.Equal("試用期間 残り10日", App.Get<Label>(main, "lblLicense").Text);
+                Assert.True(main.IsLicenseAvaliable());
+                main.Close();
+            }
+            using (new Licence(DateTime.Now.AddDays(-20)))
+            {
+                frmMain main = App.Start();
+                Assert.Equal("試用期間 残り0日", App.Get<Label>(main, "lblLicense").Text);
+                Assert.False(main.IsLicenseAvaliable());
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ScreensRejectWrongFieldsSaveAndTheMainSaveMergesTheStagedSettings()
+        {
+            App.InstallServices(Path.Combine(Root, "build"));
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                dialogs.On<frmScanConnection>(f =>
+                {
+                    App.Get<UserControlNumericTextBox>(f, "txtMFPPort").Text = "";
+                    App.Click(f, "btnSave");
+                    App.Get<UserControlNumericTextBox>(f, "txtMFPPort").Text = "50001";
+                    App.Get<UserControlNumericTextBox>(f, "txtPanelServicePort").Text = "50081";
+                    App.Click(f, "btnSave");
+                });
+                App.Get<ToolStripMenuItem>(main, "menuScanConnection").PerformClick();
+                Assert.Contains("複合機のポート番号は1～65535を入力して下さい。", dialogs.Messages);
+                Assert.Contains("<ServerPortNo>50081</ServerPortNo>", File.ReadAllText(App.Base + "SetupApplicationSetting.xml"));
+                Assert.Contains("<ListtenPort>50081</ListtenPort>", File.ReadAllText(App.Base + "MfpPanelManagerOpenApiSetting.xml"));
+
+                dialogs.On<frmMailServer>(f =>
+                {
+                    App.Get<TextBox>(f, "txtSmtpAddress").Text = "";
+                    App.Click(f, "btnSave");
+                    App.Get<TextBox>(f, "txtSmtpAddress").Text = "127.0.0.1";
+                    App.Get<TextBox>(f, "txtSmtpFrom").Text = "sort@example.com";
+                    App.Click(f, "btnSave");
+                });
+                App.Get<ToolStripMenuItem>(main, "menuMailServer").PerformClick();
+                Assert.Contains("SMTPサーバーを入力して下さい。", dialogs.Messages);
+                string notice = File.ReadAllText(App.Base + "Data/NoticeSetting.xml");
+                Assert.Contains("sort@example.com", notice);
+
+                // A wizard stages its settings in the temporary folder; the main window's save merges them.
+                Directory.CreateDirectory(App.Base + "TemporarySetting");
+                File.WriteAllText(App.Base + "TemporarySetting/NoticeSetting.xml", notice.Replace("sort@example.com", "staged@example.com"));
+                App.Click(main, "btnSave");
+                Assert.Contains("staged@example.com", File.ReadAllText(App.Base + "Data/NoticeSetting.xml"));
+                Assert.False(Directory.Exists(App.Base + "TemporarySetting"));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void LogViewsReadTheSortLogFilesAndQueryTheLogServer()
+        {
+            DateTime today = DateTime.Today;
+            string folder = App.Base + "SortLog/" + today.ToString("yyyyMM");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, today.ToString("dd") + ".csv"),
+                "Date,Type,CheckFolder,SortFolder,PreFileName,AfterFileName,Notice,Result,MFPName\r\n" +
+                "\"" + today.ToString("yyyy/MM/dd") + " 10:00:00\",\"1\",\"/in\",\"/out\",\"a.pdf\",\"b.pdf\",\"\",\"0\",\"MFP1\"\r\n", Encoding.ASCII);
+
+            int port = FreePort();
+            int oldPort = new RegCommon().GetLogManagerPort();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", port);
+            }
+            Assert.Equal(port, new RegCommon().GetLogManagerPort());
+            File.Delete(App.Base + "DB/smc.sdf");
+            RemotingServer.Initialize();
+            RemoteDataAccessFactory.GetInstance().Port = port;
+            BoxLogDataSet box = new BoxLogDataSet();
+            DataRow row = box.Tables[0].NewRow();
+            row["Status"] = (byte)0; row["BoxNo"] = 7; row["MfpIPAddress"] = "127.0.0.1"; row["FileName"] = "scan.pdf"; row["Result"] = "OK";
+            row["SaveFilename"] = "saved.pdf"; row["FileDate"] = DateTime.Now; row["FileSize"] = 10L; row["RegistDate"] = DateTime.Now;
+            box.Tables[0].Rows.Add(row);
+            RemoteDataAccessFactory.GetInstance().CreateBoxLogDataAccess().Insert("localhost", box);
+
+            int sortRows = -1;
+            string boxTotal = null, boxFile = null, faxTotal = null;
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                dialogs.On<frmSortLogView>(f =>
+                {
+                    App.Click(f, "btnSearch");
+                    sortRows = App.Get<DataGridView>(f, "lstLogList").Rows.Count;
+                    f.Close();
+                });
+                dialogs.On<frmBoxLogView>(f => { boxTotal = App.Get<Label>(f, "lblTotalNum").Text; boxFile = "" + App.Get<DataGridView>(f, "dgvBoxLogList").Rows[0].Cells[App.Get<DataGridViewColumn>(f, "lscFileName").Name].Value; f.Close(); });
+                dialogs.On<frmFaxLogView>(f => { faxTotal = App.Get<Label>(f, "lblTotalNum").Text; f.Close(); });
+                App.Get<ToolStripMenuItem>(main, "menuSortLog").PerformClick();
+                App.Get<ToolStripMenuItem>(main, "menuBoxLog").PerformClick();
+                App.Get<ToolStripMenuItem>(main, "menuFaxLog").PerformClick();
+                main.Close();
+                Assert.Empty(dialogs.Messages);
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", oldPort);
+            }
+            Assert.Equal(1, sortRows);
+            Assert.Equal("1", boxTotal);
+            Assert.Equal("scan.pdf", boxFile);
+            Assert.Equal("0", faxTotal);
+        }
+
+        [Fact]
+        public void VersionShowsTheTrialDaysAndRegisteringAKeyGetsTheServersRefusal()
+        {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "build", "SortManager") + ":" + path);
+            string trial = null;
+            using (new Server("python3", Path.Combine(Root, "stubs", "licenseserver", "licenseserver.py") + " --port 8731"))
+            using (new Licence(DateTime.Now.AddDays(-4)))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                dialogs.On<frmVersion>(f =>
+                {
+                    trial = App.Get<Label>(f, "label1").Text;
+                    App.Click(f, "buttonLicense");
+                    f.Close();
+                });
+                dialogs.On<frmLicense>(f =>
+                {
+                    for (int i = 1; i <= 6; i++)
+                    {
+                        App.Get<TextBox>(f, "textBoxLicenseKey" + i).Text = "AB1" + i;
+                    }
+                    App.Click(f, "buttonRegister");
+                    f.Close();
+                });
+                App.Get<ToolStripMenuItem>(main, "menuVersion").PerformClick();
+                main.Close();
+                Assert.Equal("試用期間：残り10日", trial);
+                Assert.Contains("ライセンスキーが正しくありません。", dialogs.Messages);
+            }
+            Environment.SetEnvironmentVariable("PATH", path);
+        }
+
+        [Fact]
+        public void ServiceStartAndStopShowTheStateOfTheCodesOwnCheck()
+        {
+            // The services are installed and run by mono-service; the FTP service, which the start
+            // checks but does not start itself, is not running, so the start is undone.
+            App.InstallServices(Path.Combine(Root, "build"));
+            string ftpRoot = Path.Combine(Path.GetTempPath(), "smc-ftproot-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(ftpRoot);
+            string oldRoot = new RegCommon().GetRootFolder();
+            string comSpec = Environment.GetEnvironmentVariable("ComSpec");
+            new RegCommon().SetRootFolder(ftpRoot);
+            Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Root, "stubs", "cmd", "cmd.sh"));
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                Assert.Equal("停止中", App.Get<Label>(main, "lblServiceState").Text);
+                App.Click(main, "btnStart");
+                Assert.StartsWith("サービスの起動に失敗しました。", Assert.Single(dialogs.Messages));
+                Assert.Equal("停止中", App.Get<Label>(main, "lblServiceState").Text);
+
+                App.Click(main, "btnStop");
+                // No FTP session is open (no session mutex), so the stop runs without asking.
+                Assert.Equal(2, dialogs.Messages.Count);
+                Assert.Equal("サービスを停止しました。", dialogs.Messages[1]);
+                main.Close();
+            }
+            Directory.Delete(ftpRoot);
+            new RegCommon().SetRootFolder(oldRoot);
+            Environment.SetEnvironmentVariable("ComSpec", comSpec);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}

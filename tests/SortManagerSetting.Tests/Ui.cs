@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRADEVIO.CommonControl.Access;
+using Microsoft.Win32;
+using SortManagerSetting.Control;
+using SortManagerSetting.Forms.Main;
+
+// Every test shares the program's settings folder and its singleton.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SortManagerSetting.Tests
+{
+    /// <summary>
+    /// The settings program as it starts: its folder (the test folder, with the separator the program's
+    /// domain has), its settings loaded by InternalDataControl.Initialize, the main window. The window
+    /// runs on the test thread; its modal screens and message boxes are answered from a timer.
+    /// </summary>
+    internal static class App
+    {
+        public static readonly string Base = ProgramFolder();
+        private static bool m_Started;
+
+        private static string ProgramFolder()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain)
+                .GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = setup.ApplicationBase.TrimEnd('/') + "/";
+            return setup.ApplicationBase;
+        }
+
+        public static frmMain Start()
+        {
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+            {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "dradevio-registry"));
+            }
+            if (!m_Started)
+            {
+                Assert(InternalDataControlSingleton.GetInstance().Initialize());
+                m_Started = true;
+            }
+            frmMain main = new frmMain();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        private static void Assert(bool value)
+        {
+            Xunit.Assert.True(value);
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void Click(object owner, string button)
+        {
+            Get<Button>(owner, button).PerformClick();
+        }
+
+        /// <summary>Installs the program's services as the Windows installer records them (ImagePath).</summary>
+        public static void InstallServices(string build)
+        {
+            foreach (string[] service in new[] {
+                new[] { "DradeVioScanMfpPanelManager", "SortManager/DRADEVIO.ScanMfpPanelManager.exe" }, new[] { "DradeVioSortManager", "SortManager/DRADEVIO.SortManager.exe" },
+                new[] { "DradeVioFTP", "DradeVioFTP/DradeVioFTP.exe" }, new[] { "DradeVioBoxManager", "SortManager/DradeVioBoxManager.exe" } })
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + service[0]))
+                {
+                    key.SetValue("ImagePath", Path.Combine(build, service[1]));
+                    key.SetValue("DisplayName", service[0]);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The licence data the installer keeps (HKCU), set for one test and put back after it.
+    /// </summary>
+    internal sealed class Licence : IDisposable
+    {
+        private readonly LisenceCommon m_Common = new LisenceCommon();
+        private readonly DateTime? m_Date;
+        private readonly string m_Code;
+
+        public Licence(DateTime? installDate)
+        {
+            m_Date = m_Common.InstallDate;
+            m_Code = m_Common.InstallCode;
+            m_Common.InstallCode = null;
+            m_Common.InstallDate = installDate;
+        }
+
+        public void Dispose()
+        {
+            m_Common.InstallDate = m_Date;
+            m_Common.InstallCode = m_Code;
+        }
+    }
+
+    /// <summary>
+    /// Answers what opens modally while an action runs: each message box is recorded (its text) and
+    /// answered; each other window is handed once to the script for its type.
+    /// </summary>
+    internal sealed class Dialogs : IDisposable
+    {
+        private readonly Timer m_Timer = new Timer { Interval = 100 };
+        private readonly HashSet<Form> m_Seen = new HashSet<Form>();
+        private readonly Dictionary<Type, Action<Form>> m_Scripts = new Dictionary<Type, Action<Form>>();
+        public readonly List<string> Messages = new List<string>();
+        public DialogResult Answer = DialogResult.Yes;
+
+        public Dialogs()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                m_Seen.Add(form);
+            }
+            m_Timer.Tick += (s, e) => Tick();
+            m_Timer.Start();
+        }
+
+        public Dialogs On<T>(Action<T> script) where T : Form
+        {
+            m_Scripts[typeof(T)] = f => script((T)f);
+            return this;
+        }
+
+        private void Tick()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || !m_Seen.Add(form))
+                {
+                    continue;
+                }
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                    DialogResult answer = Answer;
+                    form.BeginInvoke((Action)(() => form.DialogResult = answer));
+                }
+                else if (m_Scripts.ContainsKey(form.GetType()))
+                {
+                    Action<Form> script = m_Scripts[form.GetType()];
+                    form.BeginInvoke((Action)(() => script(form)));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Stop();
+            m_Timer.Dispose();
+        }
+    }
+
+    /// <summary>A process of the test's own (a stand-in server), ended with the test.</summary>
+    internal sealed class Server : IDisposable
+    {
+        private readonly Process m_Process;
+
+        public Server(string file, string arguments)
+        {
+            m_Process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false });
+            System.Threading.Thread.Sleep(1500);
+        }
+
+        public void Dispose()
+        {
+            if (!m_Process.HasExited)
+            {
+                m_Process.Kill();
+            }
+            m_Process.WaitForExit();
+        }
+    }
+}
