@@ -33,7 +33,7 @@ namespace OBSBarCodeSplitter
 					ABBYYEngine.BarcodeSplitter.OutputConfig = DRADEZA.WorkflowAPI.LoadWorkflowFromXML(wfPath).WorkflowConfiguration.WorkflowPlugins.Find((DRADEZA.WorkflowPlugin wfpl) => { return wfpl.Name.Contains("OBSPluginOutput"); }).Config;
 					// Preferences.xml is expected two directory levels above the workflow file.
 					PreferencesManager.init(new System.IO.DirectoryInfo(wfPath).Parent.Parent.FullName + @"\\Preferences.xml");
-					I18n.init(i18nPath, language, product);
+					I18n.init(language, "EN-GB", i18nPath);
 
 					//The 1st word of the command line will be file. 
 					DRADEZA.SerializableDocument file = OPI.ObjectXMLSerializer<DRADEZA.SerializableDocument>.Load(input);

@@ -108,9 +108,9 @@ namespace ABBYYEngine
             set { _isProcessingMode = value; }
         }
 
-        private List<OBSParagraph> _paragraphs = new List<OBSParagraph>();
+        private List<WELVITORParagraph> _paragraphs = new List<WELVITORParagraph>();
 
-        public List<OBSParagraph> Paragraphs
+        public List<WELVITORParagraph> Paragraphs
         {
             get { return _paragraphs; }
             set { _paragraphs = value; }
@@ -153,7 +153,7 @@ namespace ABBYYEngine
 
                 if (Paragraphs != null)
                 {
-                    foreach (OBSParagraph paragraph in Paragraphs)
+                    foreach (WELVITORParagraph paragraph in Paragraphs)
                     {
                         paragraph.Dispose();
                     }
@@ -248,7 +248,7 @@ namespace ABBYYEngine
                 // duplicate paragraphs.
                 if (Paragraphs != null)
                 {
-                    foreach (OBSParagraph paragraph in Paragraphs)
+                    foreach (WELVITORParagraph paragraph in Paragraphs)
                     {
                         paragraph.Dispose();
                     }
@@ -349,7 +349,7 @@ namespace ABBYYEngine
             {
                 // A page of -1 means every page. Each paragraph is followed by a new line.
                 var characters = numPage == -1 ? Paragraphs : Paragraphs.Where(p => p.NumPage == numPage).ToList();
-                foreach (OBSParagraph paragraph in characters)
+                foreach (WELVITORParagraph paragraph in characters)
                 {
                     pageText += paragraph.Text + Environment.NewLine;
                 }
@@ -372,10 +372,10 @@ namespace ABBYYEngine
                 var paragraphs = numPage == -1 ? Paragraphs : Paragraphs.Where(p => p.NumPage == numPage).ToList();
                 foreach (var paragraph in paragraphs)
                 {
-                    var obsCharacters = paragraph.GetOBSCharactersInZone(zone, offsetX, offsetY);
-                    if (obsCharacters.Any())
+                    var welvitorCharacters = paragraph.GetWELVITORCharactersInZone(zone, offsetX, offsetY);
+                    if (welvitorCharacters.Any())
                     {
-                        text += string.Join("", obsCharacters.Select(c => c.Character).ToArray()) + Environment.NewLine;
+                        text += string.Join("", welvitorCharacters.Select(c => c.Character).ToArray()) + Environment.NewLine;
                     }
                 }
             }
@@ -414,7 +414,7 @@ namespace ABBYYEngine
                     // paragraph matches and the result is empty.
                     if (!Zone.IsNullOrEmpty(searchZone) && paragraph.NumPage == page)
                     {
-                        zoneForValue = paragraph.GetZoneForValue(value, paragraph.GetOBSCharactersInZone(searchZone, 0, 0));
+                        zoneForValue = paragraph.GetZoneForValue(value, paragraph.GetWELVITORCharactersInZone(searchZone, 0, 0));
                     }
                     else if (Zone.IsNullOrEmpty(searchZone))
                     {
@@ -496,7 +496,7 @@ namespace ABBYYEngine
                     Paragraph paragraph = paragraphs.Item(IndexParagraphs);
                     // Each paragraph is tagged with its zero-based page index for the page
                     // filters.
-                    Paragraphs.Add(new OBSParagraph(paragraph, numPage));
+                    Paragraphs.Add(new WELVITORParagraph(paragraph, numPage));
                     paragraph = null;
                 }
                 paragraphs = null;

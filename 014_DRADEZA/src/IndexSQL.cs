@@ -84,8 +84,8 @@ namespace DRADEZA
 
         #region Conversion to string
         /// <summary>
-        /// Builds an OLE DB string for the MSDASQL provider, with Serveur as the DSN and BD as the
-        /// catalog. Port and sgbd are not used. When encrypted is true, Password is passed through
+        /// Builds an ODBC string, with Serveur as the DSN and BD as the database when set. Port and
+        /// sgbd are not used. When encrypted is true, Password is passed through
         /// Utility.DecryptString first.
         /// </summary>
         public string GetOdbcConnectionString(bool encrypted)
@@ -95,13 +95,17 @@ namespace DRADEZA
             if (!string.IsNullOrEmpty(this.Login))
             {
 
-                odbcConnectionString = string.Format("Provider=MSDASQL;Pwd={0};Persist Security Info=True;Uid={1};DSN={2};Initial Catalog={3}", encrypted ? Utility.DecryptString(this.Password) : this.Password, this.Login, this.Serveur, this.BD);
+                odbcConnectionString = string.Format("DSN={2};Uid={1};Pwd={0}", encrypted ? Utility.DecryptString(this.Password) : this.Password, this.Login, this.Serveur);
 
             }
             else
             {
                 // With an empty Login, the password is left out even if one is set.
-                odbcConnectionString = string.Format("Provider=MSDASQL;Persist Security Info=false;DSN={0};Initial Catalog={1}", this.Serveur, this.BD);
+                odbcConnectionString = string.Format("DSN={0}", this.Serveur);
+            }
+            if (!string.IsNullOrEmpty(this.BD))
+            {
+                odbcConnectionString += ";Database=" + this.BD;
             }
 
             return odbcConnectionString;

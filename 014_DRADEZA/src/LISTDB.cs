@@ -11,7 +11,7 @@ namespace DRADEZA
     /// The lists database (OBSConst.SDF_FILE_PATH), an SQLite file here: the tables LIST and ITEM,
     /// and LIST_ITEM joining them.
     /// </summary>
-    public static class LISTDB
+    public static partial class LISTDB
     {
         private static SqliteConnection Open()
         {
@@ -79,14 +79,13 @@ namespace DRADEZA
         }
 
         /// <summary>
-        /// Adds a list and returns its id.
+        /// Adds a list; returns the number of rows written (its id is then MaxId("LIST")).
         /// </summary>
         public static int AddList(string name)
         {
             using (var connection = Open())
             {
-                Command(connection, "INSERT INTO LIST (NAME) VALUES (@p0)", name).ExecuteNonQuery();
-                return Convert.ToInt32(Command(connection, "SELECT last_insert_rowid()").ExecuteScalar());
+                return Command(connection, "INSERT INTO LIST (ID, NAME) VALUES (" + NextId + ", @p0)", name).ExecuteNonQuery();
             }
         }
 
@@ -97,7 +96,7 @@ namespace DRADEZA
         {
             using (var connection = Open())
             {
-                return Command(connection, "INSERT INTO ITEM (NAME) VALUES (@p0)", name).ExecuteNonQuery();
+                return Command(connection, "INSERT INTO ITEM (ID, NAME) VALUES (" + NextId + ", @p0)", name).ExecuteNonQuery();
             }
         }
 

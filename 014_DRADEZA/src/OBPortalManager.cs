@@ -329,6 +329,7 @@ namespace DRADEZA
 
                 }
             }
+            oOBPSetting = oOPBSetting;
             return oOPBSetting;
         }
 

@@ -1111,7 +1111,7 @@ namespace OBSPluginProcessingIndexManagerPro
             {
                 // Enter closes the list so the current choice is confirmed.
                 if (e.KeyCode == Keys.Return)
-                    ((sender as CustomComboBox.CustomComboBox).DroppedDown = false);
+                    (sender as CustomComboBox.CustomComboBox).DroppedDown = false;
             }
             catch (Exception ex)
             {

@@ -70,6 +70,7 @@ namespace OBSPluginProcessingIndexManagerPro
             // 
             this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
             this.imgList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.imgList.Images.Count == 0) this.imgList.Images.AddStrip(new System.Drawing.Bitmap(64, 16)); // Mono cannot store an image strip in resources: blank images.
             this.imgList.Images.SetKeyName(0, "btn-delete-hover-30-30.gif");
             this.imgList.Images.SetKeyName(1, "btn-delete-Off-30-30.gif");
             this.imgList.Images.SetKeyName(2, "btn-select-hover-30-30.gif");

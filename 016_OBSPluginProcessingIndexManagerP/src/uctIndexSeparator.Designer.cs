@@ -94,6 +94,7 @@ namespace OBSPluginProcessingIndexManagerPro
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.imageList1.Images.Count == 0) this.imageList1.Images.AddStrip(new System.Drawing.Bitmap(32, 16)); // Mono cannot store an image strip in resources: blank images.
             this.imageList1.Images.SetKeyName(0, "");
             this.imageList1.Images.SetKeyName(1, "");
             // 

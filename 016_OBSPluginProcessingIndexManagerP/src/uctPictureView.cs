@@ -274,7 +274,7 @@ namespace OBSPluginProcessingIndexManagerPro
                         if (this.DocumentToDisplay.File.FullName.EndsWith(".xps"))
                         {
                             //Verifier s'il y a un index avec un produceur LAD dans ce document
-                            for (int i = 0; i < this.DocumentToDisplay.getIndexList().Count; i++)
+                            for (int i = 0; i < this.DocumentToDisplay.Indexes.Count; i++)
                             {
                                 // An index whose producer name contains "lad" or "bar", in any
                                 // case, triggers the .pdf load path.

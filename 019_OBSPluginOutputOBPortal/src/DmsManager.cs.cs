@@ -7,6 +7,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 using DRADEZA;
+using OPI;
 using OpenBeeApi;
 using OpenBeeApi.Common;
 using OpenBeeApi.Common.Serialisation;
@@ -62,7 +63,7 @@ namespace OBSPluginOutputOBPortal
         private WebProxy _webProxy;
         public const int PortalVersion62 = 620;
 
-        public string Adress => DRADEZA.OBPortalManager.oOBPSetting.DbAdress.Replace(DRADEZA.OBSConst.HttpsUrl, "").Replace(DRADEZA.OBSConst.HttpsUrl, "");
+        public string Adress => DRADEZA.OBPortalManager.oOBPSetting.DbAdress.Replace(DRADEZA.OBSConst.HttpsUrl, "").Replace(DRADEZA.OBSConst.HttpUrl, "");
         public bool Ssl => DRADEZA.OBPortalManager.oOBPSetting.IsHttps;
         public string Login => DRADEZA.OBPortalManager.oOBPSetting.DbUser;
         public string Password => DRADEZA.OBPortalManager.oOBPSetting.DbPwd;
@@ -71,7 +72,7 @@ namespace OBSPluginOutputOBPortal
         public WebProxy WebProxy
         {
             // The proxy is fetched on first use and then cached, unless a caller sets it.
-            get => this._webProxy ?? (this._webProxy = DRADEZA.Utility.GetProxyConfig());
+            get => this._webProxy ?? (this._webProxy = DRADEZA.Utility.GetProxyConfig() as WebProxy);
             set => this._webProxy = value;
         }
         /// <summary>

@@ -15,7 +15,7 @@ namespace OpenBeeApi
     /// <summary>
     /// The portal's first REST API (/browse/...).
     /// </summary>
-    public static class WSRestFacade
+    public static partial class WSRestFacade
     {
         /// <summary>
         /// Creates a list of values; an error answer throws ObException.

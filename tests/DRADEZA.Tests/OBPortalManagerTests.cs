@@ -80,7 +80,8 @@ namespace DRADEZA.Tests
         [Fact]
         public void ListIsSentInBatchesAndAWrongPasswordFails()
         {
-            int idList = LISTDB.AddList("Suppliers");
+            LISTDB.AddList("Suppliers");
+            int idList = LISTDB.MaxId("LIST");
             foreach (var name in new[] { "Acme", "Bolt", "Crane", "Delta", "Echo" })
             {
                 LISTDB.AddItem(name);

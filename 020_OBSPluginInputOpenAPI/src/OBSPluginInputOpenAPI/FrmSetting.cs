@@ -557,7 +557,7 @@ namespace OBSPluginInputOpenAPI
                 CommonSettingObj.LogInfo = new LogInfo();
 
                 //Setting Of Log Output
-                CommonSettingObj.LogInfo.OutputType = DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.CommonLibrarySettingNS.LogInfo.OutputTypevalues.file___;
+                CommonSettingObj.LogInfo.OutputType = (int)DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.CommonLibrarySettingNS.LogInfo.OutputTypevalues.file___;
                 CommonSettingObj.LogInfo.OutputFolder = OBSConst.LOG_FOLDER;
 
                 //Setting Of LibConf.xml:Communication Setting Of Device

@@ -22,6 +22,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.CommonLibrarySettingNS
     /// <summary>OutputType 0 writes no log, 1 errors only, higher values the trace too.</summary>
     public class LogInfo
     {
+        /// <summary>The log output of the older setup callers: file___ logs errors to the file (OutputType 1).</summary>
+        public enum OutputTypevalues { file___ = 1 }
+
         public int OutputType;
         public string OutputFolder;
         public long MaxSize;

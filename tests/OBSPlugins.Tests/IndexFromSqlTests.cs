@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DRADEZA;
+using OBSPluginProcessingIndexFromSQL;
+using Xunit;
+
+namespace OBSPlugins.Tests
+{
+    public class IndexFromSqlTests : IClassFixture<MariaDbFixture>
+    {
+        private readonly MariaDbFixture _db;
+
+        public IndexFromSqlTests(MariaDbFixture db)
+        {
+            Assert.NotNull(RunFolder.Root);
+            _db = db;
+        }
+
+        private static Document Scan(string customer, Index sqlIndex)
+        {
+            var document = new Document(System.IO.Path.Combine(RunFolder.Root, "scan.pdf"));
+            document.Indexes.Add(new Index { Name = "Customer", Type = "text", Value = customer, PluginProducer = "Index Manager" });
+            document.Indexes.Add(new Index(sqlIndex));
+            return document;
+        }
+
+        private static List<Document> Run(params Document[] documents)
+        {
+            var plugin = PluginAPI.loadPluginByName("OBSPluginProcessingIndexFromSQL");
+            var queue = new DocumentQueue();
+            foreach (var document in documents)
+            {
+                queue.Queue.Enqueue(document);
+            }
+            plugin.start(ref queue);
+            return queue.Queue.ToList();
+        }
+
+        [Fact]
+        public void EachSqlIndexIsFilledFromItsQueryAndAnEmptyMandatoryValueIgnoresTheDocument()
+        {
+            var index = new Index { Name = "CustomerName", Type = "IndexFromSql", PluginProducer = "Index From SQL", IsMandatory = true };
+            index.Properties.Add("sgbd", "MySQL");
+            index.Properties.Add("Serveur", "127.0.0.1");
+            index.Properties.Add("Port", _db.Port.ToString());
+            index.Properties.Add("BD", "crm");
+            index.Properties.Add("Login", "scanner");
+            index.Properties.Add("Password", Utility.EncryptString("s3cret"));
+            index.Properties.Add("Requete", "SELECT name FROM customers WHERE code = '<<Customer>>'");
+
+            var documents = Run(Scan("C042", index), Scan("O'B7", index), Scan("C999", index));
+
+            Assert.Equal(new[] { "Acme", "O'Brien & Co", null }, documents.Select(d => d.Indexes[1].Value));
+            Assert.Equal(new[] { false, false, true }, documents.Select(d => d.IsIgnored));
+        }
+
+        /// <summary>
+        /// frmListIndex adds the index and opens frmConfigIndex, where the ODBC source is picked
+        /// and the query tested before it is kept; the plug-in then runs it through the source.
+        /// </summary>
+        [Fact]
+        public void TheAdminScreensConfigureAndTestAQueryOnAnOdbcSource()
+        {
+            PluginAPI.ListIndex.Clear();
+            PluginAPI.ListIndex.Add(new Index { Name = "Customer", Type = "text", PluginProducer = "Index Manager" });
+            var plugin = PluginAPI.loadPluginByName("OBSPluginProcessingIndexFromSQL");
+            DataTable tested = null;
+            Screens.Run(screens =>
+            {
+                plugin.createAdminUI();
+                var list = (frmListIndex)plugin.AdminUI;
+                list.Show();
+                list.txtBoxIndexName.Text = "CustomerName";
+                list.checkBoxMandatory.Checked = true;
+                list.btnNew.PerformClick();
+                screens.When<frmConfigIndex>(config =>
+                {
+                    Screens.Find<ComboBox>(config, "comboBoxSgbdSemiAuto").SelectedItem = IndexSQL.SGBD.ODBC;
+                    screens.When(f => f.Controls.Find("comboBoxDsn", true).Any(), picker =>
+                    {
+                        Screens.Find<ComboBox>(picker, "comboBoxDsn").SelectedItem = "crm";
+                        Screens.Find<Button>(picker, "btnOk").PerformClick();
+                    });
+                    Screens.Find<Button>(config, "btnfind").PerformClick();
+                    Screens.Find<RichTextBox>(config, "richTextBoxReqSemiAuto").Text = "SELECT name FROM customers WHERE code = '<<Customer>>' OR code = 'C042' ORDER BY code = 'C042'";
+                    Screens.Find<Button>(config, "btnTestCnx").PerformClick();
+                    tested = ((DataSet)config.dataGridViewRtSemiAuto.DataSource).Tables["Table"];
+                    Screens.Find<Button>(config, "btnValidate").PerformClick();
+                });
+                list.btnConfigure.PerformClick();
+                list.btnValider.PerformClick();
+            });
+
+            Assert.Equal("Acme", tested.Rows[0][0]);
+            Assert.True(plugin.IsConfigured);
+            var index = PluginAPI.ListIndex.Single(i => i.Name == "CustomerName");
+            Assert.Equal("ODBC", index.Properties["sgbd"]);
+            Assert.Equal("crm", index.Properties["Serveur"]);
+            Assert.Equal("O'Brien & Co", Run(Scan("O'B7", index)).Single().Indexes[1].Value);
+        }
+    }
+}
