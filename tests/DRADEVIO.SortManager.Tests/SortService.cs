@@ -11,6 +11,7 @@ using System.Xml.Serialization;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels;
+using DRADEVIO.SortDataModels.FaxSender;
 using DRADEVIO.SortDataModels.Notice;
 using DRADEVIO.SortDataModels.Panel;
 using DRADEVIO.SortDataModels.Professional;
@@ -49,6 +50,8 @@ namespace DRADEVIO.SortManager.Tests
         public string OtherDest { get { return Path.Combine(Root, "otherdest"); } }
         public string BoxTemp { get { return Path.Combine(Root, "boxtemp"); } }
         public string BoxDest { get { return Path.Combine(Root, "boxdest"); } }
+        public string TsiDest { get { return Path.Combine(Root, "tsidest"); } }
+        public string FaxTransDest { get { return Path.Combine(Root, "faxtransdest"); } }
         public string Mail { get { return Path.Combine(Root, "mail"); } }
         public int WatchFtpPort { get; private set; }
         public MfpDevice Device { get; private set; }
@@ -70,7 +73,7 @@ namespace DRADEVIO.SortManager.Tests
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "dradevio-registry"));
             }
             Root = Path.Combine(Path.GetTempPath(), "sortmanager-" + Guid.NewGuid().ToString("N"));
-            foreach (string folder in new[] { Watch, Local, FtpDest, Backup, Error, Other, OtherDest, BoxTemp, BoxDest, Path.Combine(Mail, "tmp"), Path.Combine(Mail, "new"), Path.Combine(Mail, "cur") })
+            foreach (string folder in new[] { Watch, Local, FtpDest, Backup, Error, Other, OtherDest, BoxTemp, BoxDest, TsiDest, FaxTransDest, Path.Combine(Mail, "tmp"), Path.Combine(Mail, "new"), Path.Combine(Mail, "cur") })
             {
                 Directory.CreateDirectory(folder);
             }
@@ -117,7 +120,10 @@ namespace DRADEVIO.SortManager.Tests
             mfp.ScanSetting.IsRenameEnable = true;
             mfp.ScanSetting.IsNoticeEnable = true;
             mfp.BOXList.Add(new BOXInfo { BOXNo = 1, BOXUsed = 0 });
-            mfp.BOXList.Add(new BOXInfo { BOXNo = 2, BOXUsed = 1 });
+            // FAX boxes (watched on the FAX edition only): box 2 receives from sender SND_A, box 3 is the transfer box.
+            mfp.BOXList.Add(new BOXInfo { BOXNo = 2, BOXUsed = 1, FAXSenderID = "SND_A" });
+            mfp.BOXList.Add(new BOXInfo { BOXNo = 3, BOXUsed = 2 });
+            mfp.FAXTransferSetting = new FAXTransferSetting();
             mfp.BOXSetting.IsRenameEnable = false;
             panel.PanelSetting.MFPList = new List<MFPInfo> { mfp };
             panel.PanelSetting.UseButtonList = new List<UseButton>
@@ -139,6 +145,8 @@ namespace DRADEVIO.SortManager.Tests
                     FTPInfo = new FTPInfo { HostName = "127.0.0.1", PortNo = FreePort(), FilePath = "", UserName = User, Password = Password, IsPassive = true } },
                 new SortInfo { ID = "SRT_OTHER", SortName = "other", ProtocolType = (int)EnumProtocolType.Local, LocalPath = OtherDest },
                 new SortInfo { ID = "SRT_BOX", SortName = "box", ProtocolType = (int)EnumProtocolType.Local, LocalPath = BoxDest },
+                new SortInfo { ID = "SRT_TSI", SortName = "tsi", ProtocolType = (int)EnumProtocolType.Local, LocalPath = TsiDest },
+                new SortInfo { ID = "SRT_FAXTRANS", SortName = "faxtrans", ProtocolType = (int)EnumProtocolType.Local, LocalPath = FaxTransDest },
             };
             sort.SortDataSave(Path.Combine(data, "SortSetting.xml"));
             // File name: the panel's text, then the job ID, joined by "_".
@@ -146,6 +154,8 @@ namespace DRADEVIO.SortManager.Tests
             {
                 new ReNameList { ID = "REN_1", ReName = "text_job", FileNameDelimiter = (int)EnumRenameDelimiterNo.UNDERSCORE,
                     FileReNameList = new List<CombinationElement> { new CombinationElement { No = (int)EnumRenameElementNo.STRING }, new CombinationElement { No = (int)EnumRenameElementNo.JOBID } } },
+                new ReNameList { ID = "REN_FAX", ReName = "fax", FileNameDelimiter = (int)EnumRenameDelimiterNo.UNDERSCORE,
+                    FileReNameList = new List<CombinationElement> { new CombinationElement { No = (int)EnumRenameElementNo.COMPANYNAME, IsChecked = true }, new CombinationElement { No = (int)EnumRenameElementNo.SENDERID, IsChecked = true } } },
             };
             sort.RenameDataSave(Path.Combine(data, "ReNameSetting.xml"));
             sort.ScanSortSetting.ScanSortDisplay = (int)EnumScanSortDisplay.ButtonOnly;
@@ -162,6 +172,23 @@ namespace DRADEVIO.SortManager.Tests
                 new BoxSortInfo { DeviceID = "MFP-01", BoxNo = 1, SortInfoID = "SRT_BOX", NoticeInfoID = "NOTICE_NON", ReNameIDFile = "" },
             };
             sort.BoxSortSettingDataSave(Path.Combine(data, "BOXSortSetting.xml"));
+            sort.FAXTSISortSetting.FAXTSISortList = new List<FAXTSISortInfo>
+            {
+                new FAXTSISortInfo { DeviceID = "MFP-01", FAXSenderID = "SND_A", SortInfoID = "SRT_TSI", NoticeInfoID = "NTC_1", ReNameFileID = "REN_FAX" },
+            };
+            sort.FAXTSISortSettingDataSave(Path.Combine(data, "FAXTSISortSetting.xml"));
+            sort.FAXTransferSortSetting.FAXTransferSortList = new List<FAXTransferSortInfo>
+            {
+                new FAXTransferSortInfo { DeviceID = "MFP-01", FAXSenderID = "SND_A", SortInfoID = "SRT_FAXTRANS", NoticeInfoID = "NTC_1", ReNameIDFile = "REN_FAX" },
+            };
+            sort.FAXTransferSortSettingDataSave(Path.Combine(data, "FAXTransferSortSetting.xml"));
+            FaxSenderDataAccess sender = new FaxSenderDataAccess();
+            sender.FAXSenderSetting.FAXSenderList = new List<FAXSenderInfo>
+            {
+                new FAXSenderInfo { FAXSenderID = FAXSenderInfo.FAX_SENDERID_DEFAULT, FAXID = FAXSenderInfo.FAX_ID_DEFAULT, CompanyName = "UNKNOWN" },
+                new FAXSenderInfo { FAXSenderID = "SND_A", FAXID = "0455556666", CompanyName = "ACME" },
+            };
+            sender.FaxSenderDataSave(Path.Combine(data, "FaxSenderSetting.xml"));
 
             NoticeDataAccess notice = new NoticeDataAccess();
             notice.Initialize();

@@ -1439,7 +1439,7 @@ namespace DRADEVIO.SortManager.Controls
                                                     // sender whose FAXID equals the sender field of the
                                                     // file name. senderFaxID stays "" unless that exact
                                                     // match is found.
-                                                    if (faxSender.FAXID.Equals(FAX_SENDERID_DEFAULT))
+                                                    if (faxSender.FAXSenderID.Equals(FAX_SENDERID_DEFAULT))
                                                     {
                                                         targetFaxSenderInfo = faxSender;
                                                     }
@@ -1470,7 +1470,7 @@ namespace DRADEVIO.SortManager.Controls
                                                 boxLogRow.BoxNo = 0;
                                                 foreach (FaxSender.FAXSenderInfo faxSender in InternalDataControlSingleton.GetInstance().FaxSenderDataAccess.GetFAXSenderInfoList())
                                                 {
-                                                    if (faxSender.FAXID.Equals(FAX_SENDERID_DEFAULT))
+                                                    if (faxSender.FAXSenderID.Equals(FAX_SENDERID_DEFAULT))
                                                     {
                                                         targetFaxSenderInfo = faxSender;
                                                         break;
@@ -2493,7 +2493,7 @@ namespace DRADEVIO.SortManager.Controls
                                                     // the loop.
                                                     foreach (FaxSender.FAXSenderInfo faxSender in InternalDataControlSingleton.GetInstance().FaxSenderDataAccess.GetFAXSenderInfoList())
                                                     {
-                                                        if (faxSender.FAXID.Equals(FAX_SENDERID_DEFAULT))
+                                                        if (faxSender.FAXSenderID.Equals(FAX_SENDERID_DEFAULT))
                                                         {
                                                             targetFaxSenderInfo = faxSender;
                                                         }
@@ -2521,7 +2521,7 @@ namespace DRADEVIO.SortManager.Controls
                                                     boxLogRow.BoxNo = 0;
                                                     foreach (FaxSender.FAXSenderInfo faxSender in InternalDataControlSingleton.GetInstance().FaxSenderDataAccess.GetFAXSenderInfoList())
                                                     {
-                                                        if (faxSender.FAXID.Equals(FAX_SENDERID_DEFAULT))
+                                                        if (faxSender.FAXSenderID.Equals(FAX_SENDERID_DEFAULT))
                                                         {
                                                             targetFaxSenderInfo = faxSender;
                                                             break;
