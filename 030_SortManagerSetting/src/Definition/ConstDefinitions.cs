@@ -29,6 +29,30 @@ namespace SortManagerSetting.Definition
         /// <summary>APの APID</summary>
         public static readonly string APID = "SORT001000";
 
+        // The box screens' values (BOXInfo and its UserAuth, SectionAuth), used in case labels.
+        public const int INT_NUM_NEGATIVE_ONE = -1;
+        public const int MSG_NUM_ONE = 1;
+        public const int MSG_NUM_TWO = 2;
+        public const int MSG_NUM_FOUR = 4;
+        public const int MSG_NUM_FIVE = 5;
+        public const int USER_AUTH_FREE = 0;
+        public const int USER_AUTH_EXTERNAL = 1;
+        public const int USER_AUTH_MIDDLE = 2;
+        public const bool USER_AUTH_USE = true;
+        public const bool USER_AUTH_NONUSE = false;
+        public const bool SECTION_AUTH_USE = true;
+        public const bool SECTION_AUTH_NONUSE = false;
+        public const int BOX_TYPE_SHARE = 0;
+        public const int BOX_TYPE_PERSONAL = 1;
+        public const int BOX_TYPE_GROUP = 2;
+        /// <summary>BOXUsed: 0 box (office documents), 1 FAX-TSI, 2 FAX transfer.</summary>
+        public const int BOX_USED_OFFICE = 0;
+        public const int BOX_USED_USER = 1;
+        public const int BOX_USED_FAX = 2;
+        /// <summary>BOXFileFormat; BoxConnector takes -1 (unset) as 1.</summary>
+        public const int BOX_FILE_FORMAT_PDF = 1;
+        public const int BOX_FILE_FORMAT_TIFF = 2;
+
         /// <summary>ログインでエラーが発生した場合のエラーコード</summary>
         public static readonly string LOGIN_ERROR_CODE = "14";
 

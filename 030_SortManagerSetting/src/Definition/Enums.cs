@@ -108,12 +108,12 @@ namespace SortManagerSetting.Definition
         ParentChild = 2
     }
 
-    /// <summary>FAXTransferSetting.FAXTransferType</summary>
-    public enum EnumFAXTransferType
+    /// <summary>FAXTransferSetting.FAXTransferType (an int, also compared without a cast)</summary>
+    public static class EnumFAXTransferType
     {
-        CLIENT = 1,
-        SERVER = 2,
-        SGD = 3
+        public const int CLIENT = 1;
+        public const int SERVER = 2;
+        public const int SGD = 3;
     }
 
     /// <summary>Screen ids and message numbers of Message/Jp/SetupAPMessage.xml</summary>

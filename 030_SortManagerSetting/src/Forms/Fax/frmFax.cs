@@ -8,10 +8,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using DRADEVIO.SortManagerApSetup.Common;
+
 using DRADEVIO.SortManagerApSetup.DataModels;
 using SortManagerSetting.UserControls.List;
-using CommonControl.Control;
+using DRADEVIO.CommonControl.Control;
 using DRADEVIO.SortDataModels.Sort;
 using DRADEVIO.SortDataModels;
 using DRADEVIO.SortDataModels.Panel;

@@ -17,7 +17,7 @@ using SortManagerSetting.Utility;
 using SortManagerSetting.Forms.Main;
 using DRADEVIO.SortManagerApSetup.DataModels;
 using SortManagerSetting.Definition;
-using DRADEVIO.SortManagerApSetup.MFPSearch;
+
 using System.Linq;
 
 

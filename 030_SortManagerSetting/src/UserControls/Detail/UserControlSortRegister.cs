@@ -8,6 +8,7 @@ using DRADEVIO.SortDataModels.Message;
 using SortManagerSetting.Control;
 using DRADEVIO.SortDataModels.Sort;
 using SortManagerSetting.Utility;
+using SortManagerSetting.Definition;
 using SortManagerSetting.Forms.Common.Sort;
 using System.Resources;
 

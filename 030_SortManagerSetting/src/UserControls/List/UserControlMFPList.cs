@@ -470,6 +470,8 @@ namespace SortManagerSetting.UserControls.List
         /// <param name="e"></param>
         private void lstMFPRegistration_SelectionChanged(object sender, EventArgs e)
         {           
+            // Mono's grid clears its rows while the wizard is disposed: no selection to report then.
+            if (this.Disposing) return;
             // With unsaved sort changes, answering No puts the selection back on the previously
             // saved row and stops.
             if (this.m_isUpdateSortSettings)

@@ -41,7 +41,7 @@ namespace SortManagerSetting.Forms.Common.Rename
         {
             InitializeComponent();
 
-            List<RenameElement> renameElementList = InternalDataControlSingleton.GetInstance().SortDataAccess.ReNameSetting;
+            List<RenameElement> renameElementList = InternalDataControlSingleton.GetInstance().SortDataAccess.ReNameSetting.ScanRenameElementList;
 
             m_RenameElementList = SortManagerSetting.Utility.RenameUtil.GetRenameElementList((int)renameType);
 
@@ -79,7 +79,7 @@ namespace SortManagerSetting.Forms.Common.Rename
         {
             InitializeComponent();
 
-            List<RenameElement> renameElementList = InternalDataControlSingleton.GetInstance().SortDataAccess.ReNameSetting;
+            List<RenameElement> renameElementList = InternalDataControlSingleton.GetInstance().SortDataAccess.ReNameSetting.ScanRenameElementList;
 
             m_RenameElementList = SortManagerSetting.Utility.RenameUtil.GetRenameElementList((int)renameType);
 

@@ -650,7 +650,7 @@ namespace SortManagerSetting.Forms.Common.Rename
         {
             // The sub-dialog works on the same objects; its result replaces m_RenameRelation only
             // on OK.
-            frmHierarchy f = new frmHierarchy(m_ReNameList, m_ReNameSettingList, m_RenameRelation, m_RenameRelationList, renameType);
+            frmFolderRule f = new frmFolderRule(m_ReNameList, m_ReNameSettingList, m_RenameRelation, m_RenameRelationList, renameType);
 
             if (f.ShowDialog() == DialogResult.OK)
             {
