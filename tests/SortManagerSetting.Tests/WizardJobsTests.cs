@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using SortManagerSetting.Forms.Common.Notice;
+using SortManagerSetting.Forms.Common.Sort;
+using SortManagerSetting.Forms.Main;
+using SortManagerSetting.Forms.Other;
+using SortManagerSetting.UserControls.Custom;
+using SortManagerSetting.UserControls.Detail;
+using Xunit;
+
+namespace SortManagerSetting.Tests
+{
+    /// <summary>The jobs of the wizards beyond opening them (issue [K]).</summary>
+    public class WizardJobsTests
+    {
+        [Fact]
+        public void NoticeGroupWithAMailAddressAndAPopupTargetIsSavedWithItsNotice()
+        {
+            // Saving syncs the data for the services, which must be installed (not running).
+            App.InstallServices(Path.GetFullPath(App.Base + ".."));
+            using (new Kept(App.Base + "Data/OtherSortSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/NoticeSetting.xml"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                dialogs.On<frmTargetFolder>(f =>
+                {
+                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = @"\\127.0.0.1\scan\in";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmSort>(f =>
+                {
+                    App.Get<TextBox>(f, "txtSortName").Text = "NoticeDestination";
+                    App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
+                    App.Get<TextBox>(f, "txtNetworkFolderPass").Text = @"\\127.0.0.1\scan\out";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmMailAddress>(f =>
+                {
+                    App.Get<TextBox>(f, "txtMailAddress").Text = "sales@example.com";
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmPopup>(f =>
+                {
+                    App.Get<RadioButton>(f, "rdbHostName").Checked = true;
+                    App.Get<TextBox>(f, "txtHostName").Text = "pc-sales";
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmNoticeGroup>(f =>
+                {
+                    f.txtGroupName.Text = "SalesGroup";
+                    App.Click(f, "btnMailAdd");
+                    App.Click(f, "btnPCAdd");
+                    App.Get<TextBox>(f, "txtPort").Text = "9000";
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmNotice>(f =>
+                {
+                    App.Click(f, "btnGroupNew");
+                    App.Get<CheckedListBox>(f, "chlistGroup").SetItemChecked(0, true);
+                    App.Get<TextBox>(f, "txtNoticeName").Text = "SalesNotice";
+                    App.Get<TextBox>(f, "txtMessageTitle").Text = "Sorted";
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmOther>(f =>
+                {
+                    App.Click(App.Get<UserControlTargetFolderRegister>(f, "userControlTargetFolderRegister1"), "btnNew");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnNext");
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnAdd");
+                    App.Click(f, "btnNext");
+                    UserControlNoticeRegister notice = App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1");
+                    notice.chkEnabled.Checked = true;
+                    App.Click(notice, "btnNew");
+                    App.Click(notice, "btnAdd");
+                    App.Click(f, "btnSave");
+                    f.Close();
+                });
+                App.Click(main, "btnOther");
+                main.Close();
+                Assert.Equal(new[] { "設定を保存します。よろしいですか？" }, dialogs.Messages.ToArray());
+                string notices = File.ReadAllText(App.Base + "Data/NoticeSetting.xml");
+                Assert.Contains("SalesGroup", notices);
+                Assert.Contains("sales@example.com", notices);
+                Assert.Contains("pc-sales", notices);
+                Assert.Contains("<Port>9000</Port>", notices);
+                Assert.Contains("SalesNotice", notices);
+            }
+        }
+    }
+}
