@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
 using DRADEVIO.Box.BoxConnector;
@@ -35,16 +34,7 @@ namespace DRADEVIO.Box.BoxManager
 
         protected override void OnStart(string[] args)
         {
-            // The code joins BaseDirectory and names directly, as Windows ends it with a separator;
-            // mono-service gives the service's domain its folder without one, so it is put back.
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            if (!folder.EndsWith("/") && !folder.EndsWith("\\"))
-            {
-                AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain)
-                    .GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .GetValue(AppDomain.CurrentDomain);
-                setup.ApplicationBase = folder + "/";
-            }
+            ServiceFolder.EndWithSeparator();
             m_Thread = new Thread(Poll) { IsBackground = true };
             m_Thread.Start();
         }

@@ -1,6 +1,6 @@
 using System;
-using System.Reflection;
 using System.ServiceProcess;
+using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.ScanMfpPanelManager.Control;
 
 namespace DRADEVIO.ScanMfpPanelManager
@@ -30,16 +30,7 @@ namespace DRADEVIO.ScanMfpPanelManager
         /// </summary>
         protected override void OnStart(string[] args)
         {
-            // The code joins BaseDirectory and names directly (BaseDirectory + "Data"), as Windows ends it with
-            // a separator; mono-service gives the service's domain its folder without one, so it is put back.
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            if (!folder.EndsWith("/") && !folder.EndsWith("\\"))
-            {
-                AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain)
-                    .GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .GetValue(AppDomain.CurrentDomain);
-                setup.ApplicationBase = folder + "/";
-            }
+            ServiceFolder.EndWithSeparator();
             InternalDataControlSingleton.GetInstance().Initialize();
         }
 
