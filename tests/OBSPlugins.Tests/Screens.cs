@@ -61,9 +61,16 @@ namespace OBSPlugins.Tests
             var ready = new ManualResetEvent(false);
             var thread = new Thread(() =>
             {
-                invoker = new Control();
-                invoker.CreateControl();
-                ready.Set();
+                try
+                {
+                    invoker = new Control();
+                    invoker.CreateControl();
+                }
+                finally
+                {
+                    // A thread that cannot open the display ends the run instead of leaving it waiting.
+                    ready.Set();
+                }
                 Application.Run();
             });
             thread.IsBackground = true;

@@ -108,7 +108,8 @@ namespace SortManagerSetting.Tests
 
     /// <summary>
     /// Answers what opens modally while an action runs: each message box is recorded (its text) and
-    /// answered; each other window is handed once to the script for its type.
+    /// answered; each other window is handed once to the script for its type. A script's exception (which
+    /// Mono's BeginInvoke drops, leaving the window open) closes the window and fails the test when it ends.
     /// </summary>
     internal sealed class Dialogs : IDisposable
     {
@@ -116,6 +117,7 @@ namespace SortManagerSetting.Tests
         private readonly HashSet<Form> m_Seen = new HashSet<Form>();
         private readonly Dictionary<Type, Action<Form>> m_Scripts = new Dictionary<Type, Action<Form>>();
         public readonly List<string> Messages = new List<string>();
+        private readonly List<Exception> m_Errors = new List<Exception>();
         public DialogResult Answer = DialogResult.Yes;
 
         public Dialogs()
@@ -138,7 +140,7 @@ namespace SortManagerSetting.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || !m_Seen.Add(form))
+                if (!form.Visible || !form.IsHandleCreated || !m_Seen.Add(form))
                 {
                     continue;
                 }
@@ -151,7 +153,18 @@ namespace SortManagerSetting.Tests
                 else if (m_Scripts.ContainsKey(form.GetType()))
                 {
                     Action<Form> script = m_Scripts[form.GetType()];
-                    form.BeginInvoke((Action)(() => script(form)));
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            script(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            m_Errors.Add(ex);
+                            form.Close();
+                        }
+                    }));
                 }
             }
         }
@@ -160,6 +173,10 @@ namespace SortManagerSetting.Tests
         {
             m_Timer.Stop();
             m_Timer.Dispose();
+            if (m_Errors.Count > 0)
+            {
+                throw new AggregateException(m_Errors);
+            }
         }
     }
 
@@ -180,7 +197,7 @@ namespace SortManagerSetting.Tests
             {
                 m_Process.Kill();
             }
-            m_Process.WaitForExit();
+            m_Process.WaitForExit(10000);
         }
     }
 }
