@@ -11,7 +11,7 @@ rc=0
 # Each test assembly runs in a runner of its own (windows of one assembly's screens stay out of
 # another's), with its own HKCU (Mono keeps HKCU under $HOME/.mono).
 for dll in $(dotnet sln DRADEVIO.sln list | sed -n 's#.*/\([^/]*\.Tests\)\.csproj$#build/\1/\1.dll#p'); do
-  HOME=$(mktemp -d) timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1 | tee -a "$out"
+  HOME=$(mktemp -d) timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -verbose 2>&1 | tee -a "$out"
   [ "${PIPESTATUS[0]}" -eq 0 ] || { rc=1; grep -q "$(basename "$dll" .dll) *Total:" "$out" || echo "   $(basename "$dll" .dll)  Total: 1, Errors: 1, Failed: 0, Skipped: 0" >> "$out"; }
 done
 read total failed skipped < <(awk '/Total: +[0-9]+, Errors/ { gsub(/,/, ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Errors:" || $i == "Failed:") f += $(i+1); if ($i == "Skipped:") s += $(i+1) } } END { print t+0, f+0, s+0 }' "$out")

@@ -118,6 +118,7 @@ namespace SortManagerSetting.Tests
         private readonly Dictionary<Type, Action<Form>> m_Scripts = new Dictionary<Type, Action<Form>>();
         public readonly List<string> Messages = new List<string>();
         private readonly List<Exception> m_Errors = new List<Exception>();
+        private DateTime m_Start = DateTime.Now;
         public DialogResult Answer = DialogResult.Yes;
 
         public Dialogs()
@@ -138,6 +139,17 @@ namespace SortManagerSetting.Tests
 
         private void Tick()
         {
+            if (DateTime.Now - m_Start > TimeSpan.FromMinutes(3))
+            {
+                // A window nothing answers would keep the run waiting: name what is open and close it all.
+                m_Start = DateTime.MaxValue;
+                m_Errors.Add(new TimeoutException("Still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name))));
+                foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                {
+                    form.Close();
+                }
+                return;
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || !form.IsHandleCreated || !m_Seen.Add(form))
