@@ -45,7 +45,6 @@ namespace SortManagerSetting.Tests
         [Fact]
         public void ScreensRejectWrongFieldsSaveAndTheMainSaveMergesTheStagedSettings()
         {
-            App.InstallServices(Path.Combine(Root, "build"));
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
             {
@@ -182,7 +181,6 @@ namespace SortManagerSetting.Tests
         {
             // The services are installed and run by mono-service; the FTP service, which the start
             // checks but does not start itself, is not running, so the start is undone.
-            App.InstallServices(Path.Combine(Root, "build"));
             string ftpRoot = Path.Combine(Path.GetTempPath(), "smc-ftproot-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ftpRoot);
             string oldRoot = new RegCommon().GetRootFolder();

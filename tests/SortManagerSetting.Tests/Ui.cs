@@ -42,6 +42,8 @@ namespace SortManagerSetting.Tests
             }
             if (!m_Started)
             {
+                // Saving restarts (or syncs for) the services, which the installer has registered.
+                InstallServices(Path.GetFullPath(Base + ".."));
                 Assert(InternalDataControlSingleton.GetInstance().Initialize());
                 m_Started = true;
             }
@@ -143,7 +145,7 @@ namespace SortManagerSetting.Tests
             {
                 // A window nothing answers would keep the run waiting: name what is open and close it all.
                 m_Start = DateTime.MaxValue;
-                m_Errors.Add(new TimeoutException("Still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name))));
+                m_Errors.Add(new TimeoutException("Still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)) + "; messages: " + string.Join(" | ", Messages)));
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
                     form.Close();

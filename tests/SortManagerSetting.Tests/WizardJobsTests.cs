@@ -17,8 +17,6 @@ namespace SortManagerSetting.Tests
         [Fact]
         public void NoticeGroupWithAMailAddressAndAPopupTargetIsSavedWithItsNotice()
         {
-            // Saving syncs the data for the services, which must be installed (not running).
-            App.InstallServices(Path.GetFullPath(App.Base + ".."));
             using (new Kept(App.Base + "Data/OtherSortSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/NoticeSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())

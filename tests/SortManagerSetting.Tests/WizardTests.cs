@@ -210,6 +210,8 @@ namespace SortManagerSetting.Tests
             {
                 if (file.Value == null) File.Delete(file.Key); else File.WriteAllBytes(file.Key, file.Value);
             }
+            // The program holds what it loaded: it reloads the files, as it does after each save.
+            SortManagerSetting.Control.InternalDataControlSingleton.GetInstance().Initialize();
         }
     }
 
