@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DRADEVIO.CommonControl.Access;
+using MfpStub;
+using SortManagerSetting.Forms.Box;
+using SortManagerSetting.Forms.Common.Box;
+using SortManagerSetting.Forms.Common.MFP;
+using SortManagerSetting.Forms.Common.Sort;
+using SortManagerSetting.Forms.Main;
+using SortManagerSetting.UserControls.Custom;
+using SortManagerSetting.UserControls.Detail;
+using SortManagerSetting.UserControls.List;
+using Xunit;
+
+namespace SortManagerSetting.Tests
+{
+    /// <summary>The box wizard (main window's btnBox) and the box screens that reach the device (issue [K]).</summary>
+    public class BoxWizardTests
+    {
+        /// <summary>The device stand-in's boxes (its TCP box interface on a free port, as the registry gives it).</summary>
+        private static MfpBox Boxes(out string root)
+        {
+            root = Path.Combine(Path.GetTempPath(), "box-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            int port = FreePort();
+            RegCommon reg = new RegCommon();
+            reg.SetTCPPort(port);
+            // The box protocol tries the SSL port first; nothing answers there.
+            reg.SetSSLPort(FreePort());
+            reg.SetTempFileRootPath(Path.Combine(root, "temp"));
+            MfpBox box = new MfpBox(root, "127.0.0.1", port, "MFP-01");
+            box.Start();
+            return box;
+        }
+
+        private static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void BoxWizardSetsABoxWithTheDevicesExternalServerAndItsSortDestination()
+        {
+            string root;
+            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
+            using (Boxes(out root))
+            using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                File.WriteAllLines(Path.Combine(root, "exauth.txt"), new[] { "AD-SERVER,1,1", "LDAP-1,5,0" });
+                device.SetupFunctionVersion = "6/3.5";
+                device.Applications = new MfpApplications("", "12345678", "MFP-01");
+                device.Start();
+                frmMain main = App.Start();
+                dialogs.On<frmMFP>(f =>
+                {
+                    f.txtMFPName.Text = "MFP-01";
+                    f.txtIPAddress.Text = "127.0.0.1";
+                    f.btnOK.PerformClick();
+                });
+                // The servers come from the device after the screen shows; the second one is taken.
+                dialogs.On<frmExternalServer>(f =>
+                {
+                    Timer wait = new Timer { Interval = 100 };
+                    wait.Tick += delegate
+                    {
+                        if (f.gvExServerList.Rows.Count < 2 || !f.btnConnectEnd.Enabled) return;
+                        wait.Stop();
+                        f.gvExServerList.CurrentCell = f.gvExServerList.Rows[1].Cells[0];
+                        f.btnConnectEnd.PerformClick();
+                    };
+                    wait.Start();
+                });
+                dialogs.On<frmBoxDetail>(f =>
+                {
+                    UserControlBoxDetail detail = App.Get<UserControlBoxDetail>(f, "ucBoxDetail");
+                    App.Get<UserControlNumericTextBox>(detail, "txtBoxNo").Text = "12";
+                    App.Get<TextBox>(detail, "txtBoxPass").Text = "1234";
+                    App.Get<RadioButton>(detail, "rbtnPersonal").Checked = true;
+                    detail.chkUserAuth.Checked = true;
+                    App.Get<ComboBox>(detail, "cmbUserAuthType").SelectedValue = 1;
+                    App.Get<TextBox>(detail, "txtUserName").Text = "taro";
+                    App.Get<TextBox>(detail, "txtUserPassword").Text = "secret";
+                    App.Click(detail, "btnSetupExServerName");
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmSort>(f =>
+                {
+                    App.Get<TextBox>(f, "txtSortName").Text = "BoxDestination";
+                    App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
+                    App.Get<TextBox>(f, "txtNetworkFolderPass").Text = @"\\127.0.0.1\box\sales";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmBox>(f =>
+                {
+                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnNew");
+                    App.Click(f, "btnNext");
+                    App.Click(App.Get<UserControlBoxRegister>(f, "userControlBoxRegister1"), "btnNew");
+                    App.Click(App.Get<UserControlBoxList>(f, "userControlBoxList1"), "btnValid");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnNext");
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnAdd");
+                    App.Click(f, "btnNext");
+                    UserControlNoticeRegister notice = App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1");
+                    notice.chkEnabled.Checked = false;
+                    notice.chkSendErrorNotice.Checked = true;
+                    App.Click(f, "btnSave");
+                    f.Close();
+                });
+                App.InstallServices(Path.GetFullPath(App.Base + ".."));
+                App.Click(main, "btnBox");
+                main.Close();
+                Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
+                string panel = File.ReadAllText(App.Base + "Data/PanelSetting.xml");
+                Assert.Contains("<MFPSpecKey>1</MFPSpecKey>", panel);
+                Assert.Contains("<BOXNo>12</BOXNo>", panel);
+                Assert.Contains("<ExAuthServer>LDAP-1</ExAuthServer>", panel);
+                Assert.Contains("<IsSendErrorNotice>true</IsSendErrorNotice>", panel);
+                string sort = File.ReadAllText(App.Base + "Data/SortSetting.xml");
+                string boxSort = File.ReadAllText(App.Base + "Data/BOXSortSetting.xml");
+                Assert.Contains("<BoxNo>12</BoxNo>", boxSort);
+                // The box is sorted to the destination it was given.
+                string id = boxSort.Substring(boxSort.IndexOf("<SortInfoID>") + 12, 18);
+                Assert.Contains("<ID>" + id + "</ID>", sort);
+                Assert.Contains("BoxDestination", sort);
+            }
+        }
+    }
+}
