@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using DRADEVIO.CommonControl.Access;
+using DRADEVIO.SortDataModels.Panel;
 using MfpStub;
 using SortManagerSetting.Forms.Box;
 using SortManagerSetting.Forms.Common.Box;
@@ -133,6 +134,48 @@ namespace SortManagerSetting.Tests
                 string id = boxSort.Substring(boxSort.IndexOf("<SortInfoID>") + 12, 18);
                 Assert.Contains("<ID>" + id + "</ID>", sort);
                 Assert.Contains("BoxDestination", sort);
+            }
+        }
+
+        /// <summary>
+        /// The box check screen as UserControlMFPRegister opens it (the FAX wizard's box check, once the four
+        /// services run since the last save): each box's answer from the device, a refused login with its error.
+        /// </summary>
+        [Fact]
+        public void BoxCheckListsEachBoxsAnswerFromTheDeviceWithItsRefusal()
+        {
+            string root;
+            using (Boxes(out root))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.Start().Close();
+                foreach (int box in new[] { 12, 13 })
+                {
+                    Directory.CreateDirectory(Path.Combine(root, box.ToString()));
+                    File.WriteAllText(Path.Combine(root, box + ".password"), "1234");
+                }
+                MFPInfo mfp = new MFPInfo { MFPName = "MFP-01", IPAddress = "127.0.0.1", DeviceID = "MFP-01", MFPSpecKey = 1 };
+                mfp.BOXList.Add(new BOXInfo { BOXNo = 12, BOXPassword = "1234" });
+                mfp.BOXList.Add(new BOXInfo { BOXNo = 13, BOXPassword = "9999" });
+                string[] lines = null;
+                dialogs.On<frmBoxProgress>(f =>
+                {
+                    Timer wait = new Timer { Interval = 100 };
+                    wait.Tick += delegate
+                    {
+                        if (!f.btnClose.Enabled) return;
+                        wait.Stop();
+                        lines = new string[f.lstResult.Items.Count];
+                        f.lstResult.Items.CopyTo(lines, 0);
+                        f.btnClose.PerformClick();
+                    };
+                    wait.Start();
+                });
+                using (frmBoxProgress progress = new frmBoxProgress(mfp, 0))
+                {
+                    progress.ShowDialog();
+                }
+                Assert.Equal(new[] { "12: OK", "13: (127.0.0.1:13)BoxLogin ErrorCode: 21" }, lines);
             }
         }
     }
