@@ -118,7 +118,6 @@ namespace SortManagerSetting.Tests
                     App.Click(f, "btnSave");
                     f.Close();
                 });
-                App.InstallServices(Path.GetFullPath(App.Base + ".."));
                 App.Click(main, "btnBox");
                 main.Close();
                 Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
