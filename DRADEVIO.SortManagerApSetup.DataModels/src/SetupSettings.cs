@@ -14,6 +14,7 @@ namespace DRADEVIO.SortManagerApSetup.DataModels
     /// <summary>Device search settings of the sort product (MFPSearchSetting of DRADEVIO.ApSetup).</summary>
     [System.Xml.Serialization.XmlType("SortMFPSearchSetting")]
     [System.Xml.Serialization.XmlRoot("MFPSearchSetting")]
+    [System.Serializable]
     public class MFPSearchSetting : DRADEVIO.ApSetup.DataModels.MFPSearchSetting
     {
     }

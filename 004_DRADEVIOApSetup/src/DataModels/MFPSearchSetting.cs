@@ -6,6 +6,7 @@ namespace DRADEVIO.ApSetup.DataModels
     /// <summary>
     /// MFPサーチ設定
     /// </summary>
+    [Serializable]
     public class MFPSearchSetting
     {
         #region private property

@@ -5,6 +5,7 @@ namespace DRADEVIO.ApSetup.DataModels
     /// <summary>
     /// PingInfo
     /// </summary>
+    [Serializable]
     public class PingInfo
     {
         /// <summary>
