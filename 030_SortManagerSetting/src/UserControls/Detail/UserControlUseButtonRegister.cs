@@ -129,7 +129,7 @@ namespace SortManagerSetting.UserControls.Detail
             string name = txtName.Text.Trim();
             if (name == "" || m_UseButtonList.Exists(b => b.ScanBtnName == name && b != original))
             {
-                MessageControl.OutPutMessage(msg.GetMessage("107", 3));
+                MessageControl.OutPutMessage(msg.GetMessage("104", 1));
                 txtName.Focus();
                 return;
             }
