@@ -27,6 +27,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
         private readonly ReceiveSetting m_Setting;
         private readonly X509Certificate2 m_Certificate;
         private readonly TcpListener m_Listener;
+        private readonly List<TcpClient> m_Clients = new List<TcpClient>();
 
         private HttpMessageServer(ReceiveSetting setting)
         {
@@ -78,6 +79,11 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
                 }
                 s_Servers.Remove(port);
                 server.m_Listener.Stop();
+                // A stopped server's kept-alive connections end with it; a later server on the port answers anew.
+                lock (server.m_Clients)
+                {
+                    server.m_Clients.ForEach(c => c.Close());
+                }
             }
         }
 
@@ -93,6 +99,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
                 catch (Exception)
                 {
                     return;
+                }
+                lock (m_Clients)
+                {
+                    m_Clients.Add(client);
                 }
                 new Thread(() => Serve(client)) { IsBackground = true }.Start();
             }
@@ -157,6 +167,13 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
                 catch (Exception)
                 {
                     // A broken connection ends only itself.
+                }
+                finally
+                {
+                    lock (m_Clients)
+                    {
+                        m_Clients.Remove(client);
+                    }
                 }
             }
         }

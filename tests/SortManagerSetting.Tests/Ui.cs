@@ -148,7 +148,8 @@ namespace SortManagerSetting.Tests
                 m_Errors.Add(new TimeoutException("Still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)) + "; messages: " + string.Join(" | ", Messages)));
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
-                    form.Close();
+                    // Posted, so that the prompts the closing raises are answered like any other.
+                    form.BeginInvoke((Action)form.Close);
                 }
                 return;
             }
