@@ -224,6 +224,9 @@ namespace DRADEVIO.SortDataControls.DataAccess
                 addOther1.No = 5;
                 addOther1.Name = "ファイル名称";
                 m_ReNameSetting.OtherRenameElementList.Add(addOther1);
+                // Every default element may be used in file and folder names (the rename screens list only those).
+                m_ReNameSetting.ScanRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
+                m_ReNameSetting.OtherRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
                 // The default file goes into the normal setting folder, never the temporary one.
                 RenameDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/ReNameSetting.xml");
 
@@ -434,6 +437,8 @@ namespace DRADEVIO.SortDataControls.DataAccess
                 addOther1.No = 5;
                 addOther1.Name = "ファイル名称";
                 m_ReNameSetting.OtherRenameElementList.Add(addOther1);
+                m_ReNameSetting.ScanRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
+                m_ReNameSetting.OtherRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
                 RenameDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/ReNameSetting.xml");
 
             }

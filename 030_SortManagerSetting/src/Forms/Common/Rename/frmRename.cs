@@ -909,10 +909,10 @@ namespace SortManagerSetting.Forms.Common.Rename
                 }
             }
 
-            // The row is used only for the two box file types below.
-            int boxNum = this.clbRenameItemList.FindString(RenameUtil.GetRenameElementNameByNo(RenameUtil.GetBoxNumberIndex(renameType), this.m_RenameElementList));
             if (this.renameType == EnumRenameType.BoxFileRename || this.renameType == EnumRenameType.PrivateBoxFileRename)//リネームタイプが「共有ボックスファイル名設定」「プライベートボックスファイル名設定」の場合
             {
+                // Other types have no box number element, whose missing name FindString refuses.
+                int boxNum = this.clbRenameItemList.FindString(RenameUtil.GetRenameElementNameByNo(RenameUtil.GetBoxNumberIndex(renameType), this.m_RenameElementList));
                 if (this.clbRenameItemList.GetItemChecked(boxNum) && this.chkIsAvailable.Checked)
                 {
                     if (string.IsNullOrEmpty(this.txtMaxNum.Text.Trim()))
