@@ -1,8 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using DRADEVIO.CommonControl.Access;
+using DRADEVIO.SortManager.DataModels;
+using Microsoft.Win32;
 using MfpStub;
 using SortManagerSetting.Forms.Common.MFP;
 using SortManagerSetting.Forms.Common.Notice;
@@ -17,12 +24,9 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The scan wizard's whole job: MFP, use button, rename rule, FTP destination with its test, notice (issue [K], job 1).</summary>
+    /// <summary>The scan wizard (MFP, use button, rename rule, FTP destination with its test, notice) and the sort service (028) on the settings it saved (issue [K], job 1).</summary>
     public class ScanWizardJobTests
     {
-        /// <summary>The file name delimiter "@" (the sort service's EnumDelimiterNo.AtMark).</summary>
-        private const int AtMark = 4;
-
         private static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -33,21 +37,32 @@ namespace SortManagerSetting.Tests
         }
 
         [Fact]
-        public void ScanWizardGivesTheButtonARenameRuleAnFtpDestinationAndAMailNotice()
+        public void ScanWizardSettingsSortAScanRenamedToTheFtpDestinationWithItsMailNotice()
         {
             string root = Path.Combine(Path.GetTempPath(), "scanjob-" + Guid.NewGuid().ToString("N"));
-            string dest = Path.Combine(root, "dest");
-            Directory.CreateDirectory(dest);
-            int destPort = FreePort(), smtpPort = FreePort();
+            string watch = Path.Combine(root, "watch"), dest = Path.Combine(root, "dest"), mail = Path.Combine(root, "mail");
+            foreach (string folder in new[] { watch, dest, Path.Combine(mail, "new"), Path.Combine(mail, "cur"), Path.Combine(mail, "tmp") })
+            {
+                Directory.CreateDirectory(folder);
+            }
+            int watchPort = FreePort(), destPort = FreePort(), smtpPort = FreePort(), jobPort = FreePort();
+            // The FTP service's root (the device uploads there) and the log server's port of the sort service.
+            new RegCommon().SetRootFolder(watch);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", FreePort());
+            }
             App.InstallServices(Path.GetFullPath(App.Base + ".."));
             string data = App.Base + "Data/";
-            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
+            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "0011223344AA", "0011223344AA"))
             using (new Kept(data + "PanelSetting.xml", data + "SortSetting.xml", data + "ScanSortSetting.xml", data + "ReNameSetting.xml",
-                data + "NoticeSetting.xml", data + "APSetting.xml", data + "ProfessionalSetting.xml"))
+                data + "NoticeSetting.xml", data + "APSetting.xml", data + "ProfessionalSetting.xml", App.Base + "SortManagerOpenApiSetting.xml"))
             {
                 device.SetupFunctionVersion = "6/3.5";
-                device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "MFP-01");
+                device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "0011223344AA");
                 device.Start();
+            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + watchPort + " -w -d " + watch + " -u mfp -P secret"))
+            using (new Server("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + smtpPort + " -c aiosmtpd.handlers.Mailbox " + mail))
             using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
             {
                 using (new Licence(DateTime.Now))
@@ -88,7 +103,7 @@ namespace SortManagerSetting.Tests
                         App.Get<TextBox>(f, "txtRenameRuleName").Text = "ByText";
                         CheckedListBox items = App.Get<CheckedListBox>(f, "clbRenameItemList");
                         items.SetItemChecked(0, true);
-                        App.Get<ComboBox>(f, "cmbFileNameDelimiter").SelectedValue = AtMark;
+                        App.Get<ComboBox>(f, "cmbFileNameDelimiter").SelectedValue = (int)EnumDelimiterNo.AtMark;
                         App.Click(f, "btnRegister");
 
                     });
@@ -118,7 +133,8 @@ namespace SortManagerSetting.Tests
                     dialogs.On<frmNotice>(f =>
                     {
                         App.Click(f, "btnGroupNew");
-                        App.Get<CheckedListBox>(f, "chlistGroup").SetItemChecked(0, true);
+                        CheckedListBox groups = App.Get<CheckedListBox>(f, "chlistGroup");
+                        groups.SetItemChecked(groups.FindStringExact("Clerks"), true);
                         App.Get<TextBox>(f, "txtNoticeName").Text = "ScanNotice";
                         App.Get<TextBox>(f, "txtMessageTitle").Text = "Scan sorted";
                         App.Click(f, "btnRgst");
@@ -167,10 +183,43 @@ namespace SortManagerSetting.Tests
                 Assert.Contains("<ID>" + value(panel, "SortInfoID") + "</ID>\n      <SortName>FtpDestination</SortName>\n      <ProtocolType>2</ProtocolType>", sort);
                 Assert.Contains("<PortNo>" + destPort + "</PortNo>", sort);
                 Assert.Contains("<ID>" + value(panel, "ReNameIDFile") + "</ID>\n      <ReName>ByText</ReName>", rules);
-                Assert.Contains("<FileNameDelimiter>" + AtMark + "</FileNameDelimiter>", rules);
+                Assert.Contains("<FileNameDelimiter>" + (int)EnumDelimiterNo.AtMark + "</FileNameDelimiter>", rules);
                 Assert.Contains("<NoticeInfoID>" + value(panel, "NoticeInfoID") + "</NoticeInfoID>\n      <NoticeInfoName>ScanNotice</NoticeInfoName>", notices);
                 Assert.Contains("<MailAddress>clerk@example.com</MailAddress>", notices);
                 Assert.Contains("<SMTPPort>" + smtpPort + "</SMTPPort>", notices);
+
+                // The sort service starts on these settings (the save restarts it) and sorts a scan of the button.
+                using (FileStream stream = new FileStream(App.Base + "SortManagerOpenApiSetting.xml", FileMode.Create))
+                {
+                    new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = jobPort, OpenAPILogFilePath = "SortManagerOpenApiLog" });
+                }
+                DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().Initialize();
+                try
+                {
+                    new MfpScanJob
+                    {
+                        ApplicationNo = "2", SessionId = "S201", JobId = "201", ButtonNo = "1", FileType = "1",
+                        CustomValues = new List<KeyValuePair<string, string[]>>
+                        {
+                            new KeyValuePair<string, string[]>("CTL_RENFILE", new[] { "0", "5" }),
+                            new KeyValuePair<string, string[]>("CTL_RENFILE_ANY1", new[] { "INVOICE" }),
+                        },
+                    }.Run(new MfpDevice("127.0.0.1", jobPort, FreePort(), "1/3.6", "0011223344AA", "0011223344AA"), "127.0.0.1", watchPort, "mfp", "secret",
+                        new Dictionary<string, byte[]> { { "_0001.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 201") } });
+                    string sorted = Path.Combine(dest, "INVOICE@Sales.pdf"), received = null;
+                    for (int i = 0; i < 200 && (received == null || !File.Exists(sorted)); i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        received = Directory.GetFiles(Path.Combine(mail, "new")).Select(File.ReadAllText).FirstOrDefault();
+                    }
+                    Assert.Equal("%PDF-1.4 201", File.ReadAllText(sorted));
+                    Assert.Contains("To: clerk@example.com", received);
+                    Assert.Contains("Subject: Scan sorted", received);
+                }
+                finally
+                {
+                    DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().StopService();
+                }
             }
             }
         }

@@ -688,6 +688,8 @@ namespace SortManagerSetting.UserControls.Detail
             // The state is set only after the device accepted the registration. A failed save
             // afterwards is only logged, so the device and the stored data can differ.
             m_MFPInfo.RegistrationState = EnumRegistrationState.Registered;
+            // The sort service finds the registration by the number the MFP gave it and the MFP's node.
+            m_MFPInfo.RegistrationList.ForEach(r => { r.APID = ConstDefinitions.APID; r.APNo = dictionary["ApNo"]; r.MACAddress = m_MFPInfo.MACAddress; });
             if (SaveEvent != null && !SaveEvent(sender, e))
             {
                 InternalDataControlSingleton.GetInstance().Output(EnumSortApLogOutputType.Error, "データ保存に失敗しました。");
