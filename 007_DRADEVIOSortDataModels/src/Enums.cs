@@ -27,14 +27,14 @@ namespace DRADEVIO.SortDataModels
         Transfer = FaxTrans,
         Fax = FaxTrans,
         FAX = FaxTrans,
-        FaxTransferKeep = FaxTrans,
+        OfficeDocKeep = FaxTrans,
         Panel = FaxTrans,
         eFax2Mail = FaxTrans,
 
         FaxTSI = 4,
         FAXTSI = FaxTSI,
         TSI = FaxTSI,
-        OfficeDocKeep = FaxTSI,
+        FaxTransferKeep = FaxTSI,
         Copy = FaxTSI,
         eExternalServer = FaxTSI,
     }

@@ -45,10 +45,10 @@ namespace SortManagerSetting.Definition
         public const int BOX_TYPE_SHARE = 0;
         public const int BOX_TYPE_PERSONAL = 1;
         public const int BOX_TYPE_GROUP = 2;
-        /// <summary>BOXUsed: 0 box (office documents), 1 FAX-TSI, 2 FAX transfer.</summary>
-        public const int BOX_USED_OFFICE = 0;
-        public const int BOX_USED_USER = 1;
-        public const int BOX_USED_FAX = 2;
+        /// <summary>BOXUsed: 0 box (the box wizard's user boxes), 1 FAX-TSI (a sender's box), 2 FAX transfer.</summary>
+        public const int BOX_USED_OFFICE = 2;
+        public const int BOX_USED_USER = 0;
+        public const int BOX_USED_FAX = 1;
         /// <summary>BOXFileFormat; BoxConnector takes -1 (unset) as 1.</summary>
         public const int BOX_FILE_FORMAT_PDF = 1;
         public const int BOX_FILE_FORMAT_TIFF = 2;

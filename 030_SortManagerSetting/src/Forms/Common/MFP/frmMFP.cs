@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels;
+using DRADEVIO.SortDataModels.MFPSpec;
 using DRADEVIO.SortDataModels.Panel;
 using DRADEVIO.SortManagerApSetup.DataModels;
 using SortManagerSetting.Control;
@@ -14,7 +15,7 @@ namespace SortManagerSetting.Forms.Common.MFP
     /// <summary>
     /// One MFP's entry: name, IP address (typed, or picked by the search of frmMFPList) and the
     /// administrator password; OK reads the device's MAC address (IPAddressUtils.GetMfpMacAddress)
-    /// and puts the entry into a copy of the list.
+    /// and puts the entry into a copy of the list. The model (MFPSpec.xml) gives MFPSpecKey.
     /// </summary>
     public class frmMFP : Form
     {
@@ -31,6 +32,7 @@ namespace SortManagerSetting.Forms.Common.MFP
         private List<string> m_UpdateList = new List<string>();
 
         public TextBox txtMFPName = new TextBox(), txtIPAddress = new TextBox(), txtAdminPass = new TextBox();
+        public ComboBox cmbMFPType = new ComboBox();
         public Button btnSearch = new Button(), btnOK = new Button(), btnCancel = new Button();
 
         public frmMFP(MFPInfo info, List<MFPInfo> list, SearchSetting searchSetting, EnumCheckFolderType type, List<UseButton> useButtonList, MFPSearchSetting mfpSearchSetting)
@@ -45,8 +47,8 @@ namespace SortManagerSetting.Forms.Common.MFP
             Text = rm.GetString("STR28_FRM_1");
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
-            ClientSize = new System.Drawing.Size(420, 150);
-            string[] labels = { "MFP", "IP", "Password" };
+            ClientSize = new System.Drawing.Size(420, 180);
+            string[] labels = { "MFP", "IP", "Password", rm.GetString("STR102_LBL_10") };
             TextBox[] boxes = { txtMFPName, txtIPAddress, txtAdminPass };
             string[] names = { "txtMFPName", "txtIPAddress", "txtAdminPass" };
             for (int i = 0; i < boxes.Length; i++)
@@ -57,14 +59,24 @@ namespace SortManagerSetting.Forms.Common.MFP
                 Controls.Add(boxes[i]);
             }
             txtAdminPass.UseSystemPasswordChar = true;
+            Controls.Add(new Label() { Text = labels[3], Left = 10, Top = 103, Width = 80 });
+            cmbMFPType.SetBounds(95, 100, 220, 20);
+            cmbMFPType.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbMFPType.DisplayMember = "SelectName";
+            Controls.Add(cmbMFPType);
+            foreach (MFPSpecInfo spec in InternalDataControlSingleton.GetInstance().MFPSpecDataAccess.MFPSpec.MFPSpecList)
+            {
+                cmbMFPType.Items.Add(spec);
+                if (spec.Key == m_MFPInfo.MFPSpecKey || cmbMFPType.SelectedIndex < 0) cmbMFPType.SelectedItem = spec;
+            }
             txtMFPName.Text = m_MFPInfo.MFPName;
             txtIPAddress.Text = m_MFPInfo.IPAddress;
             txtAdminPass.Text = m_MFPInfo.AdminPass;
             btnSearch.SetBounds(325, 38, 85, 23);
             btnSearch.Text = rm.GetString("STR28_BTN_2");
-            btnOK.SetBounds(230, 115, 85, 23);
+            btnOK.SetBounds(230, 145, 85, 23);
             btnOK.Text = rm.GetString("STR28_BTN_3");
-            btnCancel.SetBounds(325, 115, 85, 23);
+            btnCancel.SetBounds(325, 145, 85, 23);
             btnCancel.Text = rm.GetString("STR28_BTN_4");
             btnSearch.Name = "btnSearch"; btnOK.Name = "btnOK"; btnCancel.Name = "btnCancel";
             Controls.AddRange(new System.Windows.Forms.Control[] { btnSearch, btnOK, btnCancel });
@@ -112,6 +124,7 @@ namespace SortManagerSetting.Forms.Common.MFP
             m_MFPInfo.IPAddress = ip;
             m_MFPInfo.AdminPass = txtAdminPass.Text;
             m_MFPInfo.Type = (int)m_Type;
+            if (cmbMFPType.SelectedItem != null) m_MFPInfo.MFPSpecKey = ((MFPSpecInfo)cmbMFPType.SelectedItem).Key;
             // The device gives the MAC address, the key the services find the MFP by.
             bool isGetMfpData = false;
             var apInfo = InternalDataControlSingleton.GetInstance().APDataAccess.GetAPInfo(ConstDefinitions.APID) ?? new DRADEVIO.SortDataModels.AP.APInfo();

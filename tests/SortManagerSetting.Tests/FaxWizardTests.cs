@@ -1,0 +1,202 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DRADEVIO.SortDataControls.DataAccess;
+using DRADEVIO.SortDataModels.FaxSender;
+using DRADEVIO.SortDataModels.Panel;
+using DRADEVIO.SortDataModels.Sort;
+using MfpStub;
+using SortManagerSetting.Forms.Address;
+using SortManagerSetting.Forms.Common.Box;
+using SortManagerSetting.Forms.Common.MFP;
+using SortManagerSetting.Forms.Common.Sort;
+using SortManagerSetting.Forms.Fax;
+using SortManagerSetting.Forms.Main;
+using SortManagerSetting.Forms.TSI;
+using SortManagerSetting.UserControls.Custom;
+using SortManagerSetting.UserControls.Detail;
+using SortManagerSetting.UserControls.List;
+using Xunit;
+
+namespace SortManagerSetting.Tests
+{
+    /// <summary>
+    /// The FAX-TSI and FAX-transfer wizards save what the sort service reads: the saved files are
+    /// loaded as the service loads them (015's data access on the program's folder) and joined as it
+    /// joins them (BoxEventManager, SortFolderControl).
+    /// </summary>
+    public class FaxWizardTests
+    {
+        private static readonly string[] Saved = { "PanelSetting", "SortSetting", "ReNameSetting", "FAXTSISortSetting", "FAXTransferSortSetting", "FaxSenderSetting", "NoticeSetting", "BOXSortSetting", "ScanSortSetting" };
+
+        private static Kept KeepSettings()
+        {
+            return new Kept(Saved.Select(s => App.Base + "Data/" + s + ".xml").ToArray());
+        }
+
+        private static MfpDevice Device()
+        {
+            MfpDevice device = new MfpDevice("127.0.0.1", 50083, 50001, "1/3.6", "MFP-01", "0011223344AA");
+            device.SetupFunctionVersion = "6/3.5";
+            device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "MFP-01");
+            device.Start();
+            return device;
+        }
+
+        /// <summary>The MFP registered on the wizard's first page (frmMFP reads it from the device).</summary>
+        private static void RegisterMfp(Dialogs dialogs, Form wizard)
+        {
+            dialogs.On<frmMFP>(f =>
+            {
+                f.txtMFPName.Text = "MFP-01";
+                f.txtIPAddress.Text = "127.0.0.1";
+                f.txtAdminPass.Text = "12345678";
+                f.btnOK.PerformClick();
+            });
+            App.Click(App.Get<UserControlMFPRegister>(wizard, "userControlMFPRegister1"), "btnNew");
+        }
+
+        private static void SortTo(Dialogs dialogs, string name, string folder)
+        {
+            dialogs.On<frmSort>(f =>
+            {
+                App.Get<TextBox>(f, "txtSortName").Text = name;
+                App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
+                App.Get<TextBox>(f, "txtNetworkFolderPass").Text = folder;
+                App.Click(f, "btnRegister");
+            });
+        }
+
+        [Fact]
+        public void TsiWizardSavesASenderBoxWithItsSortDestinationAsTheServiceReadsIt()
+        {
+            using (MfpDevice device = Device())
+            using (KeepSettings())
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.InstallServices(System.IO.Path.GetFullPath(App.Base + ".."));
+                frmMain main = App.Start();
+                // The box's sender comes from the address book the box detail opens.
+                dialogs.On<frmAddress>(f =>
+                {
+                    App.Get<TextBox>(f, "txtFaxID").Text = "0455556666";
+                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmAddressBook>(f =>
+                {
+                    App.Click(f, "btnNew");
+                    App.Click(f, "btnSelect");
+                });
+                dialogs.On<frmBoxDetail>(f =>
+                {
+                    App.Click(App.Get<UserControlBoxDetail>(f, "ucBoxDetail"), "btnFaxNo");
+                    App.Click(f, "btnRgst");
+                });
+                SortTo(dialogs, "TsiDestination", @"\\127.0.0.1\fax\tsi");
+                dialogs.On<frmTSI>(f =>
+                {
+                    RegisterMfp(dialogs, f);
+                    App.Click(f, "btnNext");
+                    App.Click(App.Get<UserControlBoxRegister>(f, "userControlBoxRegister1"), "btnNew");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlBoxList>(f, "userControlBoxList1").lstBox.SelectAll();
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
+                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnAdd");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnSave");
+                    f.Close();
+                });
+                App.Click(main, "btnTSI");
+                main.Close();
+                Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
+
+                // The service takes a FAX-TSI box (BOXUsed 1) of the device to the entry of its sender.
+                PanelControlDataAccess panel = new PanelControlDataAccess();
+                SortDataAccess sort = new SortDataAccess();
+                FaxSenderDataAccess senders = new FaxSenderDataAccess();
+                Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
+                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "MFP-01");
+                FAXSenderInfo sender = senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0455556666");
+                Assert.Equal("ACME", sender.CompanyName);
+                BOXInfo box = mfp.BOXList.Single(b => b.FAXSenderID == sender.FAXSenderID);
+                Assert.Equal(1, box.BOXUsed);
+                FAXTSISortInfo tsi = sort.FAXTSISortSetting.FAXTSISortList.Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == box.FAXSenderID);
+                Assert.Equal("TsiDestination", sort.SelectSortInfo(tsi.SortInfoID).SortName);
+            }
+        }
+
+        [Fact]
+        public void FaxTransferWizardSavesTheTransferBoxWithSortDestinationsBySenderAndDefault()
+        {
+            using (MfpDevice device = Device())
+            using (KeepSettings())
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.InstallServices(System.IO.Path.GetFullPath(App.Base + ".."));
+                frmMain main = App.Start();
+                // The sender is entered in the main window's address book, which the transfer wizard lists.
+                dialogs.On<frmAddress>(f =>
+                {
+                    App.Get<TextBox>(f, "txtFaxID").Text = "0455556666";
+                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmAddressBook>(f =>
+                {
+                    App.Click(f, "btnNew");
+                    App.Click(f, "btnSave");
+                });
+                App.Click(main, "btnAddressBook");
+                dialogs.On<frmDestination>(f =>
+                {
+                    App.Get<RadioButton>(f, "rdbMemoryBOX").Checked = true;
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmFax>(f =>
+                {
+                    RegisterMfp(dialogs, f);
+                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnFAXSetting");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnNext");
+                    DataGridView rows = App.Get<UserControlAddressList>(f, "userControlAddressList1").lstFaxID;
+                    UserControlSortRegister register = App.Get<UserControlSortRegister>(f, "userControlSortRegister1");
+                    foreach (string[] destination in new[] { new[] { "0455556666", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
+                    {
+                        foreach (DataGridViewRow row in rows.Rows) row.Selected = (string)row.Cells[0].Value == destination[0];
+                        SortTo(dialogs, destination[1], @"\\127.0.0.1\fax\" + destination[1]);
+                        App.Click(register, "btnNew");
+                        App.Click(register, "btnAdd");
+                    }
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnSave");
+                    f.Close();
+                });
+                App.Click(main, "btnFax");
+                main.Close();
+                Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
+
+                // The service takes the device's transfer box (BOXUsed 2), finds the sender by the FAX ID
+                // in the file name, and sorts by that sender's entry or else the default sender's.
+                PanelControlDataAccess panel = new PanelControlDataAccess();
+                SortDataAccess sort = new SortDataAccess();
+                FaxSenderDataAccess senders = new FaxSenderDataAccess();
+                Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
+                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "MFP-01");
+                Assert.NotNull(mfp.FAXTransferSetting);
+                Assert.Single(mfp.BOXList, b => b.BOXUsed == 2);
+                Func<string, string> destinationOf = sender => sort.SelectSortInfo(sort.FAXTransferSortSetting.FAXTransferSortList
+                    .Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == sender).SortInfoID).SortName;
+                Assert.Equal("FaxAcme", destinationOf(senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0455556666").FAXSenderID));
+                Assert.Equal("FaxDefault", destinationOf(FAXSenderInfo.FAX_SENDERID_DEFAULT));
+            }
+        }
+    }
+}
