@@ -34,22 +34,24 @@ namespace SortManagerSetting.Tests
             return new Kept(Saved.Select(s => App.Base + "Data/" + s + ".xml").ToArray());
         }
 
-        private static MfpDevice Device()
+        // Each test's MFP (name, address, device ID) and sender are its own: the program keeps what
+        // earlier tests saved in memory, and refuses a second MFP or FAX ID of the same value.
+        private static MfpDevice Device(string id)
         {
-            MfpDevice device = new MfpDevice("127.0.0.1", 50083, 50001, "1/3.6", "MFP-01", "0011223344AA");
+            MfpDevice device = new MfpDevice("127.0.0.1", 50083, 50001, "1/3.6", id, "0011223344AA");
             device.SetupFunctionVersion = "6/3.5";
-            device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "MFP-01");
+            device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", id);
             device.Start();
             return device;
         }
 
         /// <summary>The MFP registered on the wizard's first page (frmMFP reads it from the device).</summary>
-        private static void RegisterMfp(Dialogs dialogs, Form wizard)
+        private static void RegisterMfp(Dialogs dialogs, Form wizard, string id, string address)
         {
             dialogs.On<frmMFP>(f =>
             {
-                f.txtMFPName.Text = "MFP-01";
-                f.txtIPAddress.Text = "127.0.0.1";
+                f.txtMFPName.Text = id;
+                f.txtIPAddress.Text = address;
                 f.txtAdminPass.Text = "12345678";
                 f.btnOK.PerformClick();
             });
@@ -70,7 +72,7 @@ namespace SortManagerSetting.Tests
         [Fact]
         public void TsiWizardSavesASenderBoxWithItsSortDestinationAsTheServiceReadsIt()
         {
-            using (MfpDevice device = Device())
+            using (MfpDevice device = Device("FAX-TSI"))
             using (KeepSettings())
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
@@ -97,7 +99,7 @@ namespace SortManagerSetting.Tests
                 SortTo(dialogs, "TsiDestination", @"\\127.0.0.1\fax\tsi");
                 dialogs.On<frmTSI>(f =>
                 {
-                    RegisterMfp(dialogs, f);
+                    RegisterMfp(dialogs, f, "FAX-TSI", "127.0.0.2");
                     App.Click(f, "btnNext");
                     App.Click(App.Get<UserControlBoxRegister>(f, "userControlBoxRegister1"), "btnNew");
                     App.Click(f, "btnNext");
@@ -120,7 +122,7 @@ namespace SortManagerSetting.Tests
                 SortDataAccess sort = new SortDataAccess();
                 FaxSenderDataAccess senders = new FaxSenderDataAccess();
                 Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
-                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "MFP-01");
+                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TSI");
                 FAXSenderInfo sender = senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0455556666");
                 Assert.Equal("ACME", sender.CompanyName);
                 BOXInfo box = mfp.BOXList.Single(b => b.FAXSenderID == sender.FAXSenderID);
@@ -133,7 +135,7 @@ namespace SortManagerSetting.Tests
         [Fact]
         public void FaxTransferWizardSavesTheTransferBoxWithSortDestinationsBySenderAndDefault()
         {
-            using (MfpDevice device = Device())
+            using (MfpDevice device = Device("FAX-TRANS"))
             using (KeepSettings())
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
@@ -143,7 +145,7 @@ namespace SortManagerSetting.Tests
                 // The sender is entered in the main window's address book, which the transfer wizard lists.
                 dialogs.On<frmAddress>(f =>
                 {
-                    App.Get<TextBox>(f, "txtFaxID").Text = "0455556666";
+                    App.Get<TextBox>(f, "txtFaxID").Text = "0466667777";
                     App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
                     App.Click(f, "btnRegister");
                 });
@@ -160,14 +162,14 @@ namespace SortManagerSetting.Tests
                 });
                 dialogs.On<frmFax>(f =>
                 {
-                    RegisterMfp(dialogs, f);
+                    RegisterMfp(dialogs, f, "FAX-TRANS", "127.0.0.3");
                     App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnFAXSetting");
                     App.Click(f, "btnNext");
                     App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
                     App.Click(f, "btnNext");
                     DataGridView rows = App.Get<UserControlAddressList>(f, "userControlAddressList1").lstFaxID;
                     UserControlSortRegister register = App.Get<UserControlSortRegister>(f, "userControlSortRegister1");
-                    foreach (string[] destination in new[] { new[] { "0455556666", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
+                    foreach (string[] destination in new[] { new[] { "0466667777", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
                     {
                         foreach (DataGridViewRow row in rows.Rows) row.Selected = (string)row.Cells[0].Value == destination[0];
                         SortTo(dialogs, destination[1], @"\\127.0.0.1\fax\" + destination[1]);
@@ -189,12 +191,12 @@ namespace SortManagerSetting.Tests
                 SortDataAccess sort = new SortDataAccess();
                 FaxSenderDataAccess senders = new FaxSenderDataAccess();
                 Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
-                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "MFP-01");
+                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TRANS");
                 Assert.NotNull(mfp.FAXTransferSetting);
                 Assert.Single(mfp.BOXList, b => b.BOXUsed == 2);
                 Func<string, string> destinationOf = sender => sort.SelectSortInfo(sort.FAXTransferSortSetting.FAXTransferSortList
                     .Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == sender).SortInfoID).SortName;
-                Assert.Equal("FaxAcme", destinationOf(senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0455556666").FAXSenderID));
+                Assert.Equal("FaxAcme", destinationOf(senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0466667777").FAXSenderID));
                 Assert.Equal("FaxDefault", destinationOf(FAXSenderInfo.FAX_SENDERID_DEFAULT));
             }
         }
