@@ -171,6 +171,7 @@ namespace SortManagerSetting.Tests
                     UserControlSortRegister register = App.Get<UserControlSortRegister>(f, "userControlSortRegister1");
                     foreach (string[] destination in new[] { new[] { "0466667777", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
                     {
+                        rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == destination[0]).Cells[0];
                         foreach (DataGridViewRow row in rows.Rows) row.Selected = (string)row.Cells[0].Value == destination[0];
                         SortTo(dialogs, destination[1], @"\\127.0.0.1\fax\" + destination[1]);
                         App.Click(register, "btnNew");
