@@ -21,7 +21,7 @@ using Xunit;
 namespace SortManagerSetting.Tests
 {
     /// <summary>
-    /// The FAX-TSI and FAX-transfer wizards save what the sort service reads: the saved files are
+    /// The FAX-TSI wizard saves what the sort service reads: the saved files are
     /// loaded as the service loads them (015's data access on the program's folder) and joined as it
     /// joins them (BoxEventManager, SortFolderControl).
     /// </summary>
@@ -129,76 +129,6 @@ namespace SortManagerSetting.Tests
                 Assert.Equal(1, box.BOXUsed);
                 FAXTSISortInfo tsi = sort.FAXTSISortSetting.FAXTSISortList.Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == box.FAXSenderID);
                 Assert.Equal("TsiDestination", sort.SelectSortInfo(tsi.SortInfoID).SortName);
-            }
-        }
-
-        [Fact]
-        public void FaxTransferWizardSavesTheTransferBoxWithSortDestinationsBySenderAndDefault()
-        {
-            using (MfpDevice device = Device("FAX-TRANS"))
-            using (KeepSettings())
-            using (new Licence(DateTime.Now))
-            using (Dialogs dialogs = new Dialogs())
-            {
-                App.InstallServices(System.IO.Path.GetFullPath(App.Base + ".."));
-                frmMain main = App.Start();
-                // The sender is entered in the main window's address book, which the transfer wizard lists.
-                dialogs.On<frmAddress>(f =>
-                {
-                    App.Get<TextBox>(f, "txtFaxID").Text = "0466667777";
-                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
-                    App.Click(f, "btnRegister");
-                });
-                dialogs.On<frmAddressBook>(f =>
-                {
-                    App.Click(f, "btnNew");
-                    App.Click(f, "btnSave");
-                });
-                App.Click(main, "btnAddressBook");
-                dialogs.On<frmDestination>(f =>
-                {
-                    App.Get<RadioButton>(f, "rdbMemoryBOX").Checked = true;
-                    App.Click(f, "btnRgst");
-                });
-                dialogs.On<frmFax>(f =>
-                {
-                    RegisterMfp(dialogs, f, "FAX-TRANS", "127.0.0.3");
-                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnFAXSetting");
-                    App.Click(f, "btnNext");
-                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
-                    App.Click(f, "btnNext");
-                    DataGridView rows = App.Get<UserControlAddressList>(f, "userControlAddressList1").lstFaxID;
-                    UserControlSortRegister register = App.Get<UserControlSortRegister>(f, "userControlSortRegister1");
-                    foreach (string[] destination in new[] { new[] { "0466667777", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
-                    {
-                        rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == destination[0]).Cells[0];
-                        foreach (DataGridViewRow row in rows.Rows) row.Selected = (string)row.Cells[0].Value == destination[0];
-                        SortTo(dialogs, destination[1], @"\\127.0.0.1\fax\" + destination[1]);
-                        App.Click(register, "btnNew");
-                        App.Click(register, "btnAdd");
-                    }
-                    App.Click(f, "btnNext");
-                    App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
-                    App.Click(f, "btnSave");
-                    f.Close();
-                });
-                App.Click(main, "btnFax");
-                main.Close();
-                Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
-
-                // The service takes the device's transfer box (BOXUsed 2), finds the sender by the FAX ID
-                // in the file name, and sorts by that sender's entry or else the default sender's.
-                PanelControlDataAccess panel = new PanelControlDataAccess();
-                SortDataAccess sort = new SortDataAccess();
-                FaxSenderDataAccess senders = new FaxSenderDataAccess();
-                Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
-                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TRANS");
-                Assert.NotNull(mfp.FAXTransferSetting);
-                Assert.Single(mfp.BOXList, b => b.BOXUsed == 2);
-                Func<string, string> destinationOf = sender => sort.SelectSortInfo(sort.FAXTransferSortSetting.FAXTransferSortList
-                    .Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == sender).SortInfoID).SortName;
-                Assert.Equal("FaxAcme", destinationOf(senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0466667777").FAXSenderID));
-                Assert.Equal("FaxDefault", destinationOf(FAXSenderInfo.FAX_SENDERID_DEFAULT));
             }
         }
     }

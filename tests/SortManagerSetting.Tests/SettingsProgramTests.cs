@@ -95,7 +95,9 @@ namespace SortManagerSetting.Tests
                 "Date,Type,CheckFolder,SortFolder,PreFileName,AfterFileName,Notice,Result,MFPName\r\n" +
                 "\"" + today.ToString("yyyy/MM/dd") + " 10:00:00\",\"1\",\"/in\",\"/out\",\"a.pdf\",\"b.pdf\",\"\",\"0\",\"MFP1\"\r\n", Encoding.ASCII);
 
-            int port = FreePort();
+            // The log server's channel opens once a process: the sort service's start in another test may have opened it.
+            bool open = typeof(RemotingServer).GetField("m_channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null) != null;
+            int port = open ? new RegCommon().GetLogManagerPort() : FreePort();
             int oldPort = new RegCommon().GetLogManagerPort();
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
             {

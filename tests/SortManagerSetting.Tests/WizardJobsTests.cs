@@ -24,7 +24,7 @@ namespace SortManagerSetting.Tests
                 frmMain main = App.Start();
                 dialogs.On<frmTargetFolder>(f =>
                 {
-                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = @"\\127.0.0.1\scan\in";
+                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = @"\\127.0.0.1\scan\notice";
                     App.Click(f, "btnRegister");
                 });
                 dialogs.On<frmSort>(f =>
