@@ -26,24 +26,15 @@ namespace SortManagerSetting.Tests
         {
             root = Path.Combine(Path.GetTempPath(), "box-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
-            int port = FreePort();
+            int port = App.FreePort();
             RegCommon reg = new RegCommon();
             reg.SetTCPPort(port);
             // The box protocol tries the SSL port first; nothing answers there.
-            reg.SetSSLPort(FreePort());
+            reg.SetSSLPort(App.FreePort());
             reg.SetTempFileRootPath(Path.Combine(root, "temp"));
             MfpBox box = new MfpBox(root, "127.0.0.1", port, "MFP-01");
             box.Start();
             return box;
-        }
-
-        private static int FreePort()
-        {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            return port;
         }
 
         [Fact]

@@ -48,13 +48,7 @@ namespace SortManagerSetting.Tests
         /// <summary>The MFP registered on the wizard's first page (frmMFP reads it from the device).</summary>
         private static void RegisterMfp(Dialogs dialogs, Form wizard, string id, string address)
         {
-            dialogs.On<frmMFP>(f =>
-            {
-                f.txtMFPName.Text = id;
-                f.txtIPAddress.Text = address;
-                f.txtAdminPass.Text = "12345678";
-                f.btnOK.PerformClick();
-            });
+            App.AnswerMfp(dialogs, id, address);
             App.Click(App.Get<UserControlMFPRegister>(wizard, "userControlMFPRegister1"), "btnNew");
         }
 
@@ -77,7 +71,6 @@ namespace SortManagerSetting.Tests
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
             {
-                App.InstallServices(System.IO.Path.GetFullPath(App.Base + ".."));
                 frmMain main = App.Start();
                 // The box's sender comes from the address book the box detail opens.
                 dialogs.On<frmAddress>(f =>

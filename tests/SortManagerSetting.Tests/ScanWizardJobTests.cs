@@ -27,15 +27,6 @@ namespace SortManagerSetting.Tests
     /// <summary>The scan wizard (MFP, use button, rename rule, FTP destination with its test, notice) and the sort service (028) on the settings it saved (issue [K], job 1).</summary>
     public class ScanWizardJobTests
     {
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void ScanWizardSettingsSortAScanRenamedToTheFtpDestinationWithItsMailNotice()
         {
@@ -45,14 +36,13 @@ namespace SortManagerSetting.Tests
             {
                 Directory.CreateDirectory(folder);
             }
-            int watchPort = FreePort(), destPort = FreePort(), smtpPort = FreePort(), jobPort = FreePort();
+            int watchPort = App.FreePort(), destPort = App.FreePort(), smtpPort = App.FreePort(), jobPort = App.FreePort();
             // The FTP service's root (the device uploads there) and the log server's port of the sort service.
             new RegCommon().SetRootFolder(watch);
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
             {
-                key.SetValue("Port", FreePort());
+                key.SetValue("Port", App.FreePort());
             }
-            App.InstallServices(Path.GetFullPath(App.Base + ".."));
             string data = App.Base + "Data/";
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "0011223344AA", "0011223344AA"))
             using (new Kept(data + "PanelSetting.xml", data + "SortSetting.xml", data + "ScanSortSetting.xml", data + "ReNameSetting.xml",
@@ -86,13 +76,7 @@ namespace SortManagerSetting.Tests
                     });
                     App.Get<ToolStripMenuItem>(main, "menuPanel").PerformClick();
 
-                    dialogs.On<frmMFP>(f =>
-                    {
-                        f.txtMFPName.Text = "MFP-01";
-                        f.txtIPAddress.Text = "127.0.0.1";
-                        f.txtAdminPass.Text = "12345678";
-                        f.btnOK.PerformClick();
-                    });
+                    App.AnswerMfp(dialogs, "MFP-01", "127.0.0.1");
                     dialogs.On<frmApplication>(f =>
                     {
                         f.txtApplicationName.Text = "Sort";
@@ -204,7 +188,7 @@ namespace SortManagerSetting.Tests
                             new KeyValuePair<string, string[]>("CTL_RENFILE", new[] { "0", "5" }),
                             new KeyValuePair<string, string[]>("CTL_RENFILE_ANY1", new[] { "INVOICE" }),
                         },
-                    }.Run(new MfpDevice("127.0.0.1", jobPort, FreePort(), "1/3.6", "0011223344AA", "0011223344AA"), "127.0.0.1", watchPort, "mfp", "secret",
+                    }.Run(new MfpDevice("127.0.0.1", jobPort, App.FreePort(), "1/3.6", "0011223344AA", "0011223344AA"), "127.0.0.1", watchPort, "mfp", "secret",
                         new Dictionary<string, byte[]> { { "_0001.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 201") } });
                     string sorted = Path.Combine(dest, "INVOICE@Sales.pdf"), received = null;
                     for (int i = 0; i < 200 && (received == null || !File.Exists(sorted)); i++)

@@ -97,7 +97,7 @@ namespace SortManagerSetting.Tests
 
             // The log server's channel opens once a process: the sort service's start in another test may have opened it.
             bool open = typeof(RemotingServer).GetField("m_channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null) != null;
-            int port = open ? new RegCommon().GetLogManagerPort() : FreePort();
+            int port = open ? new RegCommon().GetLogManagerPort() : App.FreePort();
             int oldPort = new RegCommon().GetLogManagerPort();
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
             {
@@ -207,15 +207,6 @@ namespace SortManagerSetting.Tests
             Directory.Delete(ftpRoot);
             new RegCommon().SetRootFolder(oldRoot);
             Environment.SetEnvironmentVariable("ComSpec", comSpec);
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

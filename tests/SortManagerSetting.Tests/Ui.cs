@@ -68,6 +68,27 @@ namespace SortManagerSetting.Tests
             Get<Button>(owner, button).PerformClick();
         }
 
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>A wizard's MFP page is answered with the device's name, address and administrator password.</summary>
+        public static void AnswerMfp(Dialogs dialogs, string name, string address)
+        {
+            dialogs.On<SortManagerSetting.Forms.Common.MFP.frmMFP>(f =>
+            {
+                f.txtMFPName.Text = name;
+                f.txtIPAddress.Text = address;
+                f.txtAdminPass.Text = "12345678";
+                f.btnOK.PerformClick();
+            });
+        }
+
         /// <summary>Installs the program's services as the Windows installer records them (ImagePath).</summary>
         public static void InstallServices(string build)
         {

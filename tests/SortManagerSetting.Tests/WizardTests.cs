@@ -132,13 +132,7 @@ namespace SortManagerSetting.Tests
                 device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "MFP-01");
                 device.Start();
                 frmMain main = App.Start();
-                dialogs.On<frmMFP>(f =>
-                {
-                    f.txtMFPName.Text = "MFP-01";
-                    f.txtIPAddress.Text = "127.0.0.1";
-                    f.txtAdminPass.Text = "12345678";
-                    f.btnOK.PerformClick();
-                });
+                App.AnswerMfp(dialogs, "MFP-01", "127.0.0.1");
                 dialogs.On<frmApplication>(f =>
                 {
                     f.txtApplicationName.Text = "Sort";
