@@ -40,7 +40,8 @@ namespace DRADEVIO.SortDataModels
     }
 
     /// <summary>
-    /// リネーム種別: the sort kind a rename rule belongs to (same numbers as EnumCheckFolderType).
+    /// リネーム種別: the sort kind a rename rule belongs to, stored as ReNameList.ReNameType: 0 scan, 2 other
+    /// (as 013's converter writes it), 3 to 5 the box kinds (whose elements RenameUtil numbers alike).
     /// </summary>
     public enum EnumRenameType
     {
@@ -50,25 +51,25 @@ namespace DRADEVIO.SortDataModels
         ScanRename = Scan,
         FileNameCombination1 = Scan,
 
-        Other = EnumCheckFolderType.Other,
+        Other = 2,
         OTHER = Other,
         PrivateRenmame = Other,
         SCAN_COVER = Other,
         FileNameCombination3 = Other,
 
-        Box = EnumCheckFolderType.Box,
+        Box = 3,
         BOX = Box,
         MFP = Box,
         BoxFileRename = Box,
         FileNameCombination2 = Box,
 
-        Fax = EnumCheckFolderType.FaxTrans,
+        Fax = 4,
         FAX = Fax,
         FAXSEND = Fax,
         BoxFolderRename = Fax,
         FileNameCombination4 = Fax,
 
-        FAXTSI = EnumCheckFolderType.FaxTSI,
+        FAXTSI = 5,
         FAXIDSEND = FAXTSI,
         FAX_COVER = FAXTSI,
         PrivateBoxFileRename = FAXTSI,

@@ -6,7 +6,7 @@ namespace DRADEVIO.SortDataModels.ReName
     /// <summary>
     /// 一つのリネームルール: for a file rule, the checked elements of FileReNameList joined by
     /// FileNameDelimiter; for a folder rule, the layers of FolderLayerList joined by
-    /// FolderLayerDelimiter. ReNameType holds an EnumCheckFolderType number, ReNameTarget an
+    /// FolderLayerDelimiter. ReNameType holds an EnumRenameType number, ReNameTarget an
     /// EnumRenameTarget number.
     /// </summary>
     [Serializable]
