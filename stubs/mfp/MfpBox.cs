@@ -4,7 +4,8 @@
 // "ESC*s<id>:<value>W" followed by binary data. The boxes are folders: <root>/<box number>/ holds the
 // documents, <root>/<box number>.password the box password (none: the box takes an empty one),
 // <root>/exauth.txt the external authentication servers (name,type,default per line) and
-// <root>/midauth.dat the customised login screen information.
+// <root>/midauth.dat the customised login screen information, <root>/users.txt the users of the external
+// authentication server (name,password per line; with it the device asks for a user login).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -155,7 +156,10 @@ namespace MfpStub
                     return Reply("0", session.Document != null ? "1" : "0");
                 case "hP":
                 case "hT":
+                case "jJ":
                     return Reply("0", "1");
+                case "wL":
+                    return number == "-1" ? Reply("0", "1") : UserLogin(session, payload.Skip(letter + 1).ToArray());
                 case "wS":
                     return File.ReadAllBytes(session.Document);
                 case "hX":
@@ -183,7 +187,9 @@ namespace MfpStub
                 case "259": return Reply(number, session.Error != 0 ? session.Error.ToString() : "1",
                     Encoding.UTF8.GetBytes(new string(' ', 42) + m_DeviceName.PadRight(81, '\0')));
                 case "20002":
+                    return Reply(number, File.Exists(Path.Combine(m_Root, "users.txt")) ? "2" : "0");
                 case "20004":
+                case "20005":
                     return Reply(number, "0");
                 case "256": return DocumentList(session);
                 case "21001": return Reply(number, new FileInfo(session.Document).Length.ToString());
@@ -223,6 +229,23 @@ namespace MfpStub
             {
                 session.Box = folder;
                 return Reply("0", "1");
+            }
+            session.Error = ERR_AUTHENTICATION;
+            return Reply("0", "0");
+        }
+
+        /// <summary>"ESC*w&lt;n&gt;L" with the user name, a zero byte and MD5 of the challenge and the user's password.</summary>
+        private byte[] UserLogin(Session session, byte[] sent)
+        {
+            int end = Array.IndexOf(sent, (byte)0);
+            string name = Encoding.UTF8.GetString(sent, 0, end);
+            foreach (string line in File.ReadAllLines(Path.Combine(m_Root, "users.txt")))
+            {
+                string[] user = line.Split(',');
+                if (user[0] == name && sent.Skip(end + 1).SequenceEqual(MD5.Create().ComputeHash(session.Challenge.Concat(Encoding.UTF8.GetBytes(user[1])).ToArray())))
+                {
+                    return Reply("0", "1");
+                }
             }
             session.Error = ERR_AUTHENTICATION;
             return Reply("0", "0");

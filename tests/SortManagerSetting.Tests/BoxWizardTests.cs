@@ -2,8 +2,16 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.ServiceProcess;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using DRADEVIO.Box.BoxManager;
 using DRADEVIO.CommonControl.Access;
+using DRADEVIO.LogManager;
+using DRADEVIO.SortManager.DataModels;
+using Microsoft.Win32;
 using DRADEVIO.SortDataModels.Panel;
 using MfpStub;
 using SortManagerSetting.Forms.Box;
@@ -37,12 +45,20 @@ namespace SortManagerSetting.Tests
             return box;
         }
 
+        /// <summary>
+        /// The box wizard sets box 12 (user authentication on the device's external server, an FTP destination,
+        /// the send-error notice); the box service and the sort service started on the saved settings then fetch
+        /// a document from that box on the device and sort it to the destination.
+        /// </summary>
         [Fact]
-        public void BoxWizardSetsABoxWithTheDevicesExternalServerAndItsSortDestination()
+        public void BoxWizardSettingsSortADocumentOfTheBoxToItsFtpDestination()
         {
-            string root;
+            string root, dest = Path.Combine(Path.GetTempPath(), "boxdest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dest);
+            int destPort = App.FreePort();
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
             using (Boxes(out root))
+            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
             using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
@@ -87,9 +103,7 @@ namespace SortManagerSetting.Tests
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "BoxDestination";
-                    App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
-                    App.Get<TextBox>(f, "txtNetworkFolderPass").Text = @"\\127.0.0.1\box\sales";
-                    App.Click(f, "btnRegister");
+                    FtpDestination(f, destPort);
                 });
                 dialogs.On<frmBox>(f =>
                 {
@@ -124,7 +138,39 @@ namespace SortManagerSetting.Tests
                 string id = boxSort.Substring(boxSort.IndexOf("<SortInfoID>") + 12, 18);
                 Assert.Contains("<ID>" + id + "</ID>", sort);
                 Assert.Contains("BoxDestination", sort);
+
+                // A document in box 12 of the device reaches the destination through the box and sort services.
+                Directory.CreateDirectory(Path.Combine(root, "12"));
+                File.WriteAllText(Path.Combine(root, "12.password"), "1234");
+                File.WriteAllText(Path.Combine(root, "12", "SCAN.PDF"), "%PDF box 12");
+                File.WriteAllText(Path.Combine(root, "users.txt"), "taro,secret");
+                using (new SortServiceRun())
+                {
+                    BoxManagerService box = new BoxManagerService();
+                    typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new string[0] });
+                    try
+                    {
+                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "SCAN.PDF"))), string.Join(",", Directory.GetFiles(dest)));
+                        Assert.Equal("%PDF box 12", File.ReadAllText(Path.Combine(dest, "SCAN.PDF")));
+                    }
+                    finally
+                    {
+                        typeof(ServiceBase).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, null);
+                    }
+                }
             }
+        }
+
+        /// <summary>The sort screen set to an FTP destination on 127.0.0.1 (user mfp, password secret, passive).</summary>
+        internal static void FtpDestination(frmSort f, int port)
+        {
+            App.Get<RadioButton>(f, "rdbUseFTP").Checked = true;
+            App.Get<TextBox>(f, "txtHostName").Text = "127.0.0.1";
+            App.Get<TextBox>(f, "txtPortNum").Text = port.ToString();
+            App.Get<TextBox>(f, "txtFTPUserName").Text = "mfp";
+            App.Get<TextBox>(f, "txtFTPPassword").Text = "secret";
+            App.Get<CheckBox>(f, "chkPassiveMode").Checked = true;
+            App.Click(f, "btnRegister");
         }
 
         /// <summary>
@@ -167,6 +213,46 @@ namespace SortManagerSetting.Tests
                 }
                 Assert.Equal(new[] { "12: OK", "13: (127.0.0.1:13)BoxLogin ErrorCode: 21" }, lines);
             }
+        }
+    }
+
+    /// <summary>
+    /// The sort service (028) started in this process on the program's Data folder, as a save restarts it,
+    /// with the device's job port and the log server's port free ones; stopped when disposed.
+    /// </summary>
+    internal sealed class SortServiceRun : IDisposable
+    {
+        private readonly Kept m_Kept = new Kept(App.Base + "SortManagerOpenApiSetting.xml");
+
+        public SortServiceRun()
+        {
+            using (FileStream stream = new FileStream(App.Base + "SortManagerOpenApiSetting.xml", FileMode.Create))
+            {
+                new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = App.FreePort(), OpenAPILogFilePath = "SortManagerOpenApiLog" });
+            }
+            // The log server's channel opens once a process: where an earlier start opened it, its port stays.
+            TcpServerChannel channel = (TcpServerChannel)typeof(RemotingServer).GetField("m_channel", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", channel == null ? App.FreePort() : new Uri(channel.GetChannelUri()).Port);
+            }
+            DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().Initialize();
+        }
+
+        /// <summary>Waits up to 20 s for the condition.</summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            return condition();
+        }
+
+        public void Dispose()
+        {
+            DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().StopService();
+            m_Kept.Dispose();
         }
     }
 }
