@@ -71,11 +71,20 @@ namespace SortManagerSetting.Tests
                 Assert.Contains("<FAXID>0312345678</FAXID>", File.ReadAllText(App.Base + "Data/FaxSenderSetting.xml"));
             }
         }
+        /// <summary>
+        /// The Other wizard saves a watched folder with an FTP destination; the sort service started on the saved
+        /// settings moves a file dropped into the folder to the destination.
+        /// </summary>
         [Fact]
-        public void OtherWizardSavesAWatchedFolderWithItsSortDestination()
+        public void OtherWizardSettingsSortAFileDroppedIntoTheWatchedFolder()
         {
-            // Local paths are checked as Windows drive paths, which Mono has not: the folders are shares.
-            string watched = @"\\127.0.0.1\scan\in", destination = @"\\127.0.0.1\scan\out";
+            // Local paths are checked as Windows drive paths, which Mono has not: the folder is the share
+            // \\tmp\<name>\in, which Mono (MONO_IOMAP) finds at /tmp/<name>/in.
+            string name = "other-" + Guid.NewGuid().ToString("N"), watched = @"\\tmp\" + name + @"\in", dest = "/tmp/" + name + "/out";
+            Directory.CreateDirectory("/tmp/" + name + "/in");
+            Directory.CreateDirectory(dest);
+            int destPort = App.FreePort();
+            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
             using (new Kept(App.Base + "Data/OtherSortSetting.xml", App.Base + "Data/SortSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
@@ -90,9 +99,7 @@ namespace SortManagerSetting.Tests
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "OtherDestination";
-                    App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
-                    App.Get<TextBox>(f, "txtNetworkFolderPass").Text = destination;
-                    App.Click(f, "btnRegister");
+                    BoxWizardTests.FtpDestination(f, destPort);
                 });
                 dialogs.On<frmOther>(f =>
                 {
@@ -112,11 +119,17 @@ namespace SortManagerSetting.Tests
                 Assert.Equal(new[] { "設定を保存します。よろしいですか？" }, dialogs.Messages.ToArray());
                 string other = File.ReadAllText(App.Base + "Data/OtherSortSetting.xml");
                 string sort = File.ReadAllText(App.Base + "Data/SortSetting.xml");
-                Assert.Contains("<HostName>127.0.0.1</HostName>\n        <FilePath>scan\\in</FilePath>", other);
+                Assert.Contains("<HostName>tmp</HostName>\n        <FilePath>" + name + "\\in</FilePath>", other);
                 Assert.Contains("OtherDestination", sort);
                 // The folder is sorted to the destination it was given.
                 string id = other.Substring(other.IndexOf("<SortInfoID>") + 12, 18);
                 Assert.Contains("<ID>" + id + "</ID>", sort);
+                using (new SortServiceRun())
+                {
+                    File.WriteAllText("/tmp/" + name + "/in/report.txt", "other");
+                    Assert.True(SortServiceRun.WaitFor(() => File.Exists(dest + "/report.txt")), string.Join(",", Directory.GetFiles(dest)));
+                    Assert.Equal("other", File.ReadAllText(dest + "/report.txt"));
+                }
             }
         }
 

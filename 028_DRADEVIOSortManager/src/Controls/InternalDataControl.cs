@@ -312,16 +312,18 @@ namespace DRADEVIO.SortManager.Controls
                 return;
             }
             string workFolder = "";
+            // 共有フォルダの監視フォルダは CheckFolder でなく SMBInfo にある
+            string checkFolder = string.IsNullOrEmpty(info.CheckFolder) ? "\\\\" + info.SMBInfo.HostName + "\\" + info.SMBInfo.FilePath : info.CheckFolder;
             try
             {
-                if (!Directory.Exists(info.CheckFolder) || Directory.GetFiles(info.CheckFolder).Length == 0)
+                if (!Directory.Exists(checkFolder) || Directory.GetFiles(checkFolder).Length == 0)
                 {
                     return;
                 }
                 workFolder = GetSortWorkFolder(EnumCheckFolderType.Other);
                 Directory.CreateDirectory(workFolder);
                 List<string> files = new List<string>();
-                foreach (string file in Directory.GetFiles(info.CheckFolder))
+                foreach (string file in Directory.GetFiles(checkFolder))
                 {
                     try
                     {

@@ -327,6 +327,7 @@ namespace SortManagerSetting.Forms.Other
             // are written together with the folder list.
             this.sortAccess.OtherSortSetting.IsRenameEnable = this.userControlRenameRuleRegister1.chkEnabled.Checked;
             this.sortAccess.OtherSortSetting.IsNoticeEnable = this.userControlNoticeRegister1.chkEnabled.Checked;
+            this.sortAccess.UpdateOtherSortFuncion(this.sortAccess.OtherSortSetting.OtherFileList.Count != 0);
 
             //保存用Temporaryフォルダの作成
             InternalDataControlSingleton.GetInstance().CreateTemporaryFolder();
