@@ -105,6 +105,8 @@ namespace SortManagerSetting.Tests
             }
             Assert.Equal(port, new RegCommon().GetLogManagerPort());
             File.Delete(App.Base + "DB/smc.sdf");
+            // The log DB's tables are made once a process: a service started by an earlier test made them in the file just deleted.
+            typeof(SmcTableAdapter).GetField("m_createdFor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             RemotingServer.Initialize();
             RemoteDataAccessFactory.GetInstance().Port = port;
             BoxLogDataSet box = new BoxLogDataSet();
