@@ -1,10 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using DRADEVIO.CommonControl.Access;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels.FaxSender;
 using DRADEVIO.SortDataModels.Panel;
-using DRADEVIO.SortDataModels.Sort;
+using DRADEVIO.SortManager.DataModels;
 using MfpStub;
 using SortManagerSetting.Forms.Address;
 using SortManagerSetting.Forms.Common.Box;
@@ -21,9 +27,8 @@ using Xunit;
 namespace SortManagerSetting.Tests
 {
     /// <summary>
-    /// The FAX-TSI wizard saves what the sort service reads: the saved files are
-    /// loaded as the service loads them (015's data access on the program's folder) and joined as it
-    /// joins them (BoxEventManager, SortFolderControl).
+    /// The FAX-TSI and FAX-transfer wizards save their settings; the sort service (028), started on
+    /// them, sorts a FAX of the device's box to the destination the wizard set.
     /// </summary>
     public class FaxWizardTests
     {
@@ -31,7 +36,7 @@ namespace SortManagerSetting.Tests
 
         private static Kept KeepSettings()
         {
-            return new Kept(Saved.Select(s => App.Base + "Data/" + s + ".xml").ToArray());
+            return new Kept(Saved.Select(s => App.Base + "Data/" + s + ".xml").Concat(new[] { App.Base + "SortManagerOpenApiSetting.xml" }).ToArray());
         }
 
         // Each test's MFP (name, address, device ID) and sender are its own: the program keeps what
@@ -52,23 +57,81 @@ namespace SortManagerSetting.Tests
             App.Click(App.Get<UserControlMFPRegister>(wizard, "userControlMFPRegister1"), "btnNew");
         }
 
-        private static void SortTo(Dialogs dialogs, string name, string folder)
+        /// <summary>The next destination made on frmSort: a folder of the test's FTP server.</summary>
+        private static void SortTo(Dialogs dialogs, string name, int port, string folder)
         {
             dialogs.On<frmSort>(f =>
             {
                 App.Get<TextBox>(f, "txtSortName").Text = name;
-                App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;
-                App.Get<TextBox>(f, "txtNetworkFolderPass").Text = folder;
+                App.Get<RadioButton>(f, "rdbUseFTP").Checked = true;
+                App.Get<TextBox>(f, "txtHostName").Text = "127.0.0.1";
+                App.Get<TextBox>(f, "txtPortNum").Text = port.ToString();
+                App.Get<TextBox>(f, "txtFTPUserName").Text = "mfp";
+                App.Get<TextBox>(f, "txtFTPPassword").Text = "secret";
+                App.Get<CheckBox>(f, "chkPassiveMode").Checked = true;
+                App.Get<TextBox>(f, "txtFTPFolderPass").Text = folder;
                 App.Click(f, "btnRegister");
             });
         }
 
-        [Fact]
-        public void TsiWizardSavesASenderBoxWithItsSortDestinationAsTheServiceReadsIt()
+        /// <summary>
+        /// The sort service started on the saved settings, on the FAX edition (the installer's
+        /// SetApplicationProduct): each FAX is put into the box of the device at the address and
+        /// signalled as the box service does; each must reach its file under the destination root.
+        /// </summary>
+        private static void Receive(string address, int box, Dictionary<string, string> faxes)
         {
+            string temp = Path.Combine(Path.GetTempPath(), "faxbox-" + Guid.NewGuid().ToString("N")), folder = Path.Combine(temp, address, box.ToString());
+            Directory.CreateDirectory(folder);
+            new RegCommon().SetTempFileRootPath(temp);
+            LisenceCommon licence = new LisenceCommon();
+            EnumApplicationProduct product = licence.GetApplicationProduct();
+            licence.SetApplicationProduct(EnumApplicationProduct.FAXTransfer);
+            App.LogServerPort();
+            using (FileStream stream = new FileStream(App.Base + "SortManagerOpenApiSetting.xml", FileMode.Create))
+            {
+                new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = App.FreePort(), OpenAPILogFilePath = "SortManagerOpenApiLog" });
+            }
+            DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().Initialize();
+            try
+            {
+                foreach (string fax in faxes.Keys)
+                {
+                    File.WriteAllText(Path.Combine(folder, fax), "fax " + fax);
+                    using (EventWaitHandle handle = EventWaitHandle.OpenExisting(@"Global\SMC_" + address + "_" + box))
+                    {
+                        handle.Set();
+                    }
+                }
+                for (int i = 0; i < 200 && !faxes.Values.All(File.Exists); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                foreach (KeyValuePair<string, string> fax in faxes)
+                {
+                    Assert.Equal("fax " + fax.Key, File.ReadAllText(fax.Value));
+                }
+            }
+            finally
+            {
+                DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().StopService();
+                licence.SetApplicationProduct(product);
+                // The log server's database goes with the FAX log rows of the sort, as a first start finds it.
+                File.Delete(App.Base + "DB/smc.sdf");
+                typeof(DRADEVIO.LogManager.DataAccess.SmcTableAdapter).GetField("m_createdFor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void TsiWizardSavesASenderBoxWhoseFaxTheServiceSortsToItsDestination()
+        {
+            string dest = Path.Combine(Path.GetTempPath(), "faxdest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dest, "tsi"));
+            int port = App.FreePort();
             using (MfpDevice device = Device("FAX-TSI"))
             using (KeepSettings())
             using (new Licence(DateTime.Now))
+            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + dest + " -u mfp -P secret"))
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
@@ -89,7 +152,7 @@ namespace SortManagerSetting.Tests
                     App.Click(App.Get<UserControlBoxDetail>(f, "ucBoxDetail"), "btnFaxNo");
                     App.Click(f, "btnRgst");
                 });
-                SortTo(dialogs, "TsiDestination", @"\\127.0.0.1\fax\tsi");
+                SortTo(dialogs, "TsiDestination", port, "tsi");
                 dialogs.On<frmTSI>(f =>
                 {
                     RegisterMfp(dialogs, f, "FAX-TSI", "127.0.0.2");
@@ -110,18 +173,86 @@ namespace SortManagerSetting.Tests
                 main.Close();
                 Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
 
-                // The service takes a FAX-TSI box (BOXUsed 1) of the device to the entry of its sender.
+                // The device's box of the sender (a FAX-TSI box) is sorted by the entry of its sender.
                 PanelControlDataAccess panel = new PanelControlDataAccess();
-                SortDataAccess sort = new SortDataAccess();
                 FaxSenderDataAccess senders = new FaxSenderDataAccess();
-                Assert.True(panel.Initialize() && sort.Initialize() && senders.Initialize());
-                MFPInfo mfp = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TSI");
+                Assert.True(panel.Initialize() && senders.Initialize());
                 FAXSenderInfo sender = senders.GetFAXSenderInfoList().Single(s => s.FAXID == "0455556666");
                 Assert.Equal("ACME", sender.CompanyName);
-                BOXInfo box = mfp.BOXList.Single(b => b.FAXSenderID == sender.FAXSenderID);
-                Assert.Equal(1, box.BOXUsed);
-                FAXTSISortInfo tsi = sort.FAXTSISortSetting.FAXTSISortList.Single(t => t.DeviceID == mfp.DeviceID && t.FAXSenderID == box.FAXSenderID);
-                Assert.Equal("TsiDestination", sort.SelectSortInfo(tsi.SortInfoID).SortName);
+                BOXInfo box = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TSI").BOXList.Single(b => b.FAXSenderID == sender.FAXSenderID);
+                Receive("127.0.0.2", box.BOXNo, new Dictionary<string, string> { { "tsidoc.pdf", Path.Combine(dest, "tsi", "tsidoc.pdf") } });
+            }
+        }
+
+        [Fact]
+        public void FaxTransferWizardSavesDestinationsBySenderAndDefaultThatTheServiceSortsTo()
+        {
+            string dest = Path.Combine(Path.GetTempPath(), "faxdest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dest, "FaxAcme"));
+            Directory.CreateDirectory(Path.Combine(dest, "FaxDefault"));
+            int port = App.FreePort();
+            using (MfpDevice device = Device("FAX-TRANS"))
+            using (KeepSettings())
+            using (new Licence(DateTime.Now))
+            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + dest + " -u mfp -P secret"))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                // The sender is entered in the main window's address book, which the transfer wizard lists.
+                dialogs.On<frmAddress>(f =>
+                {
+                    App.Get<TextBox>(f, "txtFaxID").Text = "0466667777";
+                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmAddressBook>(f =>
+                {
+                    App.Click(f, "btnNew");
+                    App.Click(f, "btnSave");
+                });
+                App.Click(main, "btnAddressBook");
+                dialogs.On<frmDestination>(f =>
+                {
+                    App.Get<RadioButton>(f, "rdbMemoryBOX").Checked = true;
+                    App.Click(f, "btnRgst");
+                });
+                dialogs.On<frmFax>(f =>
+                {
+                    RegisterMfp(dialogs, f, "FAX-TRANS", "127.0.0.3");
+                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnFAXSetting");
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnNext");
+                    DataGridView rows = App.Get<UserControlAddressList>(f, "userControlAddressList1").lstFaxID;
+                    UserControlSortRegister register = App.Get<UserControlSortRegister>(f, "userControlSortRegister1");
+                    foreach (string[] destination in new[] { new[] { "0466667777", "FaxAcme" }, new[] { "FAX番号未指定", "FaxDefault" } })
+                    {
+                        rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == destination[0]).Cells[0];
+                        SortTo(dialogs, destination[1], port, destination[1]);
+                        App.Click(register, "btnNew");
+                        App.Click(register, "btnAdd");
+                        // A new destination's ID is the second it is made in (frmSort): the next is made in the next second, as a user would.
+                        Thread.Sleep(1000);
+                    }
+                    App.Click(f, "btnNext");
+                    App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
+                    App.Click(f, "btnSave");
+                    f.Close();
+                });
+                App.Click(main, "btnFax");
+                main.Close();
+                Assert.Contains("設定を保存します。よろしいですか？", dialogs.Messages);
+
+                // The service finds the sender by the FAX ID in the file name (date_sender_receiver_page)
+                // and sorts by that sender's entry, a FAX from a sender not in the book by the default sender's.
+                PanelControlDataAccess panel = new PanelControlDataAccess();
+                Assert.True(panel.Initialize());
+                BOXInfo box = panel.PanelSetting.MFPList.Single(m => m.MFPName == "FAX-TRANS").BOXList.Single(b => b.BOXUsed == 2);
+                Receive("127.0.0.3", box.BOXNo, new Dictionary<string, string>
+                {
+                    { "20261214_0466667777_0299990000_0001.pdf", Path.Combine(dest, "FaxAcme", "20261214_0466667777_0299990000_0001.pdf") },
+                    { "20261214_0499999999_0288880000_0001.pdf", Path.Combine(dest, "FaxDefault", "20261214_0499999999_0288880000_0001.pdf") },
+                });
             }
         }
     }

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.SortManager.DataModels;
-using Microsoft.Win32;
 using MfpStub;
 using SortManagerSetting.Forms.Common.MFP;
 using SortManagerSetting.Forms.Common.Notice;
@@ -39,10 +38,7 @@ namespace SortManagerSetting.Tests
             int watchPort = App.FreePort(), destPort = App.FreePort(), smtpPort = App.FreePort(), jobPort = App.FreePort();
             // The FTP service's root (the device uploads there) and the log server's port of the sort service.
             new RegCommon().SetRootFolder(watch);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
-            {
-                key.SetValue("Port", App.FreePort());
-            }
+            App.LogServerPort();
             string data = App.Base + "Data/";
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "0011223344AA", "0011223344AA"))
             using (new Kept(data + "PanelSetting.xml", data + "SortSetting.xml", data + "ScanSortSetting.xml", data + "ReNameSetting.xml",

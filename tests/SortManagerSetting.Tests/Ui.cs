@@ -77,6 +77,21 @@ namespace SortManagerSetting.Tests
             return port;
         }
 
+        /// <summary>
+        /// The sort service's start opens the log server once a test domain, on the registry's port: a free
+        /// one is set there only while none is open (the log view test queries the open one's).
+        /// </summary>
+        public static void LogServerPort()
+        {
+            if (typeof(DRADEVIO.LogManager.RemotingServer).GetField("m_channel", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) == null)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+                {
+                    key.SetValue("Port", FreePort());
+                }
+            }
+        }
+
         /// <summary>A wizard's MFP page is answered with the device's name, address and administrator password.</summary>
         public static void AnswerMfp(Dialogs dialogs, string name, string address)
         {
