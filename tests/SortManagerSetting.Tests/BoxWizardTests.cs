@@ -3,15 +3,12 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DRADEVIO.Box.BoxManager;
 using DRADEVIO.CommonControl.Access;
-using DRADEVIO.LogManager;
 using DRADEVIO.SortManager.DataModels;
-using Microsoft.Win32;
 using DRADEVIO.SortDataModels.Panel;
 using MfpStub;
 using SortManagerSetting.Forms.Box;
@@ -230,12 +227,7 @@ namespace SortManagerSetting.Tests
             {
                 new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = App.FreePort(), OpenAPILogFilePath = "SortManagerOpenApiLog" });
             }
-            // The log server's channel opens once a process: where an earlier start opened it, its port stays.
-            TcpServerChannel channel = (TcpServerChannel)typeof(RemotingServer).GetField("m_channel", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
-            {
-                key.SetValue("Port", channel == null ? App.FreePort() : new Uri(channel.GetChannelUri()).Port);
-            }
+            App.LogServerPort();
             DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().Initialize();
         }
 

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels.FaxSender;
@@ -87,38 +85,28 @@ namespace SortManagerSetting.Tests
             LisenceCommon licence = new LisenceCommon();
             EnumApplicationProduct product = licence.GetApplicationProduct();
             licence.SetApplicationProduct(EnumApplicationProduct.FAXTransfer);
-            App.LogServerPort();
-            using (FileStream stream = new FileStream(App.Base + "SortManagerOpenApiSetting.xml", FileMode.Create))
-            {
-                new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = App.FreePort(), OpenAPILogFilePath = "SortManagerOpenApiLog" });
-            }
-            DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().Initialize();
             try
             {
-                foreach (string fax in faxes.Keys)
+                using (new SortServiceRun())
                 {
-                    File.WriteAllText(Path.Combine(folder, fax), "fax " + fax);
-                    using (EventWaitHandle handle = EventWaitHandle.OpenExisting(@"Global\SMC_" + address + "_" + box))
+                    foreach (string fax in faxes.Keys)
                     {
-                        handle.Set();
+                        File.WriteAllText(Path.Combine(folder, fax), "fax " + fax);
+                        using (EventWaitHandle handle = EventWaitHandle.OpenExisting(@"Global\SMC_" + address + "_" + box))
+                        {
+                            handle.Set();
+                        }
                     }
-                }
-                for (int i = 0; i < 200 && !faxes.Values.All(File.Exists); i++)
-                {
-                    Thread.Sleep(100);
-                }
-                foreach (KeyValuePair<string, string> fax in faxes)
-                {
-                    Assert.Equal("fax " + fax.Key, File.ReadAllText(fax.Value));
+                    SortServiceRun.WaitFor(() => faxes.Values.All(File.Exists));
+                    foreach (KeyValuePair<string, string> fax in faxes)
+                    {
+                        Assert.Equal("fax " + fax.Key, File.ReadAllText(fax.Value));
+                    }
                 }
             }
             finally
             {
-                DRADEVIO.SortManager.Controls.InternalDataControlSingleton.GetInstance().StopService();
                 licence.SetApplicationProduct(product);
-                // The log server's database goes with the FAX log rows of the sort, as a first start finds it.
-                File.Delete(App.Base + "DB/smc.sdf");
-                typeof(DRADEVIO.LogManager.DataAccess.SmcTableAdapter).GetField("m_createdFor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
         }
 
