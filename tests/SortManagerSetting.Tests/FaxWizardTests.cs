@@ -61,14 +61,8 @@ namespace SortManagerSetting.Tests
             dialogs.On<frmSort>(f =>
             {
                 App.Get<TextBox>(f, "txtSortName").Text = name;
-                App.Get<RadioButton>(f, "rdbUseFTP").Checked = true;
-                App.Get<TextBox>(f, "txtHostName").Text = "127.0.0.1";
-                App.Get<TextBox>(f, "txtPortNum").Text = port.ToString();
-                App.Get<TextBox>(f, "txtFTPUserName").Text = "mfp";
-                App.Get<TextBox>(f, "txtFTPPassword").Text = "secret";
-                App.Get<CheckBox>(f, "chkPassiveMode").Checked = true;
                 App.Get<TextBox>(f, "txtFTPFolderPass").Text = folder;
-                App.Click(f, "btnRegister");
+                BoxWizardTests.FtpDestination(f, port);
             });
         }
 
