@@ -156,7 +156,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
            {
                 // Any failure here, whether a missing file, bad XML or a failed conversion,
                 // rebuilds the rename settings from scratch: an empty rename list plus the fixed
-                // scan and other element lists, which are then saved.
+                // scan, other, box and FAX element lists, which are then saved.
                 isLoad = false;
 
                 //読み込みに失敗したら、設定ファイルの新規作成
@@ -227,6 +227,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
                 // Every default element may be used in file and folder names (the rename screens list only those).
                 m_ReNameSetting.ScanRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
                 m_ReNameSetting.OtherRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
+                CreateBoxRenameElementList();
                 // The default file goes into the normal setting folder, never the temporary one.
                 RenameDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/ReNameSetting.xml");
 
@@ -439,6 +440,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
                 m_ReNameSetting.OtherRenameElementList.Add(addOther1);
                 m_ReNameSetting.ScanRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
                 m_ReNameSetting.OtherRenameElementList.ForEach(e => e.IsFileEnable = e.IsFolderEnable = true);
+                CreateBoxRenameElementList();
                 RenameDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/ReNameSetting.xml");
 
             }
@@ -2163,6 +2165,29 @@ namespace DRADEVIO.SortDataControls.DataAccess
         #endregion
 
         #region Funcsion 設定ファイル読み込み(privateのみ)
+
+        /// <summary>
+        /// リネーム要素 ボックス・FAX-TSI・FAX転送。番号は仕分けサービス(028)の EnumRenameElementNo で、
+        /// ボックスは0-10、FAX-TSIは送信者の11-14まで、FAX転送は受信者の15-18まで。
+        /// </summary>
+        private void CreateBoxRenameElementList()
+        {
+            string[] names = { "任意の文字列1", "任意の文字列2", "任意の文字列3", "日付", "時刻(HHMMSS)", "ボックス番号", "複合機名", "IPアドレス",
+                "ファイル名称", "ボックスユーザ名称", "ボックス部署名称", "送信者ID", "送信者会社名", "送信者部署名", "送信者担当者名",
+                "受信者ID", "受信者備考", "受信者部署名", "受信者担当者名" };
+            Func<int, List<RenameElement>> elements = count =>
+            {
+                List<RenameElement> list = new List<RenameElement>();
+                for (int no = 0; no < count; no++)
+                {
+                    list.Add(new RenameElement { No = no, Name = names[no], IsFileEnable = true, IsFolderEnable = true });
+                }
+                return list;
+            };
+            m_ReNameSetting.BoxRenameEelementList = elements(11);
+            m_ReNameSetting.FAXTSIRenameEelementList = elements(15);
+            m_ReNameSetting.FAXTransferRenameEelementList = elements(19);
+        }
 
         /// <summary>
         /// ReNameSettingを読み込む

@@ -78,7 +78,7 @@ namespace DRADEVIO.Tools.Tests
             Assert.Equal(new[] { "0", "10", "11", "12", "13" }, Texts(rename, "//ReNameList[ID='REN_01']/FileReNameList/CombinationElement/No"));
             Assert.Equal(2, rename.SelectNodes("//RenameRelationList/RenameRelation").Count);
             Assert.Equal(6, rename.SelectNodes("/ReNameSetting/OtherRenameElementList/RenameElement").Count);
-            Assert.NotNull(rename.SelectSingleNode("/ReNameSetting/FAXTransferRenameEelementList"));
+            Assert.Equal(19, rename.SelectNodes("/ReNameSetting/FAXTransferRenameEelementList/RenameElement").Count);
 
             Assert.Equal(@"\\srv\scan", Read("ScanSortSetting").SelectSingleNode("//ScanSortInfo/NoticeList/NoticeInfo/FolderPath").InnerText);
             XmlDocument professional = Read("ProfessionalSetting");

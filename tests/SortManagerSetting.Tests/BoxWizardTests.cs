@@ -17,6 +17,7 @@ using MfpStub;
 using SortManagerSetting.Forms.Box;
 using SortManagerSetting.Forms.Common.Box;
 using SortManagerSetting.Forms.Common.MFP;
+using SortManagerSetting.Forms.Common.Rename;
 using SortManagerSetting.Forms.Common.Sort;
 using SortManagerSetting.Forms.Main;
 using SortManagerSetting.UserControls.Custom;
@@ -46,9 +47,10 @@ namespace SortManagerSetting.Tests
         }
 
         /// <summary>
-        /// The box wizard sets box 12 (user authentication on the device's external server, an FTP destination,
-        /// the send-error notice); the box service and the sort service started on the saved settings then fetch
-        /// a document from that box on the device and sort it to the destination.
+        /// The box wizard sets box 12 (user authentication on the device's external server, a rename rule of the
+        /// box number and the user name, an FTP destination, the send-error notice); the box service and the sort
+        /// service started on the saved settings then fetch a document from that box on the device and sort it,
+        /// renamed, to the destination.
         /// </summary>
         [Fact]
         public void BoxWizardSettingsSortADocumentOfTheBoxToItsFtpDestination()
@@ -59,7 +61,7 @@ namespace SortManagerSetting.Tests
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
             using (Boxes(out root))
             using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
-            using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml"))
+            using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml", App.Base + "Data/ReNameSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
             {
@@ -100,6 +102,17 @@ namespace SortManagerSetting.Tests
                     App.Click(detail, "btnSetupExServerName");
                     App.Click(f, "btnRgst");
                 });
+                dialogs.On<frmRename>(f =>
+                {
+                    App.Get<TextBox>(f, "txtRenameRuleName").Text = "ByBox";
+                    CheckedListBox items = App.Get<CheckedListBox>(f, "clbRenameItemList");
+                    items.SetItemChecked(items.FindStringExact("ボックス番号"), true);
+                    items.SetItemChecked(items.FindStringExact("ボックスユーザ名称"), true);
+                    App.Get<ComboBox>(f, "cmbFileNameDelimiter").SelectedValue = (int)EnumDelimiterNo.AtMark;
+                    App.Get<CheckBox>(f, "chkIsAvailable").Checked = true;
+                    App.Get<TextBox>(f, "txtMaxNum").Text = "4";
+                    App.Click(f, "btnRegister");
+                });
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "BoxDestination";
@@ -112,7 +125,10 @@ namespace SortManagerSetting.Tests
                     App.Click(App.Get<UserControlBoxRegister>(f, "userControlBoxRegister1"), "btnNew");
                     App.Click(App.Get<UserControlBoxList>(f, "userControlBoxList1"), "btnValid");
                     App.Click(f, "btnNext");
-                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+                    UserControlRenameRuleRegister rename = App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1");
+                    rename.chkEnabled.Checked = true;
+                    rename.btnNew.PerformClick();
+                    rename.btnAdd.PerformClick();
                     App.Click(f, "btnNext");
                     App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
                     App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnAdd");
@@ -150,8 +166,8 @@ namespace SortManagerSetting.Tests
                     typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new string[0] });
                     try
                     {
-                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "SCAN.PDF"))), string.Join(",", Directory.GetFiles(dest)));
-                        Assert.Equal("%PDF box 12", File.ReadAllText(Path.Combine(dest, "SCAN.PDF")));
+                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "0012@taro.PDF"))), string.Join(",", Directory.GetFiles(dest)));
+                        Assert.Equal("%PDF box 12", File.ReadAllText(Path.Combine(dest, "0012@taro.PDF")));
                     }
                     finally
                     {
