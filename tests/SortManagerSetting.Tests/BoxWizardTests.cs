@@ -155,7 +155,8 @@ namespace SortManagerSetting.Tests
                 // A document in box 12 of the device reaches the destination through the box and sort services.
                 Directory.CreateDirectory(Path.Combine(root, "12"));
                 File.WriteAllText(Path.Combine(root, "12.password"), "1234");
-                File.WriteAllText(Path.Combine(root, "12", "SCAN.PDF"), "%PDF box 12");
+                // A name of its own: the box service skips a file whose name the box log already holds for the box.
+                File.WriteAllText(Path.Combine(root, "12", "S" + Guid.NewGuid().ToString("N").Substring(0, 7) + ".PDF"), "%PDF box 12");
                 File.WriteAllText(Path.Combine(root, "users.txt"), "taro,secret");
                 using (new SortServiceRun())
                 {
