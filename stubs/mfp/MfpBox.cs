@@ -223,8 +223,7 @@ namespace MfpStub
             string folder = Path.Combine(m_Root, box[0]);
             string passwordFile = folder + ".password";
             string password = File.Exists(passwordFile) ? File.ReadAllText(passwordFile).Trim() : "";
-            byte[] expected = password == "" ? new byte[0]
-                : MD5.Create().ComputeHash(session.Challenge.Concat(Encoding.UTF8.GetBytes(password)).ToArray());
+            byte[] expected = password == "" ? new byte[0] : Digest(session, password);
             if (Directory.Exists(folder) && sent.SequenceEqual(expected))
             {
                 session.Box = folder;
@@ -242,13 +241,19 @@ namespace MfpStub
             foreach (string line in File.ReadAllLines(Path.Combine(m_Root, "users.txt")))
             {
                 string[] user = line.Split(',');
-                if (user[0] == name && sent.Skip(end + 1).SequenceEqual(MD5.Create().ComputeHash(session.Challenge.Concat(Encoding.UTF8.GetBytes(user[1])).ToArray())))
+                if (user[0] == name && sent.Skip(end + 1).SequenceEqual(Digest(session, user[1])))
                 {
                     return Reply("0", "1");
                 }
             }
             session.Error = ERR_AUTHENTICATION;
             return Reply("0", "0");
+        }
+
+        /// <summary>MD5 of the session's challenge and the password, as a login sends it.</summary>
+        private static byte[] Digest(Session session, string password)
+        {
+            return MD5.Create().ComputeHash(session.Challenge.Concat(Encoding.UTF8.GetBytes(password)).ToArray());
         }
 
         private static string[] Documents(Session session)
