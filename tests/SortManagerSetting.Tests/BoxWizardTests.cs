@@ -57,7 +57,7 @@ namespace SortManagerSetting.Tests
             int destPort = App.FreePort();
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
             using (Boxes(out root))
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
+            using (Server.Ftp(destPort, dest))
             using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml", App.Base + "Data/ReNameSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())

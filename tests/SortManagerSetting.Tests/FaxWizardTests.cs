@@ -55,6 +55,22 @@ namespace SortManagerSetting.Tests
             App.Click(App.Get<UserControlMFPRegister>(wizard, "userControlMFPRegister1"), "btnNew");
         }
 
+        /// <summary>The next address book: a new sender ACME of the FAX ID, then the button that ends the book.</summary>
+        private static void AddSender(Dialogs dialogs, string faxId, string end)
+        {
+            dialogs.On<frmAddress>(f =>
+            {
+                App.Get<TextBox>(f, "txtFaxID").Text = faxId;
+                App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
+                App.Click(f, "btnRegister");
+            });
+            dialogs.On<frmAddressBook>(f =>
+            {
+                App.Click(f, "btnNew");
+                App.Click(f, end);
+            });
+        }
+
         /// <summary>The next destination made on frmSort: a folder of the test's FTP server.</summary>
         private static void SortTo(Dialogs dialogs, string name, int port, string folder)
         {
@@ -113,22 +129,12 @@ namespace SortManagerSetting.Tests
             using (MfpDevice device = Device("FAX-TSI"))
             using (KeepSettings())
             using (new Licence(DateTime.Now))
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + dest + " -u mfp -P secret"))
+            using (Server.Ftp(port, dest))
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
                 // The box's sender comes from the address book the box detail opens.
-                dialogs.On<frmAddress>(f =>
-                {
-                    App.Get<TextBox>(f, "txtFaxID").Text = "0455556666";
-                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
-                    App.Click(f, "btnRegister");
-                });
-                dialogs.On<frmAddressBook>(f =>
-                {
-                    App.Click(f, "btnNew");
-                    App.Click(f, "btnSelect");
-                });
+                AddSender(dialogs, "0455556666", "btnSelect");
                 dialogs.On<frmBoxDetail>(f =>
                 {
                     App.Click(App.Get<UserControlBoxDetail>(f, "ucBoxDetail"), "btnFaxNo");
@@ -176,22 +182,12 @@ namespace SortManagerSetting.Tests
             using (MfpDevice device = Device("FAX-TRANS"))
             using (KeepSettings())
             using (new Licence(DateTime.Now))
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + dest + " -u mfp -P secret"))
+            using (Server.Ftp(port, dest))
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
                 // The sender is entered in the main window's address book, which the transfer wizard lists.
-                dialogs.On<frmAddress>(f =>
-                {
-                    App.Get<TextBox>(f, "txtFaxID").Text = "0466667777";
-                    App.Get<TextBox>(f, "txtCompanyName").Text = "ACME";
-                    App.Click(f, "btnRegister");
-                });
-                dialogs.On<frmAddressBook>(f =>
-                {
-                    App.Click(f, "btnNew");
-                    App.Click(f, "btnSave");
-                });
+                AddSender(dialogs, "0466667777", "btnSave");
                 App.Click(main, "btnAddressBook");
                 dialogs.On<frmDestination>(f =>
                 {

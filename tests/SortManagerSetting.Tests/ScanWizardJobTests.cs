@@ -47,9 +47,9 @@ namespace SortManagerSetting.Tests
                 device.SetupFunctionVersion = "6/3.5";
                 device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "0011223344AA");
                 device.Start();
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + watchPort + " -w -d " + watch + " -u mfp -P secret"))
+            using (Server.Ftp(watchPort, watch))
             using (new Server("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + smtpPort + " -c aiosmtpd.handlers.Mailbox " + mail))
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
+            using (Server.Ftp(destPort, dest))
             {
                 using (new Licence(DateTime.Now))
                 using (Dialogs dialogs = new Dialogs())

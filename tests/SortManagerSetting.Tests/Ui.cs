@@ -242,6 +242,12 @@ namespace SortManagerSetting.Tests
             System.Threading.Thread.Sleep(1500);
         }
 
+        /// <summary>A pyftpdlib FTP server on 127.0.0.1 at the port, writable by user mfp (password secret), serving the folder.</summary>
+        public static Server Ftp(int port, string folder)
+        {
+            return new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + folder + " -u mfp -P secret");
+        }
+
         public void Dispose()
         {
             if (!m_Process.HasExited)

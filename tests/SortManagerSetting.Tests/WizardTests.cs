@@ -84,7 +84,7 @@ namespace SortManagerSetting.Tests
             Directory.CreateDirectory("/tmp/" + name + "/in");
             Directory.CreateDirectory(dest);
             int destPort = App.FreePort();
-            using (new Server("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + destPort + " -w -d " + dest + " -u mfp -P secret"))
+            using (Server.Ftp(destPort, dest))
             using (new Kept(App.Base + "Data/OtherSortSetting.xml", App.Base + "Data/SortSetting.xml"))
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
