@@ -18,6 +18,7 @@ namespace DRADEVIO.SortDataModels
         public const string EQUIPMENT_INIT = PermanentFolder;
         public const string Normal = PermanentFolder;
         public const string CONFIGFOLDER = PermanentFolder;
+        public const string Resource = PermanentFolder;
 
         /// <summary>The copies the settings program edits until they are merged.</summary>
         public const string TemporaryFolder = "TemporarySetting";
@@ -28,7 +29,6 @@ namespace DRADEVIO.SortDataModels
 
         public const string Message = "Message";
         public const string MFPIcons = "MFPIcons";
-        public const string Resource = "Resource";
         public const string SortWork = EnumCategoryOutputPath;
         public const string EnumCategoryOutputPath = "CategoryInfo";
         public const string STUDY = EnumCategoryOutputPath;

@@ -224,14 +224,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary
             return status;
         }
 
-        /// <summary>Reads the device information into DeviceInfo; throws when the device does not give it.</summary>
+        /// <summary>Reads the device information into DeviceInfo; null when the device does not give it.</summary>
         public void GetDeviceInfo()
         {
             Msg.AppResExtGetDeviceInfoNS.AppResExtGetDeviceInfo res;
             StatusInfo status = Send(new Msg.AppReqExtGetDeviceInfoNS.AppReqExtGetDeviceInfo { DeviceLogin = DeviceLogin() }, out res);
             if (status.TotalStatus != "1")
             {
-                throw new SDKLibraryException("GetDeviceInfo: " + status.ErrorDescription);
+                DeviceInfo = null;
+                return;
             }
             DeviceInfo info = new DeviceInfo();
             Copy(false, new string[,] { { "AppResExtGetDeviceInfo.DeviceInformation", "DeviceInfo.DeviceInformation" } }, res, info);

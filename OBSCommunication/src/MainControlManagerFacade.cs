@@ -106,7 +106,7 @@ namespace OBSCommunication
             try
             {
                 m_Main.GetDeviceInfo();
-                return ConnectionResult.SUCCESS;
+                return m_Main.DeviceInfo != null ? ConnectionResult.SUCCESS : Failed("2", "GetDeviceInfo");
             }
             catch (SDKLibraryException ex)
             {

@@ -3,7 +3,8 @@
 // when the registry holds HKLM\SYSTEM\CurrentControlSet\Services\<name> with its ImagePath (the program,
 // as the Windows installer records it) and DisplayName (its name: Mono's registry keeps key names in
 // lower case); it runs under mono-service in the program's folder, with its
-// lock file (the process id) <name>.lock in the temp folder. Start launches mono-service, Stop ends that
+// lock file (the process id) <name>.lock in the temp folder. Start launches mono-service, after starting
+// the services named in its DependOnService (REG_MULTI_SZ) as the control manager does; Stop ends that
 // process, Status is Running while the process lives.
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -79,6 +80,18 @@ namespace System.ServiceProcess
             if (Status == ServiceControllerStatus.Running)
             {
                 throw new InvalidOperationException(string.Format("Service {0} is already running.", ServiceName));
+            }
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(m_conServicesKey + ServiceName))
+            {
+                foreach (string name in key.GetValue("DependOnService") as string[] ?? new string[0])
+                {
+                    ServiceController service = new ServiceController(name, null);
+                    if (service.Status != ServiceControllerStatus.Running)
+                    {
+                        service.Start();
+                        service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
+                    }
+                }
             }
             File.Delete(LockFile);
             ProcessStartInfo info = new ProcessStartInfo("mono-service",

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using DRADEVIO.CommonControl.Access;
-using DRADEVIO.LogManager;
 using DRADEVIO.LogManager.DataAccess;
 using Microsoft.Win32;
 using SortManagerSetting.Forms.Log;
@@ -15,6 +15,7 @@ using SortManagerSetting.Forms.Professional.SortScanSetting;
 using SortManagerSetting.Forms.Professional.SystemSetting;
 using SortManagerSetting.Forms.Version;
 using SortManagerSetting.UserControls.Custom;
+using SortManagerSetting.Utility;
 using Xunit;
 
 namespace SortManagerSetting.Tests
@@ -86,7 +87,33 @@ namespace SortManagerSetting.Tests
         }
 
         [Fact]
-        public void LogViewsReadTheSortLogFilesAndQueryTheLogServer()
+        public void PanelIconScreenListsTheShippedIconsAndSavesTheChoice()
+        {
+            string[] icons = null;
+            using (new Kept(App.Base + "Data/ProfessionalSetting.xml"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                dialogs.On<frmPanelIcon>(f =>
+                {
+                    DataGridView list = App.Get<DataGridView>(f, "dgvIconList");
+                    icons = list.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).OrderBy(n => n).ToArray();
+                    App.Get<DataGridView>(f, "dgvPanelButtonList").Rows[3].Selected = true;
+                    list.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Rule").Selected = true;
+                    App.Click(f, "btnSet");
+                    App.Click(f, "btnSave");
+                });
+                App.Get<ToolStripMenuItem>(main, "menuPanelIcon").PerformClick();
+                main.Close();
+                Assert.Empty(dialogs.Messages);
+                Assert.Equal(new[] { "Button", "Folder", "Rule" }, icons);
+                Assert.Contains("<IconID>3</IconID>\n        <IconFileName>Rule.pnl</IconFileName>", File.ReadAllText(App.Base + "Data/ProfessionalSetting.xml").Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void SortLogViewReadsTheSortLogFiles()
         {
             DateTime today = DateTime.Today;
             string folder = App.Base + "SortLog/" + today.ToString("yyyyMM");
@@ -94,30 +121,7 @@ namespace SortManagerSetting.Tests
             File.WriteAllText(Path.Combine(folder, today.ToString("dd") + ".csv"),
                 "Date,Type,CheckFolder,SortFolder,PreFileName,AfterFileName,Notice,Result,MFPName\r\n" +
                 "\"" + today.ToString("yyyy/MM/dd") + " 10:00:00\",\"1\",\"/in\",\"/out\",\"a.pdf\",\"b.pdf\",\"\",\"0\",\"MFP1\"\r\n", Encoding.ASCII);
-
-            // The log server's channel opens once a process: the sort service's start in another test may have opened it.
-            bool open = typeof(RemotingServer).GetField("m_channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null) != null;
-            int port = open ? new RegCommon().GetLogManagerPort() : App.FreePort();
-            int oldPort = new RegCommon().GetLogManagerPort();
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
-            {
-                key.SetValue("Port", port);
-            }
-            Assert.Equal(port, new RegCommon().GetLogManagerPort());
-            File.Delete(App.Base + "DB/smc.sdf");
-            // The log DB's tables are made once a process: a service started by an earlier test made them in the file just deleted.
-            typeof(SmcTableAdapter).GetField("m_createdFor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            RemotingServer.Initialize();
-            RemoteDataAccessFactory.GetInstance().Port = port;
-            BoxLogDataSet box = new BoxLogDataSet();
-            DataRow row = box.Tables[0].NewRow();
-            row["Status"] = (byte)0; row["BoxNo"] = 7; row["MfpIPAddress"] = "127.0.0.1"; row["FileName"] = "scan.pdf"; row["Result"] = "OK";
-            row["SaveFilename"] = "saved.pdf"; row["FileDate"] = DateTime.Now; row["FileSize"] = 10L; row["RegistDate"] = DateTime.Now;
-            box.Tables[0].Rows.Add(row);
-            RemoteDataAccessFactory.GetInstance().CreateBoxLogDataAccess().Insert("localhost", box);
-
             int sortRows = -1;
-            string boxTotal = null, boxFile = null, faxTotal = null;
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
             {
@@ -128,22 +132,11 @@ namespace SortManagerSetting.Tests
                     sortRows = App.Get<DataGridView>(f, "lstLogList").Rows.Count;
                     f.Close();
                 });
-                dialogs.On<frmBoxLogView>(f => { boxTotal = App.Get<Label>(f, "lblTotalNum").Text; boxFile = "" + App.Get<DataGridView>(f, "dgvBoxLogList").Rows[0].Cells[App.Get<DataGridViewColumn>(f, "lscFileName").Name].Value; f.Close(); });
-                dialogs.On<frmFaxLogView>(f => { faxTotal = App.Get<Label>(f, "lblTotalNum").Text; f.Close(); });
                 App.Get<ToolStripMenuItem>(main, "menuSortLog").PerformClick();
-                App.Get<ToolStripMenuItem>(main, "menuBoxLog").PerformClick();
-                App.Get<ToolStripMenuItem>(main, "menuFaxLog").PerformClick();
                 main.Close();
                 Assert.Empty(dialogs.Messages);
             }
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
-            {
-                key.SetValue("Port", oldPort);
-            }
             Assert.Equal(1, sortRows);
-            Assert.Equal("1", boxTotal);
-            Assert.Equal("scan.pdf", boxFile);
-            Assert.Equal("0", faxTotal);
         }
 
         [Fact]
@@ -181,34 +174,80 @@ namespace SortManagerSetting.Tests
         }
 
         [Fact]
-        public void ServiceStartAndStopShowTheStateOfTheCodesOwnCheck()
+        public void ServiceStartRunsTheFourServicesAndTheLogViewsReadTheSortServicesLogServer()
         {
-            // The services are installed and run by mono-service; the FTP service, which the start
-            // checks but does not start itself, is not running, so the start is undone.
+            // The FTP service's root, and the log server on a port no log server of this process holds.
             string ftpRoot = Path.Combine(Path.GetTempPath(), "smc-ftproot-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ftpRoot);
             string oldRoot = new RegCommon().GetRootFolder();
+            int oldPort = new RegCommon().GetLogManagerPort();
             string comSpec = Environment.GetEnvironmentVariable("ComSpec");
             new RegCommon().SetRootFolder(ftpRoot);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", App.FreePort());
+            }
             Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Root, "stubs", "cmd", "cmd.sh"));
+            File.Delete(Path.Combine(Root, "build", "SortManager", "DB", "smc.sdf"));
+            string boxTotal = null, boxFile = null, faxTotal = null;
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
                 Assert.Equal("停止中", App.Get<Label>(main, "lblServiceState").Text);
                 App.Click(main, "btnStart");
-                Assert.StartsWith("サービスの起動に失敗しました。", Assert.Single(dialogs.Messages));
-                Assert.Equal("停止中", App.Get<Label>(main, "lblServiceState").Text);
+                Assert.Equal("サービスを起動しました。", Assert.Single(dialogs.Messages));
+                Assert.Equal("運用中", App.Get<Label>(main, "lblServiceState").Text);
+
+                // The box service and the sort service's FAX sort write these rows through the log server.
+                RemoteDataAccessFactory.GetInstance().Port = new RegCommon().GetLogManagerPort();
+                BoxLogDataSet box = new BoxLogDataSet();
+                DataRow row = box.Tables[0].NewRow();
+                row["Status"] = (byte)0; row["BoxNo"] = 7; row["MfpIPAddress"] = "127.0.0.1"; row["FileName"] = "scan.pdf"; row["Result"] = "OK";
+                row["SaveFilename"] = "saved.pdf"; row["FileDate"] = DateTime.Now; row["FileSize"] = 10L; row["RegistDate"] = DateTime.Now;
+                box.Tables[0].Rows.Add(row);
+                FaxLogDataSet fax = new FaxLogDataSet();
+                FaxLogDataSet.FaxLogRow faxRow = fax.FaxLog.NewFaxLogRow();
+                faxRow.Status = 0; faxRow.ReceivedDate = DateTime.Now; faxRow.SenderFaxId = "0311112222"; faxRow.ReceiverMfpIP = "127.0.0.1";
+                faxRow.SortFilePath = "fax.pdf"; faxRow.RegistDate = DateTime.Now;
+                fax.FaxLog.AddFaxLogRow(faxRow);
+                // The log server opens within the sort service's start.
+                Assert.True(SortServiceRun.WaitFor(() =>
+                {
+                    try
+                    {
+                        return RemoteDataAccessFactory.GetInstance().CreateBoxLogDataAccess().Find("localhost", new BoxLogCondition()).Total == 0;
+                    }
+                    catch (System.Runtime.Remoting.RemotingException)
+                    {
+                        return false;
+                    }
+                }));
+                RemoteDataAccessFactory.GetInstance().CreateBoxLogDataAccess().Insert("localhost", box);
+                RemoteDataAccessFactory.GetInstance().CreateFaxLogDataAccess().Insert("localhost", fax);
+                dialogs.On<frmBoxLogView>(f => { boxTotal = App.Get<Label>(f, "lblTotalNum").Text; boxFile = "" + App.Get<DataGridView>(f, "dgvBoxLogList").Rows[0].Cells[App.Get<DataGridViewColumn>(f, "lscFileName").Name].Value; f.Close(); });
+                dialogs.On<frmFaxLogView>(f => { faxTotal = App.Get<Label>(f, "lblTotalNum").Text; f.Close(); });
+                App.Get<ToolStripMenuItem>(main, "menuBoxLog").PerformClick();
+                App.Get<ToolStripMenuItem>(main, "menuFaxLog").PerformClick();
+                Assert.True(ServiceUtil.IsServiceAlive());
 
                 App.Click(main, "btnStop");
                 // No FTP session is open (no session mutex), so the stop runs without asking.
                 Assert.Equal(2, dialogs.Messages.Count);
                 Assert.Equal("サービスを停止しました。", dialogs.Messages[1]);
+                Assert.Equal("停止中", App.Get<Label>(main, "lblServiceState").Text);
                 main.Close();
             }
             Directory.Delete(ftpRoot);
             new RegCommon().SetRootFolder(oldRoot);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
+            {
+                key.SetValue("Port", oldPort);
+            }
             Environment.SetEnvironmentVariable("ComSpec", comSpec);
+            Assert.Equal("1", boxTotal);
+            Assert.Equal("scan.pdf", boxFile);
+            Assert.Equal("1", faxTotal);
         }
     }
 }

@@ -79,7 +79,7 @@ namespace SortManagerSetting.Tests
 
         /// <summary>
         /// The sort service's start opens the log server once a test domain, on the registry's port: a free
-        /// one is set there only while none is open (the log view test queries the open one's).
+        /// one is set there only while none is open.
         /// </summary>
         public static void LogServerPort()
         {
@@ -104,17 +104,24 @@ namespace SortManagerSetting.Tests
             });
         }
 
-        /// <summary>Installs the program's services as the Windows installer records them (ImagePath).</summary>
+        /// <summary>
+        /// Installs the program's services as the Windows installer records them (ImagePath); the panel and
+        /// sort services, which use the FTP service's port and root folder, depend on it (DependOnService).
+        /// </summary>
         public static void InstallServices(string build)
         {
             foreach (string[] service in new[] {
-                new[] { "DradeVioScanMfpPanelManager", "SortManager/DRADEVIO.ScanMfpPanelManager.exe" }, new[] { "DradeVioSortManager", "SortManager/DRADEVIO.SortManager.exe" },
+                new[] { "DradeVioScanMfpPanelManager", "SortManager/DRADEVIO.ScanMfpPanelManager.exe", "DradeVioFTP" }, new[] { "DradeVioSortManager", "SortManager/DRADEVIO.SortManager.exe", "DradeVioFTP" },
                 new[] { "DradeVioFTP", "DradeVioFTP/DradeVioFTP.exe" }, new[] { "DradeVioBoxManager", "SortManager/DradeVioBoxManager.exe" } })
             {
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + service[0]))
                 {
                     key.SetValue("ImagePath", Path.Combine(build, service[1]));
                     key.SetValue("DisplayName", service[0]);
+                    if (service.Length > 2)
+                    {
+                        key.SetValue("DependOnService", new[] { service[2] }, RegistryValueKind.MultiString);
+                    }
                 }
             }
         }

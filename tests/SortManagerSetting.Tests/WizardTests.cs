@@ -134,6 +134,36 @@ namespace SortManagerSetting.Tests
         }
 
         [Fact]
+        public void MfpPageWithAPasswordTheDeviceRefusesCannotConnect()
+        {
+            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                device.SetupFunctionVersion = "6/3.5";
+                device.Applications = new MfpApplications("", "12345678", "MFP-01");
+                device.Start();
+                frmMain main = App.Start();
+                dialogs.On<frmMFP>(f =>
+                {
+                    f.txtMFPName.Text = "MFP-01";
+                    f.txtIPAddress.Text = "127.0.0.1";
+                    f.txtAdminPass.Text = "wrong";
+                    f.btnOK.PerformClick();
+                    f.Close();
+                });
+                dialogs.On<frmScan>(f =>
+                {
+                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnNew");
+                    f.Close();
+                });
+                App.Click(main, "btnScan");
+                main.Close();
+                Assert.Equal(new[] { "複合機に接続できませんでした。" }, dialogs.Messages.ToArray());
+            }
+        }
+
+        [Fact]
         public void ScanWizardRegistersTheMfpWithAUseButtonAndItsSortDestination()
         {
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
@@ -146,11 +176,6 @@ namespace SortManagerSetting.Tests
                 device.Start();
                 frmMain main = App.Start();
                 App.AnswerMfp(dialogs, "MFP-01", "127.0.0.1");
-                dialogs.On<frmApplication>(f =>
-                {
-                    f.txtApplicationName.Text = "Sort";
-                    f.btnOK.PerformClick();
-                });
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "ScanDestination";
@@ -177,7 +202,7 @@ namespace SortManagerSetting.Tests
                     App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
                     App.Click(f, "btnSave");
                     App.Get<RadioButton>(f, "rdbMPF").PerformClick();
-                    App.Click(mfp, "btnApplicationName");
+                    // Registered under the name the wizard shows: the machine name, as none was set.
                     App.Click(mfp, "btnApplicationRegister");
                     f.Close();
                 });

@@ -91,8 +91,9 @@ namespace SortManagerSetting.Control
                 ReqApplicationRegistration req = new ReqApplicationRegistration();
                 req.ApplicationRegistration = new DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqApplicationRegistrationNS.ApplicationRegistration();
                 req.ApplicationRegistration.ID = apId;
-                // The name the panel shows: the application name of APSetting (frmApplication edits it).
-                req.ApplicationRegistration.Name = apInfo != null ? apInfo.APName : "";
+                // The name the panel shows: the application name of APSetting (frmApplication edits it), the
+                // machine name while that is empty, as the wizard shows it.
+                req.ApplicationRegistration.Name = apInfo != null && !string.IsNullOrEmpty(apInfo.APName) ? apInfo.APName : System.Net.Dns.GetHostName();
                 ResApplicationRegistration res = new ResApplicationRegistration();
                 if (!IsOK(setup.SetApplication(req, ref res)))
                 {

@@ -151,7 +151,7 @@ namespace SortManagerSetting.Forms.Professional.SortScanSetting
                     // "...\MFPIcons\Copy.pnl" becomes "Copy".
                     dataGridViewRow.Cells[0].Value = iconfile.Replace(".pnl", "").
                                            Replace(AppDomain.CurrentDomain.BaseDirectory
-                                              + EnumFolderName.MFPIcons.ToString() + "\\", "");
+                                              + EnumFolderName.MFPIcons.ToString() + Path.DirectorySeparatorChar, "");
                     this.dgvIconList.Rows.Add(dataGridViewRow);
                 }
             }
