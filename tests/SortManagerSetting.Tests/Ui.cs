@@ -92,13 +92,21 @@ namespace SortManagerSetting.Tests
             }
         }
 
-        /// <summary>A wizard's MFP page is answered with the device's name, address and administrator password.</summary>
-        public static void AnswerMfp(Dialogs dialogs, string name, string address)
+        /// <summary>
+        /// A wizard's MFP page is answered with the device's name, address and administrator password (after a
+        /// password the device refuses, when one is given).
+        /// </summary>
+        public static void AnswerMfp(Dialogs dialogs, string name, string address, string refused = null)
         {
             dialogs.On<SortManagerSetting.Forms.Common.MFP.frmMFP>(f =>
             {
                 f.txtMFPName.Text = name;
                 f.txtIPAddress.Text = address;
+                if (refused != null)
+                {
+                    f.txtAdminPass.Text = refused;
+                    f.btnOK.PerformClick();
+                }
                 f.txtAdminPass.Text = "12345678";
                 f.btnOK.PerformClick();
             });

@@ -134,36 +134,6 @@ namespace SortManagerSetting.Tests
         }
 
         [Fact]
-        public void MfpPageWithAPasswordTheDeviceRefusesCannotConnect()
-        {
-            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
-            using (new Licence(DateTime.Now))
-            using (Dialogs dialogs = new Dialogs())
-            {
-                device.SetupFunctionVersion = "6/3.5";
-                device.Applications = new MfpApplications("", "12345678", "MFP-01");
-                device.Start();
-                frmMain main = App.Start();
-                dialogs.On<frmMFP>(f =>
-                {
-                    f.txtMFPName.Text = "MFP-01";
-                    f.txtIPAddress.Text = "127.0.0.1";
-                    f.txtAdminPass.Text = "wrong";
-                    f.btnOK.PerformClick();
-                    f.Close();
-                });
-                dialogs.On<frmScan>(f =>
-                {
-                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnNew");
-                    f.Close();
-                });
-                App.Click(main, "btnScan");
-                main.Close();
-                Assert.Equal(new[] { "複合機に接続できませんでした。" }, dialogs.Messages.ToArray());
-            }
-        }
-
-        [Fact]
         public void ScanWizardRegistersTheMfpWithAUseButtonAndItsSortDestination()
         {
             using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-01", "0011223344AA"))
@@ -175,7 +145,7 @@ namespace SortManagerSetting.Tests
                 device.Applications = new MfpApplications("1:SCAN:Scan One:1/3.6", "12345678", "MFP-01");
                 device.Start();
                 frmMain main = App.Start();
-                App.AnswerMfp(dialogs, "MFP-01", "127.0.0.1");
+                App.AnswerMfp(dialogs, "MFP-01", "127.0.0.1", "wrong");
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "ScanDestination";
@@ -209,6 +179,8 @@ namespace SortManagerSetting.Tests
                 App.Click(main, "btnScan");
                 main.Close();
                 // The application now stands on the device, and the saved MFP holds its button and state.
+                // The page stayed open on the password the device refused (message 102/7).
+                Assert.Contains("複合機に接続できませんでした。", dialogs.Messages);
                 Assert.Equal(new[] { "1", "2" }, device.Applications.Numbers);
                 Assert.Contains("複合機にアプリケーションを登録しました。", dialogs.Messages);
                 string panel = File.ReadAllText(App.Base + "Data/PanelSetting.xml");
