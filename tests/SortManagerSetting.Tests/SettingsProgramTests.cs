@@ -188,7 +188,9 @@ namespace SortManagerSetting.Tests
                 key.SetValue("Port", App.FreePort());
             }
             Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Root, "stubs", "cmd", "cmd.sh"));
-            File.Delete(Path.Combine(Root, "build", "SortManager", "DB", "smc.sdf"));
+            // The sort service's log database in the install folder: its own rows only, none left for a copy of the folder.
+            string db = Path.Combine(Root, "build", "SortManager", "DB", "smc.sdf");
+            File.Delete(db);
             string boxTotal = null, boxFile = null, faxTotal = null;
             using (new Licence(DateTime.Now))
             using (Dialogs dialogs = new Dialogs())
@@ -239,6 +241,7 @@ namespace SortManagerSetting.Tests
                 main.Close();
             }
             Directory.Delete(ftpRoot);
+            File.Delete(db);
             new RegCommon().SetRootFolder(oldRoot);
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
             {
