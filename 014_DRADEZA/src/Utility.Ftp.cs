@@ -144,11 +144,11 @@ namespace DRADEZA
             {
                 LogFileManager.Error(message, typeof(Utility));
             }
-            var icon = _notifyIcon ?? new NotifyIcon { Icon = SystemIcons.Information, Text = OBSConst.PRODUCT_NAME };
-            // The icon goes with the process: Mono's finalizer would reach a display already closed.
-            GC.SuppressFinalize(icon);
             try
             {
+                var icon = _notifyIcon ?? new NotifyIcon { Icon = SystemIcons.Information, Text = OBSConst.PRODUCT_NAME };
+                // The icon goes with the process: Mono's finalizer would reach a display already closed.
+                GC.SuppressFinalize(icon);
                 icon.Visible = true;
                 icon.ShowBalloonTip(5000, OBSConst.PRODUCT_NAME, message, isSuccess ? ToolTipIcon.Info : ToolTipIcon.Warning);
                 _notifyIcon = icon;

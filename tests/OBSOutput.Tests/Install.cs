@@ -98,6 +98,8 @@ namespace OBSOutput.Tests
             var info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
+            // Servers and services run without a display, as they do on a server.
+            info.EnvironmentVariables.Remove("DISPLAY");
             for (var i = 0; i < environment.Length; i += 2)
             {
                 info.EnvironmentVariables[environment[i]] = environment[i + 1];
