@@ -22,14 +22,12 @@ namespace OBSCapture.Tests
         }
 
         /// <summary>
-        /// A workflow whose barcode plugin cuts at "INV-" barcodes and drops the barcode pages, in a
-        /// workspace with its preferences, as the splitter expects them.
+        /// A workflow whose barcode plugin cuts at "INV-" barcodes and drops the barcode pages, in
+        /// the install's workspace, whose preferences the splitter reads.
         /// </summary>
         private static string Workflow()
         {
-            var workspace = Path.Combine(RunFolder.Root, "split-workspace");
-            Directory.CreateDirectory(Path.Combine(workspace, "Workflows"));
-            File.WriteAllText(Path.Combine(workspace, "Preferences.xml"), "<Preferences CURRENT_CULTURE=\"EN-GB\" TextExtractionSpeed=\"true\" />");
+            Directory.CreateDirectory(OBSConst.WORKFLOWS_FOLDER);
             var workflow = new Workflow();
             var barcode = new WorkflowPlugin { Name = "OBSPluginProcessingBarCodePro", Config = new OPI.XmlSerializableDictionary<string, string>() };
             barcode.Config["BarcodeRegex"] = "^INV-";
@@ -37,7 +35,7 @@ namespace OBSCapture.Tests
             barcode.Config["IndexName"] = "Invoice";
             workflow.WorkflowConfiguration.WorkflowPlugins.Add(barcode);
             workflow.WorkflowConfiguration.WorkflowPlugins.Add(new WorkflowPlugin { Name = "OBSPluginOutputFtp", Config = new OPI.XmlSerializableDictionary<string, string>() });
-            var path = Path.Combine(workspace, "Workflows", "invoices.wf");
+            var path = OBSConst.WORKFLOWS_FOLDER + "invoices.wf";
             OPI.ObjectXMLSerializer<Workflow>.Save(workflow, path);
             return path;
         }
