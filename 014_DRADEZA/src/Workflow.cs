@@ -23,10 +23,15 @@ namespace DRADEZA
     public class WorkflowConfiguration
     {
         public List<WorkflowPlugin> WorkflowPlugins { get; set; }
+        /// <summary>
+        /// The workflow's index definitions, which the running workflow hands its plugins (PluginAPI.ListIndex).
+        /// </summary>
+        public List<Index> Indexes { get; set; }
 
         public WorkflowConfiguration()
         {
             WorkflowPlugins = new List<WorkflowPlugin>();
+            Indexes = new List<Index>();
         }
     }
 

@@ -1,10 +1,13 @@
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace DRADEZA.Tests
 {
     /// <summary>
-    /// Marks each document it is handed, so the test sees the host ran it.
+    /// Marks each document it is handed with the workflow's indexes it was given, so the test sees
+    /// the host ran it; its error is a text of the I18n file, and it logs.
     /// </summary>
     public class MarkingPlugin : PluginOutput
     {
@@ -24,7 +27,9 @@ namespace DRADEZA.Tests
         {
             foreach (var document in documentQueue.Queue)
             {
-                File.WriteAllText(document.File + ".done", Name);
+                File.WriteAllText(document.File + ".done", Name + " " + string.Join(" ", ListIndex.Select(i => i.Name)));
+                document.MSQErrorMsg = OPI.I18n._("Err_DDS");
+                OPI.LogFileManager.Info("marked " + document.File.Name, GetType());
             }
         }
     }
@@ -37,15 +42,36 @@ namespace DRADEZA.Tests
         }
 
         [Fact]
-        public void HostLoadsThePluginByNameAndRunsItOnTheDocument()
+        public void HostRunsThePluginOnTheDocumentXmlWithTheWorkflowsIndexesAndPrintsItsValuesAndError()
         {
             File.Copy(typeof(MarkingPlugin).Assembly.Location, Path.Combine(OBSConst.BIN_FOLDER, "DRADEZA.Tests.dll"), true);
             var document = Path.Combine(RunFolder.Root, "scan.pdf");
             File.WriteAllText(document, "scan");
+            var saved = new SerializableDocument { File = document };
+            saved.Indexes.Add(new Index { Name = "Customer", Value = "Acme" });
+            OPI.ObjectXMLSerializer<SerializableDocument>.Save(saved, document + ".xml");
+            var workflow = new Workflow();
+            workflow.WorkflowConfiguration.WorkflowPlugins.Add(new WorkflowPlugin { Name = "DRADEZA.Tests" });
+            workflow.WorkflowConfiguration.Indexes.Add(new Index { Name = "Customer" });
+            workflow.WorkflowConfiguration.Indexes.Add(new Index { Name = "Amount" });
+            Directory.CreateDirectory(OBSConst.WORKFLOWS_FOLDER);
+            OPI.ObjectXMLSerializer<Workflow>.Save(workflow, OBSConst.WORKFLOWS_FOLDER + "Orders.wf");
 
-            Assert.Equal(0, PluginHost.Program.Main(new[] { "DRADEZA.Tests", document }));
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(RunFolder.OutputFolder, "PluginHost.exe") + "\" DRADEZA.Tests \"" + document + ".xml\" Orders")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            string printed;
+            using (var host = Process.Start(start))
+            {
+                printed = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+            }
 
-            Assert.Equal("DRADEZA.Tests", File.ReadAllText(document + ".done"));
+            Assert.Equal("DRADEZA.Tests Customer Amount", File.ReadAllText(document + ".done"));
+            Assert.Contains("scan.pdf: Customer=Acme | error: The document could not be sent to the portal", printed);
+            Assert.Contains("marked scan.pdf", File.ReadAllText(OBSConst.LogFile));
         }
     }
 }

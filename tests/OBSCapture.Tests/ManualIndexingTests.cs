@@ -36,12 +36,17 @@ namespace OBSCapture.Tests
                 LISTDB.AddItem(item);
                 LISTDB.AddListItem(LISTDB.MaxId("ITEM"), list);
             }
-            PluginAPI.ListIndex.Clear();
-            PluginAPI.ListIndex.Add(Definition("Number", "text", "INDEX_FORMAT", "T(10)"));
-            PluginAPI.ListIndex.Add(Definition("Kind", "list", "LIST_NAME", list.ToString(), "FIXED_DEPTH", "False", "INDEX_SEPARATOR", "", "INCLUDE_ALL_ITEM", "False", "INCLUDE_ALL_PATH_INDEX", "False"));
-            PluginAPI.ListIndex.Add(Definition("Dated", "date", "INDEX_FORMAT", "D(FR: jj/mm/aaaa)"));
+            // The workflow's indexes, which the host hands the plug-in.
+            var workflow = new Workflow();
+            workflow.WorkflowConfiguration.WorkflowPlugins.Add(new WorkflowPlugin { Name = "OBSPluginProcessingIndexManagerPro" });
+            workflow.WorkflowConfiguration.Indexes.Add(Definition("Number", "text", "INDEX_FORMAT", "T(10)"));
+            workflow.WorkflowConfiguration.Indexes.Add(Definition("Kind", "list", "LIST_NAME", list.ToString(), "FIXED_DEPTH", "False", "INDEX_SEPARATOR", "", "INCLUDE_ALL_ITEM", "False", "INCLUDE_ALL_PATH_INDEX", "False"));
+            workflow.WorkflowConfiguration.Indexes.Add(Definition("Dated", "date", "INDEX_FORMAT", "D(FR: jj/mm/aaaa)"));
+            Directory.CreateDirectory(OBSConst.WORKFLOWS_FOLDER);
+            OPI.ObjectXMLSerializer<Workflow>.Save(workflow, OBSConst.WORKFLOWS_FOLDER + "Manual.wf");
             File.Copy(typeof(uctPictureView).Assembly.Location, Path.Combine(OBSConst.BIN_FOLDER, "OBSPluginProcessingIndexManagerPro.dll"), true);
             var scan = RunFolder.Scan("manual.tif", "-", "-", "-");
+            OPI.ObjectXMLSerializer<SerializableDocument>.Save(new SerializableDocument { File = scan }, scan + ".xml");
 
             uctPictureView view = null;
             Func<string, Control> field = name => view.Controls.Find(name, true).Last();
@@ -52,7 +57,7 @@ namespace OBSCapture.Tests
             Console.SetOut(console);
             try
             {
-                Ui.Run(() => Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginProcessingIndexManagerPro", scan })),
+                Ui.Run(() => Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginProcessingIndexManagerPro", scan + ".xml", "Manual" })),
                     Ui.When(() => (view = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<uctPictureView>()).FirstOrDefault()) != null && view.BtnNext.Enabled, () =>
                     {
                         field("Number").Text = "A-42";

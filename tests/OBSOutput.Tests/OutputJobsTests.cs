@@ -29,6 +29,15 @@ namespace OBSOutput.Tests
             return document;
         }
 
+        /// <summary>
+        /// The document XML the host reads, beside the scan.
+        /// </summary>
+        private static string Xml(string scan)
+        {
+            OPI.ObjectXMLSerializer<SerializableDocument>.Save(new SerializableDocument { File = scan }, scan + ".xml");
+            return scan + ".xml";
+        }
+
         private static MSQDocument[] Queued(string queueStore)
         {
             Environment.SetEnvironmentVariable("MSMQ_STORE", queueStore);
@@ -54,8 +63,8 @@ namespace OBSOutput.Tests
                 var first = Scan("scan1.pdf");
                 var second = Scan("scan2.pdf");
 
-                Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", first, "Invoices" }));
-                Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", second, "Invoices" }));
+                Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", Xml(first), "Invoices" }));
+                Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", Xml(second), "Invoices" }));
 
                 Assert.Equal(new[] { "/scans/Supplier/Year/Supplier-Number.pdf", "/scans/Supplier/Year/Supplier-Number.xml",
                                      "/scans/Supplier/Year/Supplier-Number1.pdf", "/scans/Supplier/Year/Supplier-Number1.xml" }, Install.Files(ftpRoot));
@@ -65,13 +74,10 @@ namespace OBSOutput.Tests
                 Assert.False(File.Exists(second));
 
                 // A document of the workflow with its indexes filled: the rules take their values.
-                var plugin = PluginAPI.loadPluginByName("OBSPluginOutputFtp");
-                plugin.Outputs = WorkflowAPI.LoadWorkflowFromXML(OBSConst.WORKFLOWS_FOLDER + "Invoices.wf").WorkflowConfiguration.WorkflowPlugins[1].Outputs;
-                var indexed = new Document(Scan("scan9.pdf")) { WorkflowName = "Invoices" };
+                var indexed = new SerializableDocument { File = Scan("scan9.pdf") };
                 indexed.Indexes.AddRange(new[] { new Index { Name = "Supplier", Value = "ACME" }, new Index { Name = "Year", Value = "2026" }, new Index { Name = "Number", Value = "42" } });
-                var queue = new DocumentQueue();
-                queue.Queue.Enqueue(indexed);
-                plugin.start(ref queue);
+                OPI.ObjectXMLSerializer<SerializableDocument>.Save(indexed, indexed.File + ".xml");
+                Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", indexed.File + ".xml", "Invoices" }));
                 Assert.Contains("/scans/ACME/2026/ACME-42.pdf", Install.Files(ftpRoot));
                 Assert.Contains("<Index Name=\"Number\">42</Index>", File.ReadAllText(Path.Combine(ftpRoot, "scans", "ACME", "2026", "ACME-42.xml")));
             }
@@ -93,7 +99,7 @@ namespace OBSOutput.Tests
             var document = Scan("scan3.pdf");
             var aside = Path.Combine(Path.GetDirectoryName(document), "OBSOutputFtp", "scan3.pdf");
 
-            Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", document, "Invoices" }));
+            Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginOutputFtp", Xml(document), "Invoices" }));
 
             Assert.True(File.Exists(aside));
             var queued = Queued(queueStore).Single();
