@@ -25,10 +25,7 @@ namespace OBSCapture.Tests
         public void KeepsTheTypedValuesSendsAndDeletesPages()
         {
             Assert.NotNull(RunFolder.Root);
-            OPI.PreferencesManager.SetAttributeValue(OBSConst.PREF_OBS_MaxDropDownItems_IndexList, "10", true);
             OPI.PreferencesManager.SetAttributeValue(OBSConst.PREF_SHOW_SAVE_ALL_DOC, "false", true);
-            OPI.PreferencesManager.SetAttributeValue(OBSConst.PREF_OBS_PREFILL_DATE_INDEX, "false", true);
-            OPI.PreferencesManager.SetAttributeValue(OBSConst.PREF_OBS_LIST_EDITABLE, "true", true);
             LISTDB.AddList("Document types");
             int list = LISTDB.MaxId("LIST");
             foreach (var item in new[] { "Invoice", "Order" })
