@@ -26,7 +26,7 @@ CREATE TABLE IF NOT EXISTS BoxLog (
   Status TINYINT,
   BoxNo INT,
   MfpIPAddress NVARCHAR(50),
-  FileName NVARCHAR(500),
+  FileName NVARCHAR(500) COLLATE NOCASE,
   Result NVARCHAR(50),
   SaveFilename NVARCHAR(500),
   FileDate DATETIME,

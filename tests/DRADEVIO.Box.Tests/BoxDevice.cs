@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Threading;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.LogManager;
+using DRADEVIO.SortDataControls.DataAccess;
+using DRADEVIO.SortDataModels.MFPSpec;
 using DRADEVIO.SortDataModels.Panel;
 using MfpStub;
 using Microsoft.Win32;
@@ -14,8 +16,8 @@ namespace DRADEVIO.Box.Tests
 {
     /// <summary>
     /// The device stand-in's boxes (stubs/mfp MfpBox) and the log server the sort service runs (018's
-    /// RemotingServer), on free 127.0.0.1 ports, with the box settings in the registry as the settings
-    /// program writes them; once per test domain.
+    /// RemotingServer), on 127.0.0.1, with the box settings in the registry as the settings program writes
+    /// them; once per test domain.
     /// </summary>
     public sealed class BoxDevice
     {
@@ -44,18 +46,32 @@ namespace DRADEVIO.Box.Tests
             Directory.CreateDirectory(Temp);
             File.Delete(Path.Combine(setup.ApplicationBase, "DB", "smc.sdf"));
 
-            int boxPort = FreePort();
-            RegCommon reg = new RegCommon();
-            reg.SetTempFileRootPath(Temp);
-            reg.SetTCPPort(boxPort);
-            reg.SetSSLPort(FreePort());
+            new RegCommon().SetTempFileRootPath(Temp);
+            // The box ports as a fresh install leaves them (unset): the box calls go to the device's own port.
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\Box"))
+            {
+                key.DeleteValue("TCPPort", false);
+                key.DeleteValue("SSLPort", false);
+            }
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\LogManager"))
             {
                 key.SetValue("Port", FreePort());
             }
             RemotingServer.Initialize();
-            new MfpBox(Boxes, "127.0.0.1", boxPort, "MFP-BOX").Start();
+            new MfpBox(Boxes, "127.0.0.1", 59158, "MFP-BOX").Start();
+            // The FTP box login (ScanDirect always calls port 21) and a model of MFPSpec.xml that selects it.
+            new MfpFtpBox(Boxes, "127.0.0.1", 21).Start();
+            MFPSpecDataAccess spec = new MFPSpecDataAccess();
+            spec.Initialize();
+            if (spec.GetMFPSpecInfo(FtpModel) == null)
+            {
+                spec.GetMFPSpecInfoList().Add(new MFPSpecInfo { Key = FtpModel, SelectName = "MFP FTP box", DetailCode = "DTL_AC32" });
+                spec.MFPSpecDataSave();
+            }
         }
+
+        /// <summary>The MFPSpec.xml model whose boxes are fetched over the FTP box login.</summary>
+        public const int FtpModel = 2;
 
         /// <summary>The device as the settings program saves it (spec 1 of MFPSpec.xml, a TCP box model).</summary>
         public static MFPInfo Mfp(params BOXInfo[] boxes)

@@ -5,10 +5,16 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
+using System.Xml.Serialization;
 using DRADEVIO.Box.BoxConnector;
 using DRADEVIO.Box.BoxManager;
+using DRADEVIO.CommonControl.Access;
+using DRADEVIO.LogManager.DataAccess;
 using DRADEVIO.SortDataControls.DataAccess;
 using DRADEVIO.SortDataModels.Panel;
+using DRADEVIO.SortDataModels.Sort;
+using DRADEVIO.SortManager.Controls;
+using DRADEVIO.SortManager.DataModels;
 using Xunit;
 
 namespace DRADEVIO.Box.Tests
@@ -35,6 +41,7 @@ namespace DRADEVIO.Box.Tests
                 typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
 
                 Assert.True(boxEvent.WaitOne(20000));
+                typeof(ServiceBase).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, null);
             }
             Assert.Equal(new[] { "SCAN(1).PDF", "SCAN.PDF" }, Directory.GetFiles(temp).Select(Path.GetFileName).OrderBy(f => f).ToArray());
             Assert.Equal("older", File.ReadAllText(Path.Combine(temp, "SCAN(1).PDF")));
@@ -47,22 +54,81 @@ namespace DRADEVIO.Box.Tests
             File.WriteAllLines(Path.Combine(m_Device.Boxes, "exauth.txt"), new[] { "AD-SERVER,1,1", "LDAP-1,5,0" });
             byte[] screen = Enumerable.Range(1, 40).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(Path.Combine(m_Device.Boxes, "midauth.dat"), screen);
-            // As the settings program's frmExternalServer and UserControlBoxDetail call them.
-            BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(BoxDevice.Mfp());
+            // As the settings program's frmExternalServer and UserControlBoxDetail call them: a new connector each.
             object servers = null, midAuth = null;
             ManualResetEvent done = new ManualResetEvent(false);
+            BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(BoxDevice.Mfp());
             connector.FinGetExAuthInfo += o => { servers = o; done.Set(); };
-            connector.FinGetMidAuthInfo += o => { midAuth = o; done.Set(); };
-
             connector.GetExAuthServerInfo();
             Assert.True(done.WaitOne(20000));
             List<ExAuthServerInfo> list = (List<ExAuthServerInfo>)servers;
             Assert.Equal(new[] { "AD-SERVER/ActiveDirectory/True", "LDAP-1/LDAP/False" }, list.Select(s => s.name + "/" + s.type + "/" + s.defaultFlag).ToArray());
 
             done.Reset();
+            connector = new BoxConnector.BoxConnector(BoxDevice.Mfp());
+            connector.FinGetMidAuthInfo += o => { midAuth = o; done.Set(); };
             connector.GetMidAuthScreenInfo();
             Assert.True(done.WaitOne(20000));
             Assert.Equal(BitConverter.GetBytes(screen.Length).Concat(screen).ToArray(), (byte[])midAuth);
+        }
+
+        /// <summary>
+        /// A box polled twice as the box service polls it (a new connector each time), the sort service sorting
+        /// what it brings: each document is downloaded and sorted once, as the second poll finds its upper-cased
+        /// name in the box log. Model 1 fetches over the TCP box protocol, the FTP model over the FTP box login.
+        /// </summary>
+        [Theory]
+        [InlineData(1, 21)]
+        [InlineData(BoxDevice.FtpModel, 22)]
+        public void EachDocumentOfTheBoxIsDownloadedAndSortedOnceOverTwoPolls(int model, int boxNo)
+        {
+            m_Device.Box(boxNo, "1234", "alpha.pdf", "BETA.pdf");
+            string dest = Path.Combine(m_Device.Root, "dest" + boxNo);
+            Directory.CreateDirectory(dest);
+            MFPInfo mfp = BoxDevice.Mfp(new BOXInfo { BOXNo = boxNo, BOXPassword = "1234" });
+            mfp.MFPSpecKey = model;
+            mfp.BOXSetting.IsRenameEnable = false;
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            PanelControlDataAccess panel = new PanelControlDataAccess();
+            panel.PanelSetting.MFPList = new List<MFPInfo> { mfp };
+            panel.PanelDataSave(Path.Combine(data, "PanelSetting.xml"));
+            SortDataAccess sort = new SortDataAccess();
+            sort.SortSetting.SortList = new List<SortInfo> { new SortInfo { ID = "SRT_BOX", SortName = "box", ProtocolType = (int)EnumProtocolType.Local, LocalPath = dest } };
+            sort.SortDataSave(Path.Combine(data, "SortSetting.xml"));
+            sort.BoxSortSetting.BoxSortList = new List<BoxSortInfo> { new BoxSortInfo { DeviceID = mfp.DeviceID, BoxNo = boxNo, SortInfoID = "SRT_BOX", NoticeInfoID = "NOTICE_NON", ReNameIDFile = "" } };
+            sort.BoxSortSettingDataSave(Path.Combine(data, "BOXSortSetting.xml"));
+            using (FileStream stream = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SortManagerOpenApiSetting.xml"), FileMode.Create))
+            {
+                new XmlSerializer(typeof(OpenAPISetting)).Serialize(stream, new OpenAPISetting { ListtenPort = BoxDevice.FreePort() });
+            }
+            InternalDataControlSingleton.GetInstance().Initialize();
+            try
+            {
+                List<int> downloads = new List<int>();
+                for (int poll = 0; poll < 2; poll++)
+                {
+                    BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(mfp);
+                    int files = 0;
+                    connector.GetFile += (ref long code, ref string path, ref short delete) => files++;
+                    Assert.True(connector.GetBoxFiles(0));
+                    downloads.Add(files);
+                    Assert.True(BoxDevice.WaitFor(() => BoxLog(boxNo) == 2), "box log rows: " + BoxLog(boxNo));
+                }
+                Assert.Equal(new[] { 2, 0 }, downloads.ToArray());
+                Assert.Equal(new[] { "ALPHA.PDF", "BETA.PDF" }, Directory.GetFiles(dest).Select(f => Path.GetFileName(f).ToUpper()).OrderBy(f => f).ToArray());
+            }
+            finally
+            {
+                InternalDataControlSingleton.GetInstance().StopService();
+            }
+        }
+
+        private static int BoxLog(int boxNo)
+        {
+            RemoteDataAccessFactory factory = RemoteDataAccessFactory.GetInstance();
+            factory.Host = "localhost";
+            factory.Port = new RegCommon().GetLogManagerPort();
+            return factory.CreateBoxLogDataAccess().Find("localhost", new BoxLogCondition { BoxNoFrom = boxNo, BoxNoTo = boxNo }).Total;
         }
 
         [Fact]

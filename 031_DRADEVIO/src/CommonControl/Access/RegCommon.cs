@@ -89,9 +89,10 @@ namespace DRADEVIO.CommonControl.Access
         public void SetIsMfpFileDelete(bool isDelete) { Write(m_conBox, "IsMfpFileDelete", isDelete ? 1 : 0); }
         public int GetFTPPort() { return Convert.ToInt32(Read(m_conBox, "FTPPort", 21)); }
         public void SetFTPPort(int port) { Write(m_conBox, "FTPPort", port); }
-        public int GetTCPPort() { return Convert.ToInt32(Read(m_conBox, "TCPPort", 0)); }
+        /// <summary>Unset, the device's ports that SD_TCP names (DEV_NONSSL_PORT, DEV_SSL_PORT).</summary>
+        public int GetTCPPort() { return Convert.ToInt32(Read(m_conBox, "TCPPort", 59158)); }
         public void SetTCPPort(int port) { Write(m_conBox, "TCPPort", port); }
-        public int GetSSLPort() { return Convert.ToInt32(Read(m_conBox, "SSLPort", 0)); }
+        public int GetSSLPort() { return Convert.ToInt32(Read(m_conBox, "SSLPort", 59159)); }
         public void SetSSLPort(int port) { Write(m_conBox, "SSLPort", port); }
         /// <summary>TCP port of the log manager's remoting server.</summary>
         public int GetLogManagerPort() { return Convert.ToInt32(Read(m_conLogManager, "Port", 8090)); }
