@@ -1,10 +1,21 @@
 #!/bin/sh
-# Stand-in for Windows' command interpreter (cmd.exe, named by %ComSpec%), for the one command the panel
-# service runs through it: "/c netstat -an -p TCP". It prints this machine's TCP sockets (from ss) in the
-# layout of Windows' netstat: four header lines, then "  TCP    <local>  <foreign>  <state>" rows.
+# Stand-in for Windows' command interpreter (cmd.exe, named by %ComSpec%), for the two commands the project
+# runs through it. "/c netstat -an -p TCP" (the panel service): it prints this machine's TCP sockets (from ss)
+# in the layout of Windows' netstat: four header lines, then "  TCP    <local>  <foreign>  <state>" rows.
+# "/C NET USE * /delete /y" (SMBClient): it drops every connection the mpr.dll stand-in (stubs/mpr/) keeps.
 # Anything else is refused.
+if [ "$*" = "/C NET USE * /delete /y" ]; then
+    list="${HOME:-.}/.smb/mpr.connections"
+    if [ -s "$list" ]; then
+        rm -f "$list"
+        printf 'The command completed successfully.\r\n'
+    else
+        printf 'There are no entries in the list.\r\n'
+    fi
+    exit 0
+fi
 if [ "$1" != "/c" ] || [ "$2" != "netstat" ]; then
-    echo "cmd stand-in: only '/c netstat -an -p TCP' is served" >&2
+    echo "cmd stand-in: only '/c netstat -an -p TCP' and '/C NET USE * /delete /y' are served" >&2
     exit 1
 fi
 printf '\r\nActive Connections\r\n\r\n  Proto  Local Address          Foreign Address        State\r\n'

@@ -89,13 +89,19 @@ namespace DRADEVIO.CommonControl.Tests
         }
     }
 
+    [Collection("Samba")]
     public class SMBClientTests
     {
         [Fact]
-        public void DisConnectDiskReportsTheFailureInsteadOfClaimingSuccess()
+        public void DisConnectDiskDropsTheConnectionConnectDiskMadeOfTheSamePath()
         {
-            // No mpr.dll under Mono: the error reaches the caller, as an SMBClientException would.
-            Assert.ThrowsAny<Exception>(() => new SMBClient().DisConnectDisk(@"127.0.0.1\share\", true));
+            using (SambaShare samba = new SambaShare())
+            {
+                SMBClient client = new SMBClient();
+                Assert.Equal(0, client.ConnectDisk(@"127.0.0.1\share\", samba.User, "secret"));
+                Assert.Equal(0, client.DisConnectDisk(@"127.0.0.1\share\", true));
+                Assert.Equal(SMBClient.ERROR_NOT_CONNECTED, client.DisConnectDisk(@"127.0.0.1\share\", true));
+            }
         }
     }
 }

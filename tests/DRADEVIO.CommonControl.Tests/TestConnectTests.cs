@@ -3,6 +3,7 @@ using Xunit;
 
 namespace DRADEVIO.CommonControl.Tests
 {
+    [Collection("Samba")]
     public class TestConnectTests
     {
         static int Run(params string[] args)
@@ -12,11 +13,15 @@ namespace DRADEVIO.CommonControl.Tests
         }
 
         [Fact]
-        public void ExitCodeIsMinusOneWithoutPathAndUserOrWhenTheConnectFails()
+        public void ExitCodeIsTheShareLoginsResultOrMinusOneWithoutPathAndUser()
         {
-            Assert.Equal(-1, Run(@"\\127.0.0.1\share"));
-            // No mpr.dll and no ComSpec under Mono: ConnectDisk's own error path answers -1.
-            Assert.Equal(-1, Run(@"127.0.0.1\share\", "user", "secret"));
+            using (SambaShare samba = new SambaShare())
+            {
+                Assert.Equal(0, Run(@"\\127.0.0.1\share", samba.User, "secret"));
+                Assert.Equal(1326, Run(@"127.0.0.1\share\", samba.User, "wrong"));
+                Assert.Equal(67, Run(@"\\127.0.0.1\nosuch", samba.User, "secret"));
+                Assert.Equal(-1, Run(@"\\127.0.0.1\share"));
+            }
         }
     }
 }

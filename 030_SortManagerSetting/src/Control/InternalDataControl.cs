@@ -1180,7 +1180,11 @@ namespace SortManagerSetting.Control
                 int disconnectError = smbClient.DisConnectDisk(remotePass, true);	// リモートPC上の共有フォルダへの接続を解除
 
                 // サーバーへ接続する
-                smbClient.ConnectDisk(remotePass, user, pass);
+                int connectError = smbClient.ConnectDisk(remotePass, user, pass);
+                if (connectError != 0)
+                {
+                    throw new SMBClientException(connectError);
+                }
 
                 // If the first disconnect found no connection, the test connection is dropped
                 // again, leaving things as they were. If a connection already existed, it is

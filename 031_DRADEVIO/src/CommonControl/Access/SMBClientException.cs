@@ -4,7 +4,7 @@ using System.ComponentModel;
 namespace DRADEVIO.CommonControl.Access
 {
     /// <summary>
-    /// A share could not be disconnected; carries the Win32 code.
+    /// A share could not be connected or disconnected; carries the Win32 code.
     /// </summary>
     public class SMBClientException : Exception
     {
