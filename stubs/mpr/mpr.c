@@ -70,6 +70,11 @@ unsigned int WNetAddConnection2A(NETRESOURCEA *resource, const char *password, c
     SMBCCTX *ctx = smbc_new_context();
     smbc_setOptionNoAutoAnonymousLogin(ctx, 1);
     smbc_setOptionUserData(ctx, given);
+    if (password == NULL || password[0] == 0) {
+        /* libsmbclient sends no empty password: it goes as its NT hash, as Windows sends it. */
+        given[1] = "31D6CFE0D16AE931B73C59D7E0C089C0";
+        smbc_setOptionUseNTHash(ctx, 1);
+    }
     smbc_setFunctionAuthDataWithContext(ctx, login);
     if (getenv("MPR_SMB_PORT") != NULL) smbc_setPort(ctx, atoi(getenv("MPR_SMB_PORT")));
     if (smbc_init_context(ctx) == NULL) {
