@@ -6,7 +6,6 @@ using SortManagerSetting.Forms.Common.Sort;
 using SortManagerSetting.Forms.Main;
 using SortManagerSetting.Forms.Other;
 using SortManagerSetting.UserControls.Custom;
-using SortManagerSetting.UserControls.Detail;
 using Xunit;
 
 namespace SortManagerSetting.Tests
@@ -44,11 +43,7 @@ namespace SortManagerSetting.Tests
                 });
                 dialogs.On<frmOther>(f =>
                 {
-                    App.Click(App.Get<UserControlTargetFolderRegister>(f, "userControlTargetFolderRegister1"), "btnNew");
-                    App.Click(f, "btnNext");
-                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
-                    App.Click(f, "btnNext");
-                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
+                    WizardTests.NewSort(f);
                     f.Close();
                 });
                 App.Click(main, "btnOther");

@@ -103,11 +103,7 @@ namespace SortManagerSetting.Tests
                 });
                 dialogs.On<frmOther>(f =>
                 {
-                    App.Click(App.Get<UserControlTargetFolderRegister>(f, "userControlTargetFolderRegister1"), "btnNew");
-                    App.Click(f, "btnNext");
-                    App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
-                    App.Click(f, "btnNext");
-                    App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
+                    NewSort(f);
                     App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnAdd");
                     App.Click(f, "btnNext");
                     App.Get<UserControlNoticeRegister>(f, "userControlNoticeRegister1").chkEnabled.Checked = false;
@@ -131,6 +127,16 @@ namespace SortManagerSetting.Tests
                     Assert.Equal("other", File.ReadAllText(dest + "/report.txt"));
                 }
             }
+        }
+
+        /// <summary>The Other wizard's new watched folder, no rename, and a new sort destination (frmSort).</summary>
+        internal static void NewSort(frmOther f)
+        {
+            App.Click(App.Get<UserControlTargetFolderRegister>(f, "userControlTargetFolderRegister1"), "btnNew");
+            App.Click(f, "btnNext");
+            App.Get<UserControlRenameRuleRegister>(f, "userControlRenameRuleRegister1").chkEnabled.Checked = false;
+            App.Click(f, "btnNext");
+            App.Click(App.Get<UserControlSortRegister>(f, "userControlSortRegister1"), "btnNew");
         }
 
         [Fact]
