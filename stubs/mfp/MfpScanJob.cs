@@ -10,6 +10,8 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml.Linq;
+using DRADEVIO.OpenAPISDK.CommonLibrary;
+using DRADEVIO.OpenAPISDK.CommonLibrary.IF;
 
 namespace MfpStub
 {
@@ -28,7 +30,7 @@ namespace MfpStub
 
         /// <summary>
         /// "MfpStub.exe scan &lt;jobNotifyPort&gt; &lt;ftpPort&gt; &lt;user&gt; &lt;password&gt; &lt;button&gt; &lt;text&gt;": one scan job of
-        /// this device (MfpStub.exe.config) on its use button number, reported to the sort service's job-notify
+        /// this device (MfpStub.exe.config) on its use button number for its scan application, reported to the sort service's job-notify
         /// port and uploaded to the FTP server on AppAddress; the text is what the user typed for the file name.
         /// </summary>
         public static bool Run(NameValueCollection s, string[] args)
@@ -37,7 +39,7 @@ namespace MfpStub
             string jobId = DateTime.Now.ToString("HHmmss");
             MfpScanJob job = new MfpScanJob
             {
-                ApplicationNo = "7", SessionId = jobId, JobId = jobId, ButtonNo = args[5], FileType = "1",
+                ApplicationNo = ScanApplicationNo(s), SessionId = jobId, JobId = jobId, ButtonNo = args[5], FileType = "1",
                 CustomValues = new List<KeyValuePair<string, string[]>>
                 {
                     new KeyValuePair<string, string[]>("CTL_RENFILE", new[] { "0", "9" }),
@@ -47,6 +49,19 @@ namespace MfpStub
             Console.WriteLine(job.Run(device, s["AppAddress"], int.Parse(args[2]), args[3], args[4],
                 new Dictionary<string, byte[]> { { "_0001.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 scan " + jobId) } }));
             return true;
+        }
+
+        /// <summary>
+        /// The number the running device (DevicePort) holds for the scan application registered last: the last in its
+        /// application list (AppReqExtGetApplicationList, in registration order) that is of no other function than the scan function.
+        /// </summary>
+        private static string ScanApplicationNo(NameValueCollection s)
+        {
+            XElement request = new XElement("AppReqExtGetApplicationList", new XElement("DeviceLogin", new XElement("OperatorInfo", new XElement("UserPassword", s["AdminPassword"]))));
+            XElement answer = XElement.Parse(HttpMessageClient.Send(s["DeviceAddress"], new SendSetting { Port = int.Parse(s["DevicePort"]), Timeout = 10000 },
+                "/" + s["SetupFunctionVersion"], request.ToString(SaveOptions.DisableFormatting)));
+            string type = s["FunctionVersion"].Split('/')[0];
+            return (string)answer.Descendants("ApplicationRegistration").Last(a => ((string)a.Elements("FunctionVersion").Elements("ApplicationType").FirstOrDefault() ?? type) == type).Element("No");
         }
 
         /// <summary>The JCF job ID: the MAC address, the scan time (yyMMddHHmmss) and the job ID.</summary>

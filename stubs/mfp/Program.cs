@@ -1,5 +1,5 @@
 // Stand-in for the multifunction printer: see MfpDevice. Run "MfpStub.exe" to answer the application's
-// calls until Enter is pressed, or "MfpStub.exe session <applicationNo>" to go through one panel session
+// calls until Enter is pressed, or beside it "MfpStub.exe session <applicationNo>" to go through one panel session
 // (connect, screen, data, confirm setting, application configuration, job status, disconnect) and print
 // each answer. Addresses and ports come from MfpStub.exe.config; it also answers the setup calls (registered
 // applications), SNMP gets on SnmpPort and UPnP searches.
@@ -20,14 +20,7 @@ namespace MfpStub
             using (MfpDevice device = new MfpDevice(s["AppAddress"], int.Parse(s["AppPort"]), int.Parse(s["DevicePort"]), s["FunctionVersion"], s["DeviceID"], s["MacAddress"]))
             using (MfpDiscovery discovery = new MfpDiscovery(s["DeviceAddress"], int.Parse(s["DevicePort"]), s["SnmpCommunity"], s["SnmpV3User"], s["DeviceID"], s["MacAddress"]))
             {
-                device.SetupFunctionVersion = s["SetupFunctionVersion"];
-                device.Applications = new MfpApplications(s["Applications"], s["AdminPassword"], s["DeviceID"]);
-                device.Start();
-                discovery.StartSnmp(int.Parse(s["SnmpPort"]));
-                discovery.StartSsdp();
-                MfpBox box = s["BoxPort"] == null ? null : new MfpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["BoxPort"]), s["DeviceID"]);
-                if (box != null) box.Start();
-                if (s["FtpBoxPort"] != null) new MfpFtpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["FtpBoxPort"])).Start();
+                // The one-shot commands only send: they run beside the running device, which answers on its ports.
                 if (args.Length >= 4 && args[0] == "panel")
                 {
                     return MfpPanelSession.Run(device, args[1], args[2], args[3]) ? 0 : 1;
@@ -40,6 +33,14 @@ namespace MfpStub
                 {
                     return Session(device, args[1]) ? 0 : 1;
                 }
+                device.SetupFunctionVersion = s["SetupFunctionVersion"];
+                device.Applications = new MfpApplications(s["Applications"], s["AdminPassword"], s["DeviceID"]);
+                device.Start();
+                discovery.StartSnmp(int.Parse(s["SnmpPort"]));
+                discovery.StartSsdp();
+                MfpBox box = s["BoxPort"] == null ? null : new MfpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["BoxPort"]), s["DeviceID"]);
+                if (box != null) box.Start();
+                if (s["FtpBoxPort"] != null) new MfpFtpBox(s["BoxRoot"], s["DeviceAddress"], int.Parse(s["FtpBoxPort"])).Start();
                 Console.WriteLine("Device " + device.DeviceID + " answers on port " + s["DevicePort"] + "; Enter stops it.");
                 Console.ReadLine();
             }
