@@ -55,7 +55,7 @@ namespace MfpStub
                 return false;
             }
             string session = (string)answer.Element("Session").Element("ID");
-            answer = Print(device.Send("DevReqExtGetScreen", device.Header(applicationNo, session), new XElement("EventInfo", new XElement("Type", "1")), new XElement("Langcode", "1")));
+            answer = Print(device.Send("DevReqExtGetScreen", device.Header(applicationNo, session), MfpPanelSession.FirstEvent(), new XElement("Langcode", "1")));
             XElement screen = answer.Element("Screen");
             Print(device.Send("DevReqExtGetData", device.Header(applicationNo, session), screen,
                 new XElement("ObtainCondition", new XElement("Start", "1"), new XElement("Length", "10")), new XElement("Langcode", "1")));

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -6,6 +7,7 @@ using System.Net.Sockets;
 using System.Xml.Linq;
 using DRADEVIO.CommonControl.Access;
 using DRADEVIO.ScanMfpPanelManager;
+using DRADEVIO.ScanMfpPanelManager.Control;
 using DRADEVIO.SortDataControls.DataAccess;
 using MfpStub;
 using Microsoft.Win32;
@@ -23,6 +25,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
         public readonly string Folder;
         public readonly string SortRoot = Path.Combine(Path.GetTempPath(), "panel-sort-" + Guid.NewGuid().ToString("N"));
         public readonly int FtpPort = FreePort();
+        public readonly int DestinationPort = FreePort();
         public readonly MfpDevice Device;
         private readonly TcpListener m_Ftp;
 
@@ -52,14 +55,22 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
             Directory.CreateDirectory(Path.Combine(SortRoot, "Orders"));
             Directory.CreateDirectory(Path.Combine(SortRoot, "Invoices"));
 
-            // The settings program's work: the MFP with its application No 1, its scan sort folder.
-            Edit(Path.Combine(data, "PanelSetting.xml"), x => x.Element("MFPList").Add(new XElement("MFPInfo",
-                new XElement("MACAddress", Node), new XElement("IPAddress", "127.0.0.1"), new XElement("DeviceID", "DEV01"),
-                new XElement("MFPDeviceID", "MFP-T-01"), new XElement("IsStudyFunction", "false"),
-                new XElement("RegistrationList", new XElement("RegistrationInfo", new XElement("MACAddress", Node), new XElement("APNo", "1"))),
-                new XElement("ScanSetting", new XElement("IsRenameEnable", "false")))));
-            File.WriteAllText(Path.Combine(data, "SortSetting.xml"), new XElement("SortSetting", new XElement("SortList", new XElement("SortInfo",
-                new XElement("ID", "S01"), new XElement("ProtocolType", "0"), new XElement("LocalPath", SortRoot)))).ToString());
+            // The settings program's work: the MFP with its application No 1, its scan sort folder, its use button
+            // Sales sorting to an FTP destination.
+            Edit(Path.Combine(data, "PanelSetting.xml"), x =>
+            {
+                x.Element("MFPList").Add(new XElement("MFPInfo",
+                    new XElement("MACAddress", Node), new XElement("IPAddress", "127.0.0.1"), new XElement("DeviceID", "DEV01"),
+                    new XElement("MFPDeviceID", "MFP-T-01"), new XElement("IsStudyFunction", "false"),
+                    new XElement("RegistrationList", new XElement("RegistrationInfo", new XElement("MACAddress", Node), new XElement("APNo", "1"),
+                        new XElement("UseButtonList", new XElement("string", "Sales")))),
+                    new XElement("ScanSetting", new XElement("IsRenameEnable", "false"))));
+                x.Element("UseButtonList").Add(new XElement("UseButton", new XElement("ScanBtnName", "Sales"), new XElement("SortInfoID", "S02")));
+            });
+            File.WriteAllText(Path.Combine(data, "SortSetting.xml"), new XElement("SortSetting", new XElement("SortList",
+                new XElement("SortInfo", new XElement("ID", "S01"), new XElement("ProtocolType", "0"), new XElement("LocalPath", SortRoot)),
+                new XElement("SortInfo", new XElement("ID", "S02"), new XElement("ProtocolType", "2"), new XElement("FTPInfo", new XElement("HostName", "127.0.0.1"),
+                    new XElement("PortNo", DestinationPort), new XElement("IsPassive", "true"), new XElement("IsAnonymous", "true"))))).ToString());
             File.WriteAllText(Path.Combine(data, "ScanSortSetting.xml"), new XElement("ScanSortSetting", new XElement("IsScanFunction", "true"),
                 new XElement("ScanSortDisplay", "0"), new XElement("IsStudyFunction", "false"), new XElement("CategoryListType", "1"), new XElement("MaxSortLayerFolder", "9"),
                 new XElement("ScanSortList", new XElement("ScanSortInfo", new XElement("DeviceID", "DEV01"), new XElement("SortInfoID", "S01")))).ToString());
@@ -180,6 +191,39 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
             Assert.Equal("入力された文字列が長すぎます。", At(refused, "Result/ErrorInfo/Description"));
             Assert.Single(CategoryFiles());
             m_Device.Send("DevRptExtDisconnect", new XElement("Session", new XElement("ID", session)), new XElement("DeviceInformation", new XElement("DeviceID", "MFP-T-01")));
+        }
+
+        [Fact]
+        public void UseButtonScreenListsTheMfpsButtonsAndConfirmChecksTheButtonsFtpDestination()
+        {
+            // The panel shows the use buttons (ScanSortDisplay 2); the destination is Debian's FTP server.
+            InternalDataControlSingleton.GetInstance().SortDataAccess.ScanSortSetting.ScanSortDisplay = 2;
+            Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + m_Service.DestinationPort + " -d " + m_Service.SortRoot) { UseShellExecute = false });
+            try
+            {
+                System.Threading.Thread.Sleep(1500);
+                string session = Connect("1");
+                XElement screen = m_Device.Send("DevReqExtGetScreen", m_Device.Header("1", session), MfpPanelSession.FirstEvent(), new XElement("Langcode", "1"));
+                Assert.Equal("JOB_00", At(screen, "Screen/ID"));
+                XElement ticket = m_Device.Send("DevReqExtGetData", m_Device.Header("1", session), screen.Element("Screen"),
+                    new XElement("ObtainCondition", new XElement("Start", "1"), new XElement("Length", "99"))).Element("JobTicketData").Element("JobTicketList").Element("JobTicket");
+                Assert.Equal("Sales", (string)ticket.Element("Name"));
+                Func<string> confirm = () => At(m_Device.Send("DevReqExtConfirmSetting", m_Device.Header("1", session), new XElement("JobTicket", ticket.Element("ID")), new XElement("CategoryNode", ""),
+                    new XElement("CustomValue", new XElement("ValueListList", new XElement("ValueList", new XElement("ID", "FileName"), new XElement("Value", "scan"))))), "Result/ErrorInfo/Description");
+                Assert.Null(confirm());
+                ftp.Kill();
+                ftp.WaitForExit();
+                Assert.Equal("フォルダを参照できません。\nftp://127.0.0.1:" + m_Service.DestinationPort + "/", confirm());
+                m_Device.Send("DevRptExtDisconnect", new XElement("Session", new XElement("ID", session)), new XElement("DeviceInformation", new XElement("DeviceID", "MFP-T-01")));
+            }
+            finally
+            {
+                InternalDataControlSingleton.GetInstance().SortDataAccess.ScanSortSetting.ScanSortDisplay = 0;
+                if (!ftp.HasExited)
+                {
+                    ftp.Kill();
+                }
+            }
         }
 
         [Fact]

@@ -8,7 +8,8 @@ namespace DRADEVIO.CommonControl.Access
 {
     /// <summary>
     /// FTP client of the sort destinations, in passive or active mode. Every path is an
-    /// ftp://host[:port]/path URI and may carry the '\' that Path.Combine inserts.
+    /// ftp://host[:port]/path URI, or host[:port]/path (as the panel service names a folder), and
+    /// may carry the '\' that Path.Combine inserts.
     /// </summary>
     public class FTPClient
     {
@@ -133,7 +134,8 @@ namespace DRADEVIO.CommonControl.Access
         /// </summary>
         private FtpWebRequest Create(string uri, string method)
         {
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ReplaceUri(uri).Replace("%", "%25").Replace("#", "%23"));
+            uri = ReplaceUri(uri);
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create((uri.Contains("://") ? "" : "ftp://") + uri.Replace("%", "%25").Replace("#", "%23"));
             request.Method = method;
             request.UsePassive = m_IsPassive;
             request.Proxy = null;
