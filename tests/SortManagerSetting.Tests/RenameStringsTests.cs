@@ -23,11 +23,7 @@ namespace SortManagerSetting.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
-                dialogs.On<frmTargetFolder>(f =>
-                {
-                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = @"\\127.0.0.1\scan\in";
-                    App.Click(f, "btnRegister");
-                });
+                WizardTests.WatchFolder(dialogs, @"\\127.0.0.1\scan\in");
                 dialogs.On<frmRename>(f =>
                 {
                     ComboBox dates = App.Get<ComboBox>(f, "cmbDateFormat");

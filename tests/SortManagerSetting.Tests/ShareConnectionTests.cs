@@ -24,11 +24,7 @@ namespace SortManagerSetting.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
-                dialogs.On<frmTargetFolder>(f =>
-                {
-                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = "\\" + watched.Replace('/', '\\');
-                    App.Click(f, "btnRegister");
-                });
+                WizardTests.WatchFolder(dialogs, "\\" + watched.Replace('/', '\\'));
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<RadioButton>(f, "rdbUseNetworkFolder").Checked = true;

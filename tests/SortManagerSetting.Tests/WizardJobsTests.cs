@@ -22,11 +22,7 @@ namespace SortManagerSetting.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 frmMain main = App.Start();
-                dialogs.On<frmTargetFolder>(f =>
-                {
-                    App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = @"\\127.0.0.1\scan\notice";
-                    App.Click(f, "btnRegister");
-                });
+                WizardTests.WatchFolder(dialogs, @"\\127.0.0.1\scan\notice");
                 dialogs.On<frmSort>(f =>
                 {
                     App.Get<TextBox>(f, "txtSortName").Text = "NoticeDestination";

@@ -129,6 +129,16 @@ namespace SortManagerSetting.Tests
             }
         }
 
+        /// <summary>The next watched folder made on frmTargetFolder: the path.</summary>
+        internal static void WatchFolder(Dialogs dialogs, string path)
+        {
+            dialogs.On<frmTargetFolder>(f =>
+            {
+                App.Get<UserControlTargetFolder>(f, "userControlTargetFolder1").txtFolderPath.Text = path;
+                App.Click(f, "btnRegister");
+            });
+        }
+
         /// <summary>The Other wizard's new watched folder, no rename, and a new sort destination (frmSort).</summary>
         internal static void NewSort(frmOther f)
         {
