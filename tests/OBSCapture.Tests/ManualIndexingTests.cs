@@ -36,7 +36,9 @@ namespace OBSCapture.Tests
             // The workflow's indexes, which the host hands the plug-in.
             var workflow = new Workflow();
             workflow.WorkflowConfiguration.WorkflowPlugins.Add(new WorkflowPlugin { Name = "OBSPluginProcessingIndexManagerPro" });
-            workflow.WorkflowConfiguration.Indexes.Add(Definition("Number", "text", "INDEX_FORMAT", "T(10)"));
+            var number = Definition("Number", "text", "INDEX_FORMAT", "T(10)");
+            number.IsMandatory = true;
+            workflow.WorkflowConfiguration.Indexes.Add(number);
             workflow.WorkflowConfiguration.Indexes.Add(Definition("Kind", "list", "LIST_NAME", list.ToString(), "FIXED_DEPTH", "False", "INDEX_SEPARATOR", "", "INCLUDE_ALL_ITEM", "False", "INCLUDE_ALL_PATH_INDEX", "False"));
             workflow.WorkflowConfiguration.Indexes.Add(Definition("Dated", "date", "INDEX_FORMAT", "D(FR: jj/mm/aaaa)"));
             Directory.CreateDirectory(OBSConst.WORKFLOWS_FOLDER);
@@ -48,6 +50,7 @@ namespace OBSCapture.Tests
             uctPictureView view = null;
             Func<string, Control> field = name => view.Controls.Find(name, true).Last();
             var sent = new List<Document>();
+            string mandatoryMessage = null;
             string dateMessage = null;
             var console = new StringWriter();
             var output = Console.Out;
@@ -55,7 +58,13 @@ namespace OBSCapture.Tests
             try
             {
                 Ui.Run(() => Assert.Equal(0, PluginHost.Program.Main(new[] { "OBSPluginProcessingIndexManagerPro", scan + ".xml", "Manual" })),
-                    Ui.When(() => (view = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<uctPictureView>()).FirstOrDefault()) != null && view.BtnNext.Enabled, () =>
+                    Ui.When(() => (view = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<uctPictureView>()).FirstOrDefault()) != null && view.BtnNext.Enabled, () => view.BtnNext.PerformClick()),
+                    Ui.When(() => Ui.MessageBox() != null, () =>
+                    {
+                        mandatoryMessage = Ui.MessageText(Ui.MessageBox());
+                        Ui.Answer(Ui.MessageBox(), "OK");
+                    }),
+                    Ui.When(() => Ui.MessageBox() == null, () =>
                     {
                         field("Number").Text = "A-42";
                         ((ComboBox)field("Kind")).SelectedIndex = 1;
@@ -90,6 +99,7 @@ namespace OBSCapture.Tests
                 Console.SetOut(output);
             }
 
+            Assert.Equal("Fill in the mandatory index \"Number\"", mandatoryMessage);
             Assert.Equal(OPI.I18n._("ControlPictureView.msg.dateincorrect") + ": Dated", dateMessage);
             Assert.Contains("2 document(s) handed on", console.ToString());
             Assert.Equal(new[] { "0", "2" }, sent.Select(d => string.Join(" ", d.ListPages)).ToArray());
