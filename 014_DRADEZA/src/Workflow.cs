@@ -86,5 +86,17 @@ namespace DRADEZA
                 return null;
             }
         }
+
+        /// <summary>
+        /// Writes the workflow in the form LoadWorkflowFromXML reads.
+        /// </summary>
+        public static void SaveWorkflowToXML(Workflow workflow, string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var stream = File.Create(path))
+            {
+                Serializer().Serialize(stream, workflow);
+            }
+        }
     }
 }
