@@ -12,15 +12,17 @@ namespace PluginHost
     /// runs it, then prints each document it hands on with its index values and error.
     /// Usage: PluginHost.exe &lt;plugin name&gt; &lt;document.xml&gt; [&lt;workflow&gt;]; with a workflow
     /// (Workflows\&lt;workflow&gt;.wf), the plugin gets the settings saved for it there and the
-    /// workflow's indexes.
+    /// workflow's indexes. PluginHost.exe &lt;plugin name&gt; --admin &lt;workflow&gt; shows the plugin's
+    /// admin screen instead and, when it closes, saves its settings and the indexes into the
+    /// workflow (the plugin joins a workflow that lacks it; a new workflow holds it alone).
     /// </summary>
     public static class Program
     {
         public static int Main(string[] args)
         {
-            if (args.Length != 2 && args.Length != 3)
+            if (args.Length != 2 && args.Length != 3 || args[1] == "--admin" && args.Length != 3)
             {
-                Console.Error.WriteLine("Usage: PluginHost.exe <plugin name> <document.xml> [<workflow>]");
+                Console.Error.WriteLine("Usage: PluginHost.exe <plugin name> <document.xml> [<workflow>] | <plugin name> --admin <workflow>");
                 return 2;
             }
             Utility.InitLog();
@@ -32,24 +34,54 @@ namespace PluginHost
                 Console.Error.WriteLine("No plugin " + args[0] + " in " + OBSConst.BIN_FOLDER);
                 return 1;
             }
-            var file = OPI.ObjectXMLSerializer<SerializableDocument>.Load(Path.GetFullPath(args[1]));
-            var document = new Document(file);
-            document.RelatedFiles.AddRange(file.RelatedFiles);
-            if (args.Length == 3)
+            // The host hands an output PDF documents (its admin screen offers the formats it may
+            // convert them to, and saves none without one).
+            if (plugin is PluginOutput)
             {
-                var workflow = WorkflowAPI.LoadWorkflowFromXML(OBSConst.WORKFLOWS_FOLDER + args[2] + ".wf");
-                var entry = workflow == null ? null : workflow.WorkflowConfiguration.WorkflowPlugins.Find(p => p.Name == plugin.Name);
+                ((PluginOutput)plugin).InputType = "PDF";
+            }
+            var admin = args[1] == "--admin";
+            var path = args.Length == 3 ? OBSConst.WORKFLOWS_FOLDER + args[2] + ".wf" : null;
+            Workflow workflow = null;
+            WorkflowPlugin entry = null;
+            if (path != null)
+            {
+                workflow = admin && !File.Exists(path) ? new Workflow() : WorkflowAPI.LoadWorkflowFromXML(path);
+                entry = workflow == null ? null : workflow.WorkflowConfiguration.WorkflowPlugins.Find(p => p.Name == plugin.Name);
+                if (entry == null && workflow != null && admin)
+                {
+                    entry = new WorkflowPlugin { Name = plugin.Name };
+                    workflow.WorkflowConfiguration.WorkflowPlugins.Add(entry);
+                }
                 if (entry == null)
                 {
                     Console.Error.WriteLine("No " + plugin.Name + " in workflow " + args[2]);
                     return 1;
                 }
-                document.WorkflowName = args[2];
                 plugin.Config = entry.Config;
                 plugin.Outputs = entry.Outputs;
                 plugin.IsStartable = entry.IsStartable;
                 PluginAPI.ListIndex.Clear();
                 PluginAPI.ListIndex.AddRange(workflow.WorkflowConfiguration.Indexes);
+            }
+            if (admin)
+            {
+                plugin.createAdminUI();
+                plugin.FillAdminUI();
+                plugin.AdminUI.ShowDialog();
+                entry.Config = plugin.Config;
+                entry.Outputs = plugin.Outputs;
+                workflow.WorkflowConfiguration.Indexes = PluginAPI.ListIndex;
+                WorkflowAPI.SaveWorkflowToXML(workflow, path);
+                Console.WriteLine(plugin.Name + " settings saved in workflow " + args[2]);
+                return 0;
+            }
+            var file = OPI.ObjectXMLSerializer<SerializableDocument>.Load(Path.GetFullPath(args[1]));
+            var document = new Document(file);
+            document.RelatedFiles.AddRange(file.RelatedFiles);
+            if (path != null)
+            {
+                document.WorkflowName = args[2];
             }
             var documentQueue = new DocumentQueue();
             documentQueue.Queue.Enqueue(document);
