@@ -34,12 +34,6 @@ namespace PluginHost
                 Console.Error.WriteLine("No plugin " + args[0] + " in " + OBSConst.BIN_FOLDER);
                 return 1;
             }
-            // The host hands an output PDF documents (its admin screen offers the formats it may
-            // convert them to, and saves none without one).
-            if (plugin is PluginOutput)
-            {
-                ((PluginOutput)plugin).InputType = "PDF";
-            }
             var admin = args[1] == "--admin";
             var path = args.Length == 3 ? OBSConst.WORKFLOWS_FOLDER + args[2] + ".wf" : null;
             Workflow workflow = null;
@@ -66,6 +60,12 @@ namespace PluginHost
             }
             if (admin)
             {
+                // The host hands an output PDF documents (its admin screen offers the formats it may
+                // convert them to, and saves none without one).
+                if (plugin is PluginOutput)
+                {
+                    ((PluginOutput)plugin).InputType = "PDF";
+                }
                 plugin.createAdminUI();
                 plugin.FillAdminUI();
                 plugin.AdminUI.ShowDialog();
