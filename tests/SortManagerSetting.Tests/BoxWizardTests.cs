@@ -164,7 +164,7 @@ namespace SortManagerSetting.Tests
                     typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new string[0] });
                     try
                     {
-                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "0012@taro.PDF"))), string.Join(",", Directory.GetFiles(dest)));
+                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "0012@taro.PDF")) && new FileInfo(Path.Combine(dest, "0012@taro.PDF")).Length > 0), string.Join(",", Directory.GetFiles(dest)));
                         Assert.Equal("%PDF box 12", File.ReadAllText(Path.Combine(dest, "0012@taro.PDF")));
                     }
                     finally

@@ -107,7 +107,7 @@ namespace SortManagerSetting.Tests
                             handle.Set();
                         }
                     }
-                    SortServiceRun.WaitFor(() => faxes.Values.All(File.Exists));
+                    SortServiceRun.WaitFor(() => faxes.Values.All(f => File.Exists(f) && new FileInfo(f).Length > 0));
                     foreach (KeyValuePair<string, string> fax in faxes)
                     {
                         Assert.Equal("fax " + fax.Key, File.ReadAllText(fax.Value));
