@@ -164,7 +164,7 @@ namespace SortManagerSetting.Tests
                     typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new string[0] });
                     try
                     {
-                        Assert.True(SortServiceRun.WaitFor(() => File.Exists(Path.Combine(dest, "0012@taro.PDF")) && new FileInfo(Path.Combine(dest, "0012@taro.PDF")).Length > 0), string.Join(",", Directory.GetFiles(dest)));
+                        Assert.True(SortServiceRun.WaitForUpload(Path.Combine(dest, "0012@taro.PDF")), string.Join(",", Directory.GetFiles(dest)));
                         Assert.Equal("%PDF box 12", File.ReadAllText(Path.Combine(dest, "0012@taro.PDF")));
                     }
                     finally
@@ -256,6 +256,12 @@ namespace SortManagerSetting.Tests
                 System.Threading.Thread.Sleep(100);
             }
             return condition();
+        }
+
+        /// <summary>Waits for the file to hold its bytes: the FTP server makes the file before the upload's data arrives.</summary>
+        public static bool WaitForUpload(string path)
+        {
+            return WaitFor(() => File.Exists(path) && new FileInfo(path).Length > 0);
         }
 
         public void Dispose()

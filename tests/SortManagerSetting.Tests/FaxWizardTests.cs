@@ -107,9 +107,9 @@ namespace SortManagerSetting.Tests
                             handle.Set();
                         }
                     }
-                    SortServiceRun.WaitFor(() => faxes.Values.All(f => File.Exists(f) && new FileInfo(f).Length > 0));
                     foreach (KeyValuePair<string, string> fax in faxes)
                     {
+                        SortServiceRun.WaitForUpload(fax.Value);
                         Assert.Equal("fax " + fax.Key, File.ReadAllText(fax.Value));
                     }
                 }

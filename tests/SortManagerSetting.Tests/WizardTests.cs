@@ -123,7 +123,7 @@ namespace SortManagerSetting.Tests
                 using (new SortServiceRun())
                 {
                     File.WriteAllText("/tmp/" + name + "/in/report.txt", "other");
-                    Assert.True(SortServiceRun.WaitFor(() => File.Exists(dest + "/report.txt") && new FileInfo(dest + "/report.txt").Length > 0), string.Join(",", Directory.GetFiles(dest)));
+                    Assert.True(SortServiceRun.WaitForUpload(dest + "/report.txt"), string.Join(",", Directory.GetFiles(dest)));
                     Assert.Equal("other", File.ReadAllText(dest + "/report.txt"));
                 }
             }
