@@ -209,7 +209,7 @@ namespace DRADEVIO.BestControls.Access
                     // The first 12 characters of each file name are compared, ignoring case, with
                     // the first 12 of the MAC address after its separators are removed. For
                     // example, "00:1A:2B:3C:4D:5E" becomes "001A2B3C4D5E", which is 12 characters.
-                    ret2 = String.Compare(fileInfo.Name.Substring(0, 12), macAddress.Substring(0, 12), true);
+                    ret2 = fileInfo.Name.Length < 12 ? -1 : String.Compare(fileInfo.Name.Substring(0, 12), macAddress.Substring(0, 12), true);
                     if (ret2 == 0)
                     {
                         fileNames.Add(fileInfo.Name);
