@@ -139,6 +139,8 @@ namespace DRADEVIO.BestControls.Manager
             if (session.TimerEnable)
             {
                 // セッション監視
+                lock (m_SessionTable)
+                {
                 if (m_SessionTable.ContainsValue(session))
                 {
                     // The session is torn down only if it is still registered. A session already
@@ -148,6 +150,7 @@ namespace DRADEVIO.BestControls.Manager
                     m_SessionTable.Remove(sessionIDTemp);
                     session.Dispose();
                     session = null;
+                }
                 }
 
                 // The lock is released check is made whether or not this session was found, so the
