@@ -208,6 +208,8 @@ namespace DRADEVIO.BestControls.Manager
                 DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ResultNS.Result result = new DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.Common.ResultNS.Result();
                 response.Result = result;
 
+                e.Response = response;
+
             }
             catch (Exception ex)
             {
