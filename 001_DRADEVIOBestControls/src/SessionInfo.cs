@@ -321,6 +321,11 @@ namespace DRADEVIO.BestControls
                     index++;
                 }
 
+                if (index == pathArray.Length && index == newLevel - 1)             // 現在の最下層の一つ下の階層
+                {
+                    m_SelectedCategoryNode += selectId + ",";
+                }
+
                 //登録済み文字列の最後のカンマを削除
                 m_SelectedCategoryNode = m_SelectedCategoryNode.Remove(m_SelectedCategoryNode.Length - 1);
             }
