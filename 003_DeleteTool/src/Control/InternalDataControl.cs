@@ -36,7 +36,7 @@ namespace DeleteTool.Control
 
 			ret = OpenAPISettingLoad(m_OpenAPIFile);
 
-			ret = SearchSettingLoad(m_SearchFile);
+			ret = SearchSettingLoad(m_SearchFile) && ret;
 
 			return ret;
 		}
