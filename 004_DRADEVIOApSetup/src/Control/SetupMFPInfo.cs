@@ -356,11 +356,14 @@ namespace DRADEVIO.ApSetup.Control
                     m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ProtocolVersion = new ProtocolVersion();
                     m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ProtocolVersion.Major = m_OpenAPIVersion.ProtocolVersion.Major;
                     m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ProtocolVersion.Minor = m_OpenAPIVersion.ProtocolVersion.Minor;
-                    m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion = new ImplementVersion();
                     // This reads ImplementVersion from the cached version, which is left null when
-                    // the device reports none. The exception then makes this method return false.
-                    m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion.Core = m_OpenAPIVersion.ImplementVersion.Core;
-                    m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion.DeviceCustomize = m_OpenAPIVersion.ImplementVersion.DeviceCustomize;
+                    // the device reports none. The implement part is then not sent.
+                    if (m_OpenAPIVersion.ImplementVersion != null)
+                    {
+                        m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion = new ImplementVersion();
+                        m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion.Core = m_OpenAPIVersion.ImplementVersion.Core;
+                        m_DeviceCommunicationSetting.SendSetting.OpenAPIVersion.ImplementVersion.DeviceCustomize = m_OpenAPIVersion.ImplementVersion.DeviceCustomize;
+                    }
                 }
                 m_DeviceCommunicationSetting.SendSetting.Port = openAPISetting.Port;
                 m_DeviceCommunicationSetting.SendSetting.Ssl = openAPISetting.IsSsl;
