@@ -111,7 +111,7 @@ namespace OBSPluginProcessingIndexFromSQL
                     {
                         List<Index> lstOfMappedIndexFromSql = output.Indexes.FindAll(index => index.PluginProducer == "Index From SQL");
                         List<Index> lstOfIndexFromSql = PluginAPI.ListIndex.FindAll(index => index.PluginProducer == "Index From SQL");
-                        bool isValid = lstOfIndexFromSql.Any(y => lstOfMappedIndexFromSql.Any(z => z.Name == y.Name))
+                        bool isValid = lstOfIndexFromSql.All(y => lstOfMappedIndexFromSql.Any(z => z.Name == y.Name))
                              && lstOfIndexFromSql.Count() == lstOfMappedIndexFromSql.Count();
 
                         output.IsValide = isValid;
