@@ -221,16 +221,19 @@ namespace OBSPluginProcessingIndexFromSQL
             switch (servertype)
             {
                 case "MySQL":
+                case "MYSQL":
                     server = "DRIVER={MySQL ODBC 3.51 Driver};" + $" SERVER={txtBoxServerSemiAuto.Text}; PORT={txtBoxPortSemiAuto.Text}; DATABASE={txtBoxDBSemiAuto.Text}; USER={txtBoxUserSemiAuto.Text}; PASSWORD={txtBoxPwdSemiAuto.Text}; OPTION=0;";
                     provider = GenericSql.DataAccessConfig.Providers["Talvotix.Default.Odbc"];
                     break;
 
                 case "SQLServer":
+                case "SQL_SERVER":
                     server = $"Server={txtBoxServerSemiAuto.Text};User ID={txtBoxUserSemiAuto.Text};Password={txtBoxPwdSemiAuto.Text};database={txtBoxDBSemiAuto.Text};Persist Security Info=true";
                     provider = GenericSql.DataAccessConfig.Providers["Talvotix.Default.SqlServer"];
                     break;
 
                 case "CompactSQL":
+                case "SQL_COMPACT":
                     // For CompactSQL the server box holds the .sdf file path, and the password
                     // part is added only when a password was entered.
                     if (string.IsNullOrEmpty(txtBoxPwdSemiAuto.Text))
