@@ -131,8 +131,11 @@ namespace OBSOutPutService
             }
             catch (Exception ex)
             {
-                Queue.Dispose();
-                Queue.Close();
+                if (Queue != null)
+                {
+                    Queue.Dispose();
+                    Queue.Close();
+                }
                 this.FreeMemory();
                 timer.Start();
             }
@@ -272,9 +275,10 @@ namespace OBSOutPutService
         {
             try
             {
-                // For this plugin name, nothing is loaded and the current cached plugin is kept.
+                // For this plugin name, nothing is loaded and the cached plugin is cleared.
                 if (pluginname.ToLower().Trim() == "obspluginprocessinglad")
                 {
+                    plugin = null;
                     return;
                 }
                 if (plugin == null)
