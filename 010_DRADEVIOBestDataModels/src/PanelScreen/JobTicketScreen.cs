@@ -124,6 +124,11 @@ namespace DRADEVIO.BestDataModels.PanelScreen
                 retJobTicketData.JobTicketList.Add((JobTicketData)this.m_JobTicketList[i]);
             }
 
+            if (start + length - 1 >= vCount)
+            {
+                retJobTicketData.EndFlag = "1";//終了項目指定
+            }
+
             retJobTicketData.TotalItem = this.m_JobTicketList.Count.ToString();
             
             return retJobTicketData;
