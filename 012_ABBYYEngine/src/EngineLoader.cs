@@ -82,6 +82,7 @@ namespace ABBYYEngine
                     engine = null;
 
                 engineLoader.ExplicitlyUnload();
+                engineLoader = null;
                 LogFileManager.Error(string.Empty, typeof(EngineLoader), ex);
             }
         }
