@@ -53,7 +53,14 @@ namespace DRADEVIO.Convert
             if (!File.Exists(filePath))
                 throw new ApplicationException(string.Format("{0}がありません。", filePath));
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            try
+            {
+                File.SetAttributes(filePath, FileAttributes.Normal);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // Without write permission the attributes are left as they are; reading still works.
+            }
             XmlSerializer serializer = new XmlSerializer(typeof(ApplicationSetting));
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
