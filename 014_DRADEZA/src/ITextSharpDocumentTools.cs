@@ -179,7 +179,11 @@ namespace DRADEZA
             {
                 // Reads the existing keywords first so new values are appended to them. For
                 // example, "A" plus the indexes B and C gives "A*B*C". If the file has no Keywords
-                // entry, the keywords from the previous call carry over.
+                // entry, the keywords start empty.
+                keyWords = "";
+                Author = "";
+                Title = "";
+                Subject = "";
                 GetPDFDocumentProperties(fileInfo);
                 PdfWriter pdfWriter = null;
                 PdfReader pdfReader = null;
@@ -292,8 +296,8 @@ namespace DRADEZA
         #endregion
         
         /// <summary>
-        /// These hold the values from the last PDF read and are written into the next rewritten
-        /// file.
+        /// These hold the values from the last PDF read. SetPdfDocumentProperties clears them and
+        /// reads them from the file it rewrites.
         /// </summary>
         static string Author = "";
         static string Title = "";
