@@ -139,9 +139,9 @@ namespace DRADEZA
             }
             catch (Exception ex)
             {
-                // An exception here leaves retour at its last value, so a failure before any post
-                // still returns true.
+                // An exception here sets retour to false, so the list is not reported as sent.
                 LogFileManager.Error("Liste non acessible", typeof(OBPortalManager), ex);
+                retour = false;
             }
             return retour;
         }
