@@ -51,8 +51,8 @@ namespace DRADEVIO.SortDataControls.DataAccess
             try
             {
                 categoryFolderPath = AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.EnumCategoryOutputPath;
-                // The node is matched anywhere in the name, which covers every session's file and
-                // any lock prefix for that node.
+                // The search matches the node anywhere in the name, and only files whose node part,
+                // after the session id, equals the node are deleted, for every session.
                 categoryFilePath = "*" + node + "*";
                 string[] categoryFiles = Directory.GetFiles(categoryFolderPath,
                     categoryFilePath,
@@ -63,6 +63,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
                     // Locked files carry "lck" in their names and are kept, so files in use
                     // survive a delete.
                     if (!fileName.Contains(m_LockName) &&
+                        Path.GetFileName(fileName).Substring(Path.GetFileName(fileName).IndexOf('_') + 1).StartsWith(node + "_", StringComparison.Ordinal) &&
                         File.Exists(fileName))
                     {
                         File.Delete(fileName);
@@ -207,7 +208,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
 
             // Lock and unlock match every file of this session and node, whatever category path
             // ids the name holds.
-            categoryFileName = sessionID + "_" + node ;
+            categoryFileName = sessionID + "_" + node + "_";
 
             categoryFolderPath = AppDomain.CurrentDomain.BaseDirectory +
                                  EnumFolderName.EnumCategoryOutputPath;
@@ -253,7 +254,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             string categoryFolderPath = "";
             string categoryFileName = "";
 
-            categoryFileName = sessionID + "_" + node ;
+            categoryFileName = sessionID + "_" + node + "_";
 
             categoryFolderPath = AppDomain.CurrentDomain.BaseDirectory +
                                  EnumFolderName.EnumCategoryOutputPath;
