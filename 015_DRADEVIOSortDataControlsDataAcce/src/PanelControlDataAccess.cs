@@ -1475,18 +1475,24 @@ namespace DRADEVIO.SortDataControls.DataAccess
                     // only the encrypted form.
                     List<string> list = new List<string>();
                     string temp;
-                    foreach (MFPInfo obj in m_PanelSetting.MFPList)
+                    try
                     {
-                        temp = obj.AdminPass;
-                        list.Add(temp);
-                        obj.AdminPass = PasswordCriptAccess.RegSetStrCrypto(temp);
+                        foreach (MFPInfo obj in m_PanelSetting.MFPList)
+                        {
+                            temp = obj.AdminPass;
+                            list.Add(temp);
+                            obj.AdminPass = PasswordCriptAccess.RegSetStrCrypto(temp);
+                        }
+                        x.Serialize(fs, m_PanelSetting);
                     }
-                    x.Serialize(fs, m_PanelSetting);
-                    // The restore goes by index, so MFPList must keep the same order and count
-                    // between the encrypt loop and this loop.
-                    for (int i = 0; i < m_PanelSetting.MFPList.Count; i++)
+                    finally
                     {
-                        m_PanelSetting.MFPList[i].AdminPass = list[i];
+                        // The restore goes by index, so MFPList must keep the same order and count
+                        // between the encrypt loop and this loop.
+                        for (int i = 0; i < list.Count; i++)
+                        {
+                            m_PanelSetting.MFPList[i].AdminPass = list[i];
+                        }
                     }
                 }
             }
