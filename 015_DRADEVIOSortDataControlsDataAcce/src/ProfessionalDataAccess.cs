@@ -220,14 +220,20 @@ namespace DRADEVIO.SortDataControls.DataAccess
                     // The SMB password is encrypted just for the write and restored afterwards, so
                     // memory keeps plain text.
                     m_ProfessionalSetting.BackupInfo.SMBInfo.Password = PasswordCriptAccess.RegSetStrCrypto(m_ProfessionalSetting.BackupInfo.SMBInfo.Password);
-                    serializer.Serialize(fs, m_ProfessionalSetting);
-                    m_ProfessionalSetting.BackupInfo.SMBInfo.Password = DecodingPas;
+                    try
+                    {
+                        serializer.Serialize(fs, m_ProfessionalSetting);
+                    }
+                    finally
+                    {
+                        m_ProfessionalSetting.BackupInfo.SMBInfo.Password = DecodingPas;
+                    }
                 }
             }
             catch
             {
-                // Unlike the notice save, the catch does not restore the password, so a throw
-                // during serialization leaves the encrypted value in memory.
+                // The password is restored before reaching here, so a throw during serialization
+                // leaves plain text in memory.
                 result = false;
             }
             return result;
