@@ -721,6 +721,7 @@ namespace OBSPluginProcessingIndexManagerPro
         {
             try
             {
+                CustomComboBox.CustomComboBox cmb = sender as CustomComboBox.CustomComboBox;
 
                 toolTip1.AutoPopDelay = 5000;
                 toolTip1.InitialDelay = 0;
@@ -728,7 +729,7 @@ namespace OBSPluginProcessingIndexManagerPro
                 toolTip1.ShowAlways = false;
                 toolTip1.SetToolTip(cmb, cmb.SelectedText);
 
-                // Uses the shared combo, whose Tag is expected to be non-null here.
+                // Uses the combo that raised the event, whose Tag is expected to be non-null here.
                 if (!String.IsNullOrEmpty(cmb.Tag.ToString()))
                 {
                     List<DRADEZA.Index> listOfIndex = new List<DRADEZA.Index>();
@@ -1612,13 +1613,14 @@ namespace OBSPluginProcessingIndexManagerPro
             // plus 30 pixels of padding is rounded: a widest name of 200.4 gives 230.
             combo.DropDownWidth = 121;
             int width = combo.DropDownWidth;
-            Graphics g = combo.CreateGraphics();
             float maxWidth = 0.0F;
-            foreach (var obj in combo.Items)
+            using (Graphics g = combo.CreateGraphics())
             {
-                // Every item must be a DBITEM with a non-null NAME. Anything else throws here, and
-                // that exception is not caught in this method.
-                maxWidth = Math.Max(maxWidth, g.MeasureString((obj as DBITEM).NAME.ToString(), combo.Font).Width);
+                foreach (var obj in combo.Items)
+                {
+                    // Each item is measured by the text the combo displays for it.
+                    maxWidth = Math.Max(maxWidth, g.MeasureString(combo.GetItemText(obj), combo.Font).Width);
+                }
             }
 
             maxWidth += 30;
@@ -1634,7 +1636,6 @@ namespace OBSPluginProcessingIndexManagerPro
             {
                 combo.DropDownWidth = whole;
             }
-            g.Dispose();
 
         }
     }
