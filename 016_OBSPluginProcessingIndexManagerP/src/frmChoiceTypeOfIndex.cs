@@ -462,6 +462,11 @@ namespace OBSPluginProcessingIndexManagerPro
                                         uctControlIndexFormat.MandatoryField = mandatory;
                                         uctIndex.IndexViewList[uctIndex.indiceControlIndexFormat] = uctControlIndexFormat;
                                     }
+                                    else
+                                    {
+                                        frmEditIndex.formatIndex.Text = "";
+                                        frmEditIndex.controlIndexParts = new ArrayList();
+                                    }
                                 }
                                 else
                                 {
@@ -544,21 +549,26 @@ namespace OBSPluginProcessingIndexManagerPro
         }
 
         /// <summary>
-        /// Rebuilds the field at indiceControlIndexFormat with one part, namely the one passed to
-        /// CreatePartOfFormatedIndex, here a local that is null. The format text is always built
-        /// from the date format, whatever indexType is. The ref argument receives the new control.
+        /// Rebuilds the field at indiceControlIndexFormat with one part, namely the one created by
+        /// CreatePartOfFormatedIndex. The format text is built from the date format for dates, and
+        /// from the part type and length otherwise. The ref argument receives the new control.
         /// </summary>
         public void CreateFormatedIndex(TheIndexTypes indexType, ref uctIndexFormat controlIndexFormat)
         {
             try
             {
                 uctPartOfIndex controlPartOfIndex = null;
+                CreatePartOfFormatedIndex(indexType, ref controlPartOfIndex);
                 controlIndexFormat = new uctIndexFormat();
                 controlIndexFormat.TypeIndex = indexType;
                 controlIndexFormat.ListOfParts = new ArrayList();
-                // The entry added is the null local declared above.
+                // The entry added is the part created above.
                 controlIndexFormat.ListOfParts.Add(controlPartOfIndex);
-                controlIndexFormat.indexFormat.Text = "D(" + dateFormat.Text + ")";
+                if (indexType == TheIndexTypes.Date)
+                    controlIndexFormat.indexFormat.Text = "D(" + dateFormat.Text + ")";
+                else
+                    controlIndexFormat.indexFormat.Text =
+                        controlPartOfIndex.partType.Text[0] + "(" + controlPartOfIndex.ParLength.Value + ")";
                 controlIndexFormat.indexName.Text = indexName.Text;
                 controlIndexFormat.Indice = uctIndex.indiceControlIndexFormat;
                 controlIndexFormat.MandatoryField = mandatory;
