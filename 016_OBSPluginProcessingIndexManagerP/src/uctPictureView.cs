@@ -686,12 +686,11 @@ namespace OBSPluginProcessingIndexManagerPro
                 indexValues = this.GetIndexValues(listAllControls);
                 int valueIndex = 0;
                 // indexValues is consumed in the order of DocumentToDisplay.Indexes, one entry per
-                // index accepted by VerifyIndexType. This only lines up if GetIndexValues found a
-                // control for exactly those indexes. Otherwise values shift, or the indexer throws
-                // and the catch leaves the document unsent.
+                // index accepted by VerifyIndexType that has an input control, matching the
+                // entries GetIndexValues built.
                 for (int i = 0; i < this.DocumentToDisplay.Indexes.Count; i++)
                 {
-                    if (this.VerifyIndexType(this.DocumentToDisplay.Indexes[i]))
+                    if (this.VerifyIndexType(this.DocumentToDisplay.Indexes[i]) && listAllControls.Exists(ctl => ctl.Name == this.DocumentToDisplay.Indexes[i].Name && (ctl is MaskedTextBox || ctl is CustomComboBox.CustomComboBox)))
                     {
                         this.DocumentToDisplay.Indexes[i].Value = indexValues[valueIndex];
                         valueIndex++;
