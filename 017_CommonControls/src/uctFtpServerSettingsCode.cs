@@ -214,9 +214,9 @@ namespace CommonControls
                     if (fBFtp.ShowDialog() == DialogResult.Yes)
                     {
                         // The browser reports paths rooted at "Root" with backslashes. "Root"
-                        // alone maps to "/", and "Root\in\docs" becomes "/in/docs". Every "Root"
-                        // substring is removed, including inside folder names.
-                        txtFtpFolder.Text = (fBFtp.CurrentPath.Trim() == "Root") ? @"/" : fBFtp.CurrentPath.Trim().Replace("Root", "").Replace(@"\", @"/");
+                        // alone maps to "/", and "Root\in\docs" becomes "/in/docs". Only the
+                        // leading "Root" is removed; folder names keep their text.
+                        txtFtpFolder.Text = (fBFtp.CurrentPath.Trim() == "Root") ? @"/" : (fBFtp.CurrentPath.Trim().StartsWith("Root", StringComparison.Ordinal) ? fBFtp.CurrentPath.Trim().Substring(4) : fBFtp.CurrentPath.Trim()).Replace(@"\", @"/");
                     }
                 }                
             }
