@@ -23,9 +23,8 @@ namespace IpTextBoxUserControl
                 {
                     // The address is split on '.', so only IPv4 dotted text fills the four boxes.
                     string[] adrip = value.ToString().Split(new char[1] { '.' });
-                    // The check reads what the boxes hold now, not the incoming value: if all four
-                    // currently show 0, the boxes are cleared and the new address is ignored.
-                    if (textBox1.Text.Trim() == "0" && textBox2.Text.Trim() == "0" && textBox3.Text.Trim() == "0" && textBox4.Text.Trim() == "0")
+                    // If the incoming address is 0.0.0.0, the boxes are cleared instead of filled.
+                    if (adrip[0].Trim() == "0" && adrip[1].Trim() == "0" && adrip[2].Trim() == "0" && adrip[3].Trim() == "0")
                         this.delete();
                     else
                     {
