@@ -218,21 +218,18 @@ namespace OBSPluginInputOpenAPI
 			{
                 CurrentMfp = new Mfp();
 
-				// Editing an existing entry deletes its old file first and then reloads the list.
+				// Editing an existing entry reloads the list and drops the entry from it.
 				// That way the entry's previous alias and address no longer sit in listMfp when
-				// the checks below run. If the delete fails, nothing is saved.
+				// the checks below run. Its old file is removed only just before the new one is written.
 				if (this.lbxMFP.Text != I18n._("FrmSetting.msg.New"))
 				{
-					if (!Utility.DeleteFile(OBSConst.MFP_FOLDER + "\\" + this.lbxMFP.Text + ".setting"))
-					{
-						return;
-					}
 					LoadListMfp();
+					listMfp.RemoveAll(m => m.Alias == this.lbxMFP.Text);
 				}
 				else
 				{
                     // The duplicate-address check runs only for new entries. An edited entry may
-                    // keep its own address because its file was removed above.
+                    // keep its own address because its entry was removed from the list above.
                     if (IsExistMfpByIpAdress(this.txtMFPAdress.stringIP))
                     {
 						MessageBox.Show(I18n._("FrmSetting.msg.ExistentMFPAdress"), I18n._("frmMain.msg.Information"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -270,6 +267,7 @@ namespace OBSPluginInputOpenAPI
 				}
 				else
 				{
+                    Utility.DeleteFile(OBSConst.MFP_FOLDER + "\\" + this.lbxMFP.Text + ".setting");
                     ObjectXMLSerializer<Mfp>.Save(CurrentMfp, OBSConst.MFP_FOLDER + "\\" + CurrentMfp.Alias + ".setting");
                 }
 
@@ -357,7 +355,7 @@ namespace OBSPluginInputOpenAPI
 				{
 					return false;
 				}
-				if (IsExistMfpByAlias(this.cmbMFP.Text))
+				if (IsExistMfpByAlias(Alias))
 				{
 					return false;
 				}
