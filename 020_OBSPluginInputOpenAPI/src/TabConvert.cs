@@ -105,6 +105,7 @@ public class TabConvert
                         // these Latin-1 characters equals their Latin-1 code.
                         valuebyte.bytevalue = Encoding.Unicode.GetBytes(charName[j])[0];
                         arr.Add(valuebyte);
+                        break;
                     }
                 }
             }
