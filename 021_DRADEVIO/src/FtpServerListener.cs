@@ -191,10 +191,13 @@ namespace DRADEVIO
                         t.Start();
                         // The thread is added after Start, so the session list counts this client
                         // only from this point.
-                        m_clients.Add(t);
+                        lock (m_clients)
+                        {
+                            m_clients.Add(t);
 
-                        // Control FTP Session Start to global Mutex.
-                        StartMutexThread();
+                            // Control FTP Session Start to global Mutex.
+                            StartMutexThread();
+                        }
                         
                     }
                     catch (Exception e)
@@ -250,11 +253,14 @@ namespace DRADEVIO
         /// </summary>
         public void StopListen()
         {          
-            foreach (Thread t in m_clients) {
-                // Thread.Abort raises ThreadAbortException inside each session thread.
-                t.Abort();
+            lock (m_clients)
+            {
+                foreach (Thread t in m_clients) {
+                    // Thread.Abort raises ThreadAbortException inside each session thread.
+                    t.Abort();
+                }
+                m_clients.Clear();
             }
-            m_clients.Clear();
 
             if (serverListener != null)
             {
@@ -277,6 +283,7 @@ namespace DRADEVIO
                 // A foreach over an ArrayList throws if the list changes during enumeration. For
                 // that reason, after one removal the loop breaks and the method calls itself to
                 // scan the list again.
+                lock (m_clients)
                 foreach (Thread t in m_clients)
                 {
                     if (t.ThreadState == System.Threading.ThreadState.Stopped)
@@ -330,6 +337,7 @@ namespace DRADEVIO
 
                 // The mutex stays held until StopMutexThread sets the event when no sessions are
                 // left.
+                notifyEvent.Reset();
                 notifyEvent.WaitOne();
 
 
