@@ -1390,7 +1390,7 @@ namespace ScanDirect
             long result = 0;
             cmdReply rr = null;
             // lRecvBufSize is in kilobytes, so 64 gives a 65536-byte receive buffer.
-            byte[] Data1 = new byte[_lRecvBufSize * 1024];
+            byte[] Data1 = new byte[(_lRecvBufSize == 0 ? 1 : _lRecvBufSize) * 1024];
             int intRecieveData = 0;
             int intAllRecieveData = 0;
 
@@ -1447,6 +1447,7 @@ namespace ScanDirect
                                     result = 10060;
                                     return result;
                                 }
+                                throw;
                             }
                             // A 0-byte read means the device closed the data connection after the
                             // last byte.
@@ -1472,6 +1473,7 @@ namespace ScanDirect
             }
             finally
             {
+                Listner.Stop();
                 if (datasocket != null)
                 {
                     datasocket.Shutdown(SocketShutdown.Both);
@@ -1616,9 +1618,10 @@ namespace ScanDirect
                     datasocket = null;
                 }
 
-                // The closing reply of the transfer is read from the control connection here,
-                // except when the preliminary reply text is exactly "Opening data connection.".
-                if (replyList.msg != "Opening data connection.")
+                // After a 150 reply, the closing reply of the transfer is read from the control
+                // connection here, except when the preliminary reply text is exactly "Opening data
+                // connection.".
+                if (replyList.code == "150" && replyList.msg != "Opening data connection.")
                 {
                     CommandReply();
                 }
@@ -2632,8 +2635,7 @@ namespace ScanDirect
                         break;
                     }
 
-                    // Windows-style records never set Size, and Convert.ToInt32 of a null string
-                    // is 0, so those entries are dropped here. A size beyond the int range throws.
+                    // Entries of size zero are dropped here. A size beyond the int range throws.
                     if (aa[i].Name != "." && aa[i].Name != ".." && Convert.ToInt32(aa[i].Size) != 0)
                     {
                         //対象の画像ファイルだったら(tiff,pdf,jpeg)
@@ -2779,7 +2781,8 @@ namespace ScanDirect
             }
             else
             {
-                // The size column is cut off and not stored, so Size stays null for these records.
+                // The size column is stored in Size and then cut off.
+                f.Size = processstr.Substring(0, processstr.IndexOf(' '));
                 processstr = processstr.Remove(0, processstr.IndexOf(' ') + 1);
                 f.IsDirectory = false;
             }
