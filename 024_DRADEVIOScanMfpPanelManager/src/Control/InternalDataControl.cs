@@ -1172,7 +1172,8 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             SortCustomSetting custom = (SortCustomSetting)jobTicket.CustomSetting;
 
             // リネームが無効時は、コメント的に1行見せる
-            if (!m_PanelControlDataAccess.GetMFPInfo(session.ApRegistrationInfo.No, session.ApRegistrationInfo.Node).ScanSetting.IsRenameEnable)
+            if (!m_PanelControlDataAccess.GetMFPInfo(session.ApRegistrationInfo.No, session.ApRegistrationInfo.Node).ScanSetting.IsRenameEnable
+                || !custom.FileRenameEnable)
             {
                 TextControl text = null;
                 text = new TextControl();
@@ -1340,9 +1341,8 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             for (int i = 0; i < folderElementCount; i++)
             {
                 multipleselectCtl.SelectionList[i] = new Selection();
-                // The element list is picked with AnyStringCount, which only grows when the
-                // previous folder group had a free-text value, so consecutive groups can read the
-                // same entry. The index i runs to the count of the default folder element list, so
+                // The element list is picked with AnyStringCount, which each folder group sets to
+                // its own index. The index i runs to the count of the default folder element list, so
                 // each stored list needs at least that many entries.
                 List<RenameElement> folderReNameElementList = (List<RenameElement>)custom.FolderRenameElementList[AnyStringCount];
                 multipleselectCtl.SelectionList[i].ID = folderReNameElementList[i].No.ToString();
@@ -1389,9 +1389,8 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
                 && ((ReNameList)custom.FolderRenameDataList[AnyStringCount]).AnyStringList.Count > 0)
             {
                 stringCtl.Value = ((ReNameList)custom.FolderRenameDataList[AnyStringCount]).AnyStringList[0].ToString();
-                // AnyStringCount advances only when this group supplied a value, and the next
-                // group reads its element list, flags and text at the new index; an empty group
-                // leaves the index where it is.
+                // Each following group sets AnyStringCount to its own index before reading its
+                // element list, flags and text.
                 AnyStringCount++;
             }
             else
@@ -1404,6 +1403,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             // ２：　Before
             multipleselectCtl = new StaticMultipleSelectionControl();
             multipleselectCtl.ID = EnumSortCustomControlID.RENAME_CONTROL_BEFORE.ToString();
+            AnyStringCount = 1;
             multipleselectCtl.NameID = 0;
             multipleselectCtl.CustomName = GetMessage(EnumErrorScreenID.CUSTOM, 6, EnumErrorType.CTL, session);
             multipleselectCtl.Message = GetMessage(EnumErrorScreenID.CUSTOM, 16, EnumErrorType.PMA, session);
@@ -1475,6 +1475,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             // ３：　Mixture
             multipleselectCtl = new StaticMultipleSelectionControl();
             multipleselectCtl.ID = EnumSortCustomControlID.RENAME_CONTROL_MIXED.ToString();
+            AnyStringCount = 2;
             multipleselectCtl.NameID = 0;
             multipleselectCtl.CustomName = GetMessage(EnumErrorScreenID.CUSTOM, 7, EnumErrorType.CTL, session);
             multipleselectCtl.Message = GetMessage(EnumErrorScreenID.CUSTOM, 16, EnumErrorType.PMA, session);
@@ -1546,6 +1547,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             // ４：　Mi/Af
             multipleselectCtl = new StaticMultipleSelectionControl();
             multipleselectCtl.ID = EnumSortCustomControlID.RENAME_CONTROL_MIXED_AFTER.ToString();
+            AnyStringCount = 3;
             multipleselectCtl.NameID = 0;
             multipleselectCtl.CustomName = GetMessage(EnumErrorScreenID.CUSTOM, 8, EnumErrorType.CTL, session);
             multipleselectCtl.Message = GetMessage(EnumErrorScreenID.CUSTOM, 16, EnumErrorType.PMA, session);
@@ -1617,6 +1619,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
             // ５：　Mi/Bef
             multipleselectCtl = new StaticMultipleSelectionControl();
             multipleselectCtl.ID = EnumSortCustomControlID.RENAME_CONTROL_MIXED_BEFORE.ToString();
+            AnyStringCount = 4;
             multipleselectCtl.NameID = 0;
             multipleselectCtl.CustomName = GetMessage(EnumErrorScreenID.CUSTOM, 9, EnumErrorType.CTL, session);
             multipleselectCtl.Message = GetMessage(EnumErrorScreenID.CUSTOM, 16, EnumErrorType.PMA, session);
