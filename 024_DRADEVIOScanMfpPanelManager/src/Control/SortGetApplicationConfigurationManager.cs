@@ -60,11 +60,11 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
                 data.Result = result;
                 result.ResultInfo = ((int)EnumOpenAPIResult.Success).ToString();
 
-                // This call may itself assign an error response to e.Response, but line 67 then
-                // replaces it with data, so that error does not reach the caller from here.
-                data.ImageTransferProtocolSetting = GetImageTransferProtocolSetting(e, session);
-
                 e.Response = data;
+
+                // This call may itself assign an error response to e.Response, which then
+                // replaces data and reaches the caller.
+                data.ImageTransferProtocolSetting = GetImageTransferProtocolSetting(e, session);
 
                 session.SessionWatchStart(internalDataControl.OpenAPISetting.SessionConfirmTimer);
             }
@@ -233,6 +233,17 @@ namespace DRADEVIO.ScanMfpPanelManager.Control
                 if (result[0] == chkPort.ToString())
                 {
                     address = line.Substring(9, line.IndexOf(":") - 9);
+                    if (address == "0.0.0.0")
+                    {
+                        foreach (System.Net.IPAddress ip in System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()))
+                        {
+                            if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && !System.Net.IPAddress.IsLoopback(ip))
+                            {
+                                address = ip.ToString();
+                                break;
+                            }
+                        }
+                    }
                     return address;
                 }
             }
