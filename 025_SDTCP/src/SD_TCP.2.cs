@@ -692,7 +692,9 @@ namespace SD_TCP
 				} else {
 					cData = utf8.GetBytes(szEsc+"*w"+szName.Length.ToString()+"L"+szName);
 					bytSize = cData.Length + 1;
-					SendWDAT(cData, bytSize,COMMAND_USERLOGIN);
+					byte[] bByte = new byte[bytSize];
+					System.Array.Copy(cData, 0, bByte, 0, cData.Length);
+					SendWDAT(bByte, bytSize,COMMAND_USERLOGIN);
 				}
 			}
 
@@ -787,7 +789,7 @@ namespace SD_TCP
 			
 			if (nBufTemp2 + 4 != m_nIndexMidAuthInfo)
 			{
-				ReqAgain(nBufTemp2 - m_nIndexMidAuthInfo);
+				ReqAgain(nBufTemp2 + 4 - m_nIndexMidAuthInfo);
 				return;
 			}
 
