@@ -458,7 +458,7 @@ namespace SD_TCP
                     }
                     pReq = sjs.GetBytes(szEsc + "*h" + _lBoxNo.ToString() + "p" + nPassLen.ToString() + "B");
                     nPassLen = strPassDes.Length;
-                    byte[] pSend = new byte[pReq.Length + nPassLen];
+                    byte[] pSend = new byte[pReq.Length + nPassLen + 1];
                     System.Array.Copy(pReq, 0, pSend, 0, pReq.Length);
                     System.Array.Copy(strPassDes, 0, pSend, pReq.Length, nPassLen);
                     SendWDAT(pSend, pReq.Length + 1 + nPassLen, COMMAND_SETBOXNUM);
