@@ -189,6 +189,10 @@ namespace SD_TCP
 							OnTimer();
 							return false;
 						}
+						if(dwReceived == 0)
+						{
+							throw new System.IO.IOException("Connection closed");
+						}
 						Array.Resize<byte>(ref lpTmpBufsav, (nTotal_Received + dwReceived));
 						Array.Copy(lpTmpBuf, 0, lpTmpBufsav, nTotal_Received, dwReceived);
 						nTotal_Received = nTotal_Received + dwReceived;
@@ -257,6 +261,10 @@ namespace SD_TCP
 							//ユーザーキャンセルボタン押下した場合
 							OnTimer();
 							return false;
+						}
+						if(dwReceived == 0)
+						{
+							throw new System.IO.IOException("Connection closed");
 						}
 						Array.Resize<byte>(ref lpTmpBufsav, (nTotal_Received + dwReceived));
 						Array.Copy(lpTmpBuf, 0, lpTmpBufsav, nTotal_Received, dwReceived);
@@ -353,7 +361,7 @@ namespace SD_TCP
 					b( this, args );
 
 					m_bNextDataWaitFlag = true;
-					dwByte -= nTotal_Received;
+					dwByte = 12 - nTotal_Received;
 					return false; //continue
 				}
 			}
