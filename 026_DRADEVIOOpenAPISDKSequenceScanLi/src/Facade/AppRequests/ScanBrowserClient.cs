@@ -65,7 +65,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.AppRequests
 
 			// Runs after the callback returns, so the timer is released only once the callback has
 			// finished.
-			m_Timers.Remove( (Timer)objs[ 3 ] );
+			lock( m_Timers )
+			{
+				m_Timers.Remove( (Timer)objs[ 3 ] );
+			}
 		}
 
 		public void StartJob( StartJobRequest request )
@@ -88,8 +91,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.AppRequests
 			state[ 1 ] = request;
 			state[ 2 ] = callback;
 
-			state[ 3 ] = new Timer( BackGroundThread, state, dueTime, Timeout.Infinite );
-			m_Timers.AddLast( (Timer)state[ 3 ] );
+			lock( m_Timers )
+			{
+				state[ 3 ] = new Timer( BackGroundThread, state, dueTime, Timeout.Infinite );
+				m_Timers.AddLast( (Timer)state[ 3 ] );
+			}
 		}
 
 		public void CloseBrowserApplication( CloseBrowserApplicationRequest request )
