@@ -55,12 +55,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.AppRequests
         /// <exception cref="ArgumentNullException">argument is null.</exception>
         public override void Parse(ReqStartJob source)
         {
-            // Unlike ToReqStartJob, this does not call the base Parse, so only the box setting
-            // fields are read from the source.
+            // Like ToReqStartJob, this calls the base Parse, then reads the box setting
+            // fields from the source.
             if (source == null)
             {
                 throw new ArgumentNullException("source");
             }
+
+            base.Parse(source);
 
             // Without a box setting in the source, both IDs keep their previous values, which are
             // zero on a new instance.
