@@ -55,9 +55,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
         public override ReqCloseScreen ToReqCloseScreen()
         {
             ReqCloseScreen reqCloseScreen = base.ToReqCloseScreen();
-            // This expects a box setting to have been parsed; if the request had none,
+            // A box setting is only added when one was parsed; if the request had none,
             // m_BoxSetting is null here.
-            reqCloseScreen.BoxSetting = m_BoxSetting.ToBoxSetting();
+            if(m_BoxSetting != null)
+            {
+                reqCloseScreen.BoxSetting = m_BoxSetting.ToBoxSetting();
+            }
             return reqCloseScreen;
         }
 
