@@ -66,6 +66,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
             {
                 throw new ArgumentNullException("source");
             }
+            if (source.DeviceInformation != null)
+            {
+                m_MacAddress = source.DeviceInformation.DeviceID;
+            }
             // Unlike the session-begin request, this message carries no application number or
             // name, so only the node is taken from the registration.
             if (source.ApplicationRegistration != null)
