@@ -1007,10 +1007,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade
 
             ScanOriginalTypeSetting result = new ScanOriginalTypeSetting();
 
-            // Both Value and PhotoType are parsed unconditionally, so PhotoType must be present
-            // here even though the forward direction only sends it for types "2" and "3".
+            // Value is parsed unconditionally. PhotoType is parsed only when present, since the
+            // forward direction only sends it for types "2" and "3".
             result.Default = (ScanOriginalType)Int32.Parse(source.Value);
-            result.PhotoType = (ScanPhotoType)Int32.Parse(source.PhotoType);
+            if (source.PhotoType != null)
+            {
+                result.PhotoType = (ScanPhotoType)Int32.Parse(source.PhotoType);
+            }
 
             return result;
         }
