@@ -1583,7 +1583,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary
                     dds.ProxySetting.Credentials = deviceCommunicationSetting.SendSetting.ProxySetting.Credentials;
                 }
             }
-            if ((true == deviceCommunicationSetting.ReceiveSetting.UseProxy)
+            if (((null != deviceCommunicationSetting.ReceiveSetting) && (true == deviceCommunicationSetting.ReceiveSetting.UseProxy))
                 || (true == dds.ProxySetting.Enable))
             {
                 if (true == String.IsNullOrEmpty(this.m_Configuration.AddressInfo.MacAddress))
@@ -2459,7 +2459,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary
 
             try
             {
-                if ((e.Request.Session == null) || (e.Request.Session.ID != string.Empty))
+                if ((e.Request.Session != null) && (e.Request.Session.ID != string.Empty))
                 {
                     if (this.m_SessionManager.Exists(e.Request.Session.ID))
                     {
@@ -2570,7 +2570,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary
 
             try
             {
-                if ((e.Request.Session == null) || (e.Request.Session.ID != string.Empty))
+                if ((e.Request.Session != null) && (e.Request.Session.ID != string.Empty))
                 {
                     if (this.m_SessionManager.Exists(e.Request.Session.ID))
                     {
