@@ -16,11 +16,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V3_1.Convert
 
         public static DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.AppReqExtConfirmNS.AppReqExtConfirm ToReqMessage(DRADEVIO.OpenAPISDK.SequenceScanLibrary.IF.ReqConfirmNS.ReqConfirm input)
         {
-            // The Item target path starts with ReqConfirmNS, not ReqConfirm like the other rows.
+            // The Item target path starts with ReqConfirm, like the other rows.
             string[,] PropertyList = { 
                                      {"AppReqExtConfirm.Session", "ReqConfirm.Session"}
                                      ,{"AppReqExtConfirm.ApplicationRegistration", "ReqConfirm.ApplicationRegistration"}
-                                     ,{"AppReqExtConfirm.Item", "ReqConfirmNS.Item"}};
+                                     ,{"AppReqExtConfirm.Item", "ReqConfirm.Item"}};
             DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.AppReqExtConfirmNS.AppReqExtConfirm output = new DRADEVIO.OpenAPISDK.MessageScan3_1Library.IF.AppReqExtConfirmNS.AppReqExtConfirm();
             CopyValue copyValue = new CopyValue();
             // true is passed when converting an SDK object into a message, false in the other
