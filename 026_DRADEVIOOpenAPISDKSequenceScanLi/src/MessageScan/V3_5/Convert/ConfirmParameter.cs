@@ -36,7 +36,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.MessageScan.V3_5.Convert
 			String[,] moto_saki ={
 	{ "AppReqExtConfirm.Session", "ReqConfirm.Session" },
 	{ "AppReqExtConfirm.ApplicationRegistration", "ReqConfirm.ApplicationRegistration" },
-	{ "AppReqExtConfirm.Item", "ReqConfirmNS.Item" }
+	{ "AppReqExtConfirm.Item", "ReqConfirm.Item" }
 };
 			AppReqExtConfirm result = new AppReqExtConfirm();
 			CopyValue aaa = new CopyValue();
