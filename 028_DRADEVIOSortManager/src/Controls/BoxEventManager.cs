@@ -417,9 +417,8 @@ namespace DRADEVIO.SortManager.Controls
                         //ファイル使用中で移動に失敗した場合は、ファイルが存在する限り待って再試行する
                         while (true)
                         {
-                            // Retries until the move succeeds or the source file disappears. If
-                            // the file stays locked, this loop never ends and the wait thread is
-                            // held in it.
+                            // Retries until the move succeeds, the source file disappears,
+                            // access is denied or stopping is requested.
                             try
                             {
                                 File.Move(workFileNamePath, workWorkFolderPathFileNamePath);
@@ -428,11 +427,18 @@ namespace DRADEVIO.SortManager.Controls
                                 workMoveDoneFiles.Add(workFileName);
                                 break;
                             }
+                            catch (UnauthorizedAccessException)
+                            {
+                                break;
+                            }
                             catch
                             {
                                 // Half a second between retries. The same wait also passes while
                                 // another process may be removing the file.
-                                Thread.Sleep(500);
+                                if (this.m_boxEventExitHandle.WaitOne(500))
+                                {
+                                    break;
+                                }
                                 if (File.Exists(workFileNamePath) == false)
                                 {
                                     // The source is gone, for example taken by another process.
