@@ -232,7 +232,7 @@ namespace DRADEVIO.SortManager.Controls
                             strRootPath = Path.Combine(strRootPath, infoScan.CategoryPath);
                             strRootPath += @"/";
                         }
-                        if (sortinfo.FTPInfo.IsAnonymous)
+                        if (!sortinfo.FTPInfo.IsAnonymous)
                         {
                             strUserName = sortinfo.FTPInfo.UserName;
                             strPassWord = sortinfo.FTPInfo.Password;
@@ -285,7 +285,7 @@ namespace DRADEVIO.SortManager.Controls
                                 if (sortinfo.ProtocolType == (int)EnumProtocolType.FTP)
                                 {
                                     string tempInstalledFolderPath = noticeInfo.FolderPath.Replace("\\", "/");
-                                    if (string.Compare(compareFolderPath, tempInstalledFolderPath, true) == 0)
+                                    if (string.Compare(compareFolderPath.Replace("\\", "/"), tempInstalledFolderPath, true) == 0)
                                     {
                                         noticeFolderSettingList.Add(IntanceInternalDataControl.NoticeDataAccess.SelectNoticeFolderInfo(noticeInfo.NoticeInfoID));
                                     }
