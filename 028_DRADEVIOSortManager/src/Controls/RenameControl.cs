@@ -1959,7 +1959,7 @@ namespace DRADEVIO.SortManager.Controls
                     // An empty string is appended so that RenameFileList keeps one entry per file
                     // in FileList even when a rename fails.
                     infoScan.RenameFileList.Add("");
-                    infoScan.BaseRenameList.Add("");
+                    infoScan.BaseRenameList[infoScan.BaseRenameList.Count - 1] = "";
 
                     // エラーログ出力<--- 
 
@@ -2421,7 +2421,7 @@ namespace DRADEVIO.SortManager.Controls
                     dataControl.Output(EnumSortApLogOutputType.Error, e.StackTrace +
                                         "\r\n[メッセージ]" + e.Message);
                     infoOther.RenameFileList.Add("");
-                    infoOther.BaseRenameList.Add("");
+                    infoOther.BaseRenameList[infoOther.BaseRenameList.Count - 1] = "";
 
                     // エラーログ出力<--- 
 
@@ -2856,7 +2856,7 @@ namespace DRADEVIO.SortManager.Controls
                     dataControl.Output(EnumSortApLogOutputType.Error, e.StackTrace +
                                         "\r\n[メッセージ]" + e.Message);
                     infoBox.RenameFileList.Add("");
-                    infoBox.BaseRenameList.Add("");
+                    infoBox.BaseRenameList[infoBox.BaseRenameList.Count - 1] = "";
 
                     // エラーログ出力<--- 
 
@@ -3057,6 +3057,7 @@ namespace DRADEVIO.SortManager.Controls
                 tempStr = "";
                 isFirst = true;
 
+                IDResult = false;
                 string fileName1 = infoFaxTrans.FileList[i];
                 suffix = Path.GetExtension(fileName1);
 
@@ -3502,7 +3503,7 @@ namespace DRADEVIO.SortManager.Controls
                     dataControl.Output(EnumSortApLogOutputType.Error, e.StackTrace +
                                         "\r\n[メッセージ]" + e.Message);
                     infoFaxTrans.RenameFileList.Add("");
-                    infoFaxTrans.BaseRenameList.Add("");
+                    infoFaxTrans.BaseRenameList[infoFaxTrans.BaseRenameList.Count - 1] = "";
 
                     // エラーログ出力<--- 
 
@@ -4072,7 +4073,7 @@ namespace DRADEVIO.SortManager.Controls
                     dataControl.Output(EnumSortApLogOutputType.Error, e.StackTrace +
                                         "\r\n[メッセージ]" + e.Message);
                     infoFaxTSI.RenameFileList.Add("");
-                    infoFaxTSI.BaseRenameList.Add("");
+                    infoFaxTSI.BaseRenameList[infoFaxTSI.BaseRenameList.Count - 1] = "";
 
                     // エラーログ出力<--- 
 
