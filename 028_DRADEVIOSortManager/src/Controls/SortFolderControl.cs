@@ -926,6 +926,10 @@ namespace DRADEVIO.SortManager.Controls
                     }
                     for (int i = 0; i < info.RenameFileList.Count; i++)
                     {
+                        if (info.RenameFileList[i] == "")
+                        {
+                            continue;
+                        }
                         sendPath = rootFolder;
 
                         // Per-file subfolders exist only when renaming produced folder names.
@@ -933,9 +937,7 @@ namespace DRADEVIO.SortManager.Controls
                         // have the same order and length.
                         if (crtFolder != null && crtFolder.Count > 0)
                         {
-                            // Empty names are skipped only when subfolders are used. Without
-                            // subfolders an empty entry reaches the copy and fails inside the
-                            // per-file catch.
+                            // Empty names are skipped, with or without subfolders.
                             if (info.RenameFileList[i] == "")
                             {
                                 continue;
@@ -1749,7 +1751,7 @@ namespace DRADEVIO.SortManager.Controls
                                     boxLogRow.Result = "Success";
 
                                     // ファイルのタイムスタンプ，ファイルサイズを取得
-                                    FileInfo fileInfo = new FileInfo(info.WorkFolderPath + "\\" + info.FileList[i]);
+                                    FileInfo fileInfo = new FileInfo(attachPath);
                                     boxLogRow.FileDate = fileInfo.CreationTime;
                                     boxLogRow.FileSize = fileInfo.Length;
 
@@ -1804,7 +1806,7 @@ namespace DRADEVIO.SortManager.Controls
                                     boxLogRow.Result = "Success";
 
                                     // ファイルのタイムスタンプ，ファイルサイズを取得
-                                    FileInfo fileInfo = new FileInfo(info.WorkFolderPath + "\\" + info.FileList[i]);
+                                    FileInfo fileInfo = new FileInfo(attachPath);
                                     boxLogRow.FileDate = fileInfo.CreationTime;
                                     boxLogRow.FileSize = fileInfo.Length;
 
@@ -1859,7 +1861,7 @@ namespace DRADEVIO.SortManager.Controls
                                         boxLogRow.Result = "Success";
 
                                         // ファイルのタイムスタンプ，ファイルサイズを取得
-                                        FileInfo fileInfo = new FileInfo(info.WorkFolderPath + "\\" + info.FileList[i]);
+                                        FileInfo fileInfo = new FileInfo(attachPath);
                                         boxLogRow.FileDate = fileInfo.CreationTime;
                                         boxLogRow.FileSize = fileInfo.Length;
 
