@@ -461,6 +461,13 @@ namespace DRADEVIO.SortManager
                 InternalDataControlSingleton.GetInstance().Output(EnumSortApLogOutputType.Error,
                     "JobErrorEnd()\r\n[メッセージ]ジョブエラー終了通知を受け取りました。JobID = " + e.Report.JobInformation.BasicInformation.JobID);
 
+                //ジョブ開始時にロックしたCategoryPathFileをアンロックする
+                ScanSortSetting scanSortSetting = InternalDataControlSingleton.GetInstance().SortDataAccess.GetScanSortSetting();
+                if (scanSortSetting.ScanSortDisplay == 0)
+                {
+                    InternalDataControlSingleton.GetInstance().CategoryDataAccess.UnLockCategoryPathFile(e.Report.Session.ID, e.Report.ApplicationRegistration.Node);
+                }
+
                 string jobID = e.Report.JobInformation.BasicInformation.JobID;
                 string macAddress = e.Report.ApplicationRegistration.Node;
 
