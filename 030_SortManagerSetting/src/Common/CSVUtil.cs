@@ -182,12 +182,21 @@ namespace SortManagerSetting.Common
                 }
                 else if (strLine[i] == ',' && flg == false)
                 {
+                    if (i == 0 || strLine[i - 1] != '"')
+                    {
+                        strList.Add(strTemp);
+                        strTemp = "";
+                    }
                     continue;
                 }
                 else
                 {
                     strTemp += strLine[i];
                 }
+            }
+            if (strLine.Length == 0 || strLine[strLine.Length - 1] != '"')
+            {
+                strList.Add(strTemp);
             }
             return strList.ToArray();
         }
