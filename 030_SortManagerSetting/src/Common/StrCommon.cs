@@ -30,10 +30,12 @@ namespace SortManagerSetting.Common
             for (int iIndex = 0; iIndex < chars.Length; iIndex++)
             {
                 // Unicode here is UTF-16 little-endian, so the high byte comes second and any char
-                // above U+00FF counts: 'A' gives 41 00, 'あ' gives 42 30.
+                // above U+00FF counts, except the half-width forms: 'A' gives 41 00, 'あ' gives 42 30.
                 byte[] bytes = Encoding.Unicode.GetBytes(chars, iIndex, 1);
                 //全角文字を判定
-                if (bytes.Length == 2 && bytes[1] != 0)
+                if (bytes.Length == 2 && bytes[1] != 0
+                    && !(chars[iIndex] >= '\uFF61' && chars[iIndex] <= '\uFFDC')
+                    && !(chars[iIndex] >= '\uFFE8' && chars[iIndex] <= '\uFFEE'))
                 {
                     ret = true;
                     break;
