@@ -848,11 +848,11 @@ namespace SortManagerSetting.Control
             try
             {
                 string groupId = "";
-                // Names are matched by substring, and when several groups match, the last one
+                // Names are matched exactly, and when several groups match, the last one
                 // wins.
                 foreach (NoticeGroupInfo noticeGroupInfo in noticeGroupInfoList)
                 {
-                    if (noticeGroupInfo.GroupName.Contains(groupName))
+                    if (noticeGroupInfo.GroupName == groupName)
                     {
                         groupId = noticeGroupInfo.GroupID;
                     }
