@@ -153,7 +153,7 @@ namespace SortManagerSetting.Forms.Address
                 {
                     // A match with the entry being edited ends the scan, so saving an edit without
                     // changing its fax ID is not reported as a duplicate.
-                    if (m_FAXSenderInfo.FAXSenderID == info.FAXSenderID)
+                    if (m_FAXSenderInfo != null && m_FAXSenderInfo.FAXSenderID == info.FAXSenderID)
                     {
                         // 変更画面で重複チェックに引っかからないように
                         break;
@@ -221,6 +221,11 @@ namespace SortManagerSetting.Forms.Address
         {
             if (DialogResult == DialogResult.OK)
             {
+                if (m_FAXSenderInfo == null)
+                {
+                    m_FAXSenderInfo = new FAXSenderInfo();
+                    m_FAXSenderInfo.FAXSenderID = "FAX_" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
                 // Values are copied back only on an OK close, so Cancel or the title bar close
                 // leaves the entry untouched. In edit mode this writes into the caller's own
                 // object.
