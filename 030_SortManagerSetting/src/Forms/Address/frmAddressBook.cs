@@ -517,19 +517,9 @@ namespace SortManagerSetting.Forms.Address
 
             if (MessageControl.OutPutMessage(msg.GetMessage("18", 2)) == DialogResult.Yes)
             {
-                foreach (FAXTransferSortInfo info1 in m_FAXTransferSortList)
-                {
-                    //listの件数が分からないので
-                    if (info1.FAXSenderID == info.FAXSenderID)
-                    {
-                        // A List throws InvalidOperationException if it is enumerated again after
-                        // Remove, so the loop must stop right after removing. Only the first
-                        // transfer entry with this sender ID is removed.
-                        m_FAXTransferSortList.Remove(info1);
-
-                        break;
-                    }
-                }
+                //listの件数が分からないので
+                // Every transfer entry with this sender ID is removed.
+                m_FAXTransferSortList.RemoveAll(t => t.FAXSenderID == info.FAXSenderID);
 
                 m_FAXSenderInfoList.Remove(info);
                 UpdateAddressBook(null);
@@ -906,17 +896,8 @@ namespace SortManagerSetting.Forms.Address
                 else
                 {
                     //delete transfer
-                    foreach (FAXTransferSortInfo info1 in m_FAXTransferSortList)
-                    {
-                        if (info1.FAXSenderID == info.FAXSenderID)
-                        {
-                            // Same rule as single delete: break before the List is enumerated
-                            // again after Remove.
-                            m_FAXTransferSortList.Remove(info1);
-
-                            break;
-                        }
-                    }
+                    // Same rule as single delete: every transfer entry with this sender ID is removed.
+                    m_FAXTransferSortList.RemoveAll(t => t.FAXSenderID == info.FAXSenderID);
 
                     //delete sender
                     m_FAXSenderInfoList.Remove(info);
