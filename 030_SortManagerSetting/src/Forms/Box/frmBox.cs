@@ -1107,8 +1107,8 @@ namespace SortManagerSetting.Forms.Box {
         /// Copies the selected device's sort settings to the device id in e.UpdateMFPInfo. The
         /// per-box entries are deep copies, so the new device's entries are separate objects from
         /// the original's. The selectors create empty entries for the original device wherever it
-        /// had none. The settings are saved and the service restarted before the new device list is
-        /// installed.
+        /// had none. The new device list is placed in the panel setting, then the settings are saved
+        /// and the service restarted before the device list control is refreshed.
         /// </summary>
         private void userControlMFPRegister1_MFPInfoListCopyEvent(object sender, MFPinfoListCopyEventArgs e) {
             e.UpdateMFPInfo.ColorType = e.OriginalMFPInfo.ColorType;
@@ -1148,6 +1148,7 @@ namespace SortManagerSetting.Forms.Box {
                 info8.DeviceID = e.UpdateMFPInfo.DeviceID;
                 this.sortAccess.FAXTSISortSetting.FAXTSISortList.Add(info8);
             }
+            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             if (this.Save(true)) {
                 this.m_isUpdateSettings = false;
                 this.m_isUpdateMFPInfo = false;
