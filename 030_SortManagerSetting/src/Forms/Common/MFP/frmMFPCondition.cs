@@ -93,7 +93,12 @@ namespace SortManagerSetting.Forms.Common.MFP
                 m_SearchSetting.SubnetMask = this.userControlSubnetMaskTextBox1.IPAddress;
                 // Under SNMP, IsRgstData has already confirmed this text is non-blank and at least
                 // 1.
-                m_SearchSetting.PortNo = int.Parse(this.txtPortNumber.Text);
+                // Under UPnP a blank or unreadable port keeps the stored value.
+                int portNo;
+                if (int.TryParse(this.txtPortNumber.Text, out portNo))
+                {
+                    m_SearchSetting.PortNo = portNo;
+                }
                 m_SearchSetting.Community = this.txtComunityName.Text;
                 m_SearchSetting.UserName = this.txtUserName.Text;
                 m_SearchSetting.ContextName = this.txtContextName.Text;
