@@ -275,6 +275,7 @@ namespace SortManagerSetting.Forms.Common.MFP
                 string sRgstName;
 
                 PanelControlDataAccess panelData = InternalDataControlSingleton.GetInstance().PanelControlDataAccess;
+                int v1Count = 0;
 
                 // UPnP runs one pass. SNMP runs a V1 pass and then a V3 pass, and skips V3 if the
                 // user cancelled during V1.
@@ -287,6 +288,7 @@ namespace SortManagerSetting.Forms.Common.MFP
                     // V1の検索
                     this.m_SearchSetting.IsVersion1 = true;
                     this.SearchDevice(this.m_SearchSetting, ref ipAddressList, ref macAddressList, dlg);
+                    v1Count = this.m_IpAddress.Count;
                     this.m_SearchSetting.IsVersion1 = false;
 
                     // 検索がキャンセルされていない場合、V3の検索
@@ -312,7 +314,7 @@ namespace SortManagerSetting.Forms.Common.MFP
                     SNMPObject objDNSName = new SNMPObject("1.3.6.1.4.1.18334.1.1.2.1.5.7.1.1.1.12.1");
                     // The community string is passed as both arguments.
                     SNMPAgent snmpAgent = new SNMPAgent(ipAddressList[i].ToString(), this.m_SearchSetting.Community, this.m_SearchSetting.Community);
-                    if (this.m_SearchSetting.IsVersion1)
+                    if (this.m_SearchSetting.IsVersion1 || i < v1Count)
                     {
                         //sysName
                         sysName = snmpAgent.getValueV1(objSysName, this.m_SearchSetting.PortNo);
