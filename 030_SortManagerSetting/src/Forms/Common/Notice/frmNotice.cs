@@ -383,6 +383,9 @@ namespace SortManagerSetting.Forms.Common.Notice
                 //グループ新規追加チェック用
                 bool isNewGroup = true;
 
+                //インポートで新規追加した通知グループ
+                List<NoticeGroupInfo> importedGroups = new List<NoticeGroupInfo>();
+
                 //ホスト名に使用できない文字
                 char[] charsToTrim = { '`', '~', '!', '@', '#', '$', '^', '&', '*', '(', ')', '=', '+', '[', ']', '{', '}', '\\', '|', ';', ':', '\'', '"', '<', '>', '/', '?', ',', ' ' };
 
@@ -575,12 +578,12 @@ namespace SortManagerSetting.Forms.Common.Notice
                         if (noticeGrp.GroupName == data[0])
                         {
                             // A matching name means this row never creates a group. Without
-                            // overwrite approval the loop stops at the break below, and the row is
-                            // dropped with no error entry.
+                            // overwrite approval, a group that existed before the import stops the
+                            // loop at the break below, and the row is dropped with no error entry.
                             isNewGroup = false;
 
                             //上書きフラグがたっていない
-                            if (isApprovalOver == false)
+                            if (isApprovalOver == false && !importedGroups.Contains(noticeGrp))
                             {
                                 //何もしない
                                 break;
@@ -687,12 +690,9 @@ namespace SortManagerSetting.Forms.Common.Notice
                     //通知グループ追加（新規追加）
                     if(isNewGroup)
                     {
-                        // Once a row has created a group, the overwrite flag stays set for the
-                        // rest of the file. Later rows naming that group are then merged into it
-                        // instead of being skipped. The flag is never reset, so any later row
-                        // naming a group that existed before the import is also merged, whatever
-                        // was answered at the prompt.
-                        isApprovalOver = true;
+                        // A group created by a row is recorded, so later rows naming that group
+                        // are merged into it instead of being skipped. Rows naming a group that
+                        // existed before the import still follow the answer at the prompt.
                         m_IsGropListUpdate = true;
                         // This is the same group limit as the create button. Reaching it rejects
                         // further new groups, while rows for existing groups are still merged.
@@ -761,6 +761,7 @@ namespace SortManagerSetting.Forms.Common.Notice
                             noticeGroup.PopupList.Add(data[2]);
                         }
                         m_TempNoticeGroupList.Add(noticeGroup);
+                        importedGroups.Add(noticeGroup);
                     }
                 }
 
