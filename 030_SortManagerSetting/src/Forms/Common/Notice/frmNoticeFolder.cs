@@ -947,8 +947,10 @@ namespace SortManagerSetting.Forms.Common.Notice
                 }
 
                 // The ID goes last, into the hidden column that btnAttach reads.
-                this.lstNotifylst.Rows.Add(set.NoticeInfoName, GroupSb.ToString(), GroupPopupSb.ToString(),
-                                           GroupMailSb.ToString(), set.NoticeInfoID);
+                this.lstNotifylst.Rows.Add(set.NoticeInfoName,
+                                           GroupSb == null ? "" : GroupSb.ToString(),
+                                           GroupPopupSb == null ? "" : GroupPopupSb.ToString(),
+                                           GroupMailSb == null ? "" : GroupMailSb.ToString(), set.NoticeInfoID);
             }
         }
         #endregion
