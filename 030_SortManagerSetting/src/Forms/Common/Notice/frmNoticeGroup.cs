@@ -245,7 +245,8 @@ namespace SortManagerSetting.Forms.Common.Notice
             }
             else
             {
-                dgvMailNoticeList.Rows.Clear();
+                m_BindingSrc = new BindingSource(m_TempNoticeGroupSetting.NoticeMailList, string.Empty);
+                dgvMailNoticeList.DataSource = m_BindingSrc;
                 btnMailUpdate.Enabled = false;
                 btnMailDelete.Enabled = false;
             }
