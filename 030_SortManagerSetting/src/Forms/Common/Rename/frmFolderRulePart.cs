@@ -322,8 +322,9 @@ namespace SortManagerSetting.Forms.Common.Rename
                 else
                 {
                     // The padding width is spliced into the format string. "3" gives "{0:D3}" and
-                    // the sample number "001". An empty box gives "{0:D}" and plain "1".
-                    return string.Format("{0:D" + txtMaxNum.Text + "}", 1);
+                    // the sample number "001". An empty or unreadable box gives plain "1".
+                    int paddingLength;
+                    return int.TryParse(txtMaxNum.Text, out paddingLength) ? string.Format("{0:D" + paddingLength + "}", 1) : "1";
                 }
             }
 
@@ -575,10 +576,11 @@ namespace SortManagerSetting.Forms.Common.Rename
                         }
 
                         // 文字列から数値に変換してから、数値チェック
-                        int checkNumber = int.Parse(txtMaxNum.Text);
+                        int checkNumber;
+                        bool isNumber = int.TryParse(txtMaxNum.Text, out checkNumber);
 
                         // 0は使えない
-                        if (checkNumber < 1)
+                        if (!isNumber || checkNumber < 1)
                         {
                             MessageControl.OutPutMessage(msg.GetMessage("35", 7));
                             txtMaxNum.Focus();
@@ -712,7 +714,8 @@ namespace SortManagerSetting.Forms.Common.Rename
                 m_ReNameList.BoxNoPaddingEnable = chkIsAvailable.Checked;
                 // An empty padding box is stored as 9. For example, "" becomes 9 and "4" becomes
                 // 4.
-                m_ReNameList.BoxNoPaddingLength = string.IsNullOrEmpty(txtMaxNum.Text) ? 9 : int.Parse(txtMaxNum.Text);
+                int paddingLength;
+                m_ReNameList.BoxNoPaddingLength = int.TryParse(txtMaxNum.Text, out paddingLength) ? paddingLength : 9;
             }
             else if (this.DialogResult == DialogResult.Cancel)
             {
