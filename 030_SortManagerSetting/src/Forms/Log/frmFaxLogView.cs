@@ -121,7 +121,7 @@ namespace SortManagerSetting.Forms.Log {
 
             // The blank first row holds DBNull and means "any notice group". Other values are the
             // group name strings.
-            if (cmbNoticeGrp.SelectedValue == System.DBNull.Value) {
+            if (cmbNoticeGrp.SelectedValue == null || cmbNoticeGrp.SelectedValue == System.DBNull.Value) {
                 m_FaxLogCond.NoticeGroup = null;
             } else {
                 m_FaxLogCond.NoticeGroup = cmbNoticeGrp.SelectedValue.ToString();
@@ -182,7 +182,7 @@ namespace SortManagerSetting.Forms.Log {
                 } else {
                     m_FaxLogCond.ReceiverMfpIP = txtIPAddress.Text;
                 }
-                if (cmbNoticeGrp.SelectedValue == System.DBNull.Value) {
+                if (cmbNoticeGrp.SelectedValue == null || cmbNoticeGrp.SelectedValue == System.DBNull.Value) {
                     m_FaxLogCond.NoticeGroup = null;
                 } else {
                     m_FaxLogCond.NoticeGroup = cmbNoticeGrp.SelectedValue.ToString();
