@@ -1160,8 +1160,6 @@ namespace SortManagerSetting.Forms.Scan
                 FAXTSISortInfo info1 = (FAXTSISortInfo)InternalDataControlSingleton.GetInstance().DeepCopy(SelectFAXTSISortInfo(e.OriginalMFPInfo.DeviceID, boxInfo.FAXSenderID));
                 info1.DeviceID = e.UpdateMFPInfo.DeviceID;
                 this.sortAccess.FAXTSISortSetting.FAXTSISortList.Add(info1);
-
-                this.sortAccess.FAXTransferSortSetting.FAXTransferSortList.Add(addInfo); 
             }
 
             // 保存
@@ -1189,14 +1187,6 @@ namespace SortManagerSetting.Forms.Scan
 
             // MFP情報を更新
             this.panelAccess.PanelSetting.MFPList = e.InfoList;
-
-            //BOX情報をコピー
-            foreach (BOXInfo boxInfo in e.OriginalMFPInfo.BOXList)
-            {
-                FAXTransferSortInfo addInfo = (FAXTransferSortInfo)InternalDataControlSingleton.GetInstance().DeepCopy(SelectFAXTransferSortInfo(e.OriginalMFPInfo.DeviceID, boxInfo.FAXSenderID));
-                addInfo.DeviceID = e.UpdateMFPInfo.DeviceID;
-                this.sortAccess.FAXTransferSortSetting.FAXTransferSortList.Add(addInfo);
-            }
             
             this.userControlMFPList1.SetMFPInfoList(e.InfoList);
 
