@@ -432,6 +432,8 @@ namespace SortManagerSetting.Notice
                 ArrayList csvArray = new ArrayList(); //CSVファイルの中身
                 // Import reads and export writes code page 932, so an exported file can be
                 // imported back unchanged. Rows may differ in field count; AddCSVData checks it.
+                try
+                {
                 using (TextFieldParser parser = new TextFieldParser(path, Encoding.GetEncoding(932)))
                 {
                     //CSVの解析方法を区切り形式に指定
@@ -450,6 +452,15 @@ namespace SortManagerSetting.Notice
                         }
                         csvArray.Add(csvData);
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    // ログの出力
+                    InternalDataControlSingleton.GetInstance().Output(EnumSortApLogOutputType.Error,
+                                                                      ex.StackTrace + Environment.NewLine + @"[メッセージ]" +
+                                                                      ex.Message);
+                    return;
                 }
 
                 //全角スペースのみを参照項目として使用することは不可能なのでトリム処理は無し
