@@ -987,16 +987,18 @@ namespace SortManagerSetting.Panel {
         //データの更新 
         InternalDataControl data = InternalDataControlSingleton.GetInstance();
 
-        // The working copy itself becomes the shared instance before anything is written. Other
-        // users of the singleton therefore see these edits even if the XML write below fails.
-        data.PanelControlDataAccess = this.m_PanelControlTmpData;
-
         // The panel file is written first. If that fails, the app name is not saved either.
         ret = m_PanelControlTmpData.PanelDataSave(m_SettingFilePanel);
 
         if (!ret) {
           return ret;
         }
+
+        // Once the file is written, a separate copy of the working data becomes the shared
+        // instance, so later edits on this screen stay out of shared state.
+        PanelControlDataAccess saved = new PanelControlDataAccess();
+        saved.PanelSetting = (PanelSetting)data.DeepCopy(this.m_PanelControlTmpData.PanelSetting);
+        data.PanelControlDataAccess = saved;
 
         //アプリ名を保存する
         data.APDataAccess.UpdateAPInfo(m_ApID, txtAPName.Text);
@@ -1747,8 +1749,8 @@ namespace SortManagerSetting.Panel {
 
         //サービスが停止している場合
         if (svcState == (int)EnumSortService.Stopped) {
-          // After Save this is the working copy. After Cancel it is the data as it was when the
-          // form opened.
+          // This holds the data last written by DataSave. If nothing was saved, it is the data as
+          // it was when the form opened.
           List<MFPInfo> list = ipc.PanelControlDataAccess.SelectMFPList();
 
           //1つでもアプリ登録済みのMFPがあったなら、確認メッセージを出す
