@@ -546,6 +546,11 @@ namespace SortManagerSetting.Sort
             catch (Exception ex)
             {
                 InternalDataControlSingleton.GetInstance().Output(Common.EnumSortApLogOutputType.Error, ex.StackTrace + "\r\n[メッセージ]" + ex.Message);
+                MessageControl.OutPutMessage(msg.GetMessage(
+                                "1",
+                                9,
+                                EnumMsgTypeID.ERR.ToString()));
+                return;
             }
 
             // OK tells the caller that the settings were saved.
