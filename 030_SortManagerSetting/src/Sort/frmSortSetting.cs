@@ -52,6 +52,11 @@ namespace SortManagerSetting.Sort
         /// </summary>
         private NoticeDataAccess m_NoticeDataAcc;
 
+        /// <summary>
+        /// 保存時に削除するカテゴリ学習ファイルパス
+        /// </summary>
+        private List<string> m_DeleteFilePaths = new List<string>();
+
         #endregion
 
         #region コントロール
@@ -474,14 +479,14 @@ namespace SortManagerSetting.Sort
                     // 共有ファルダ情報ファイルパス取得
                     string exeDir = System.AppDomain.CurrentDomain.BaseDirectory;
                     // Builds "<base directory>\CategoryInfo\<ID>_CategoryStudy.xml" for the
-                    // destination being removed. The file is deleted from disk here, at once,
-                    // while the settings change waits for Save, so Cancel does not bring the file
-                    // back.
+                    // destination being removed. The path is recorded here and the file is
+                    // deleted on Save together with the settings change, so Cancel leaves the
+                    // file in place.
                     string filePath = System.IO.Path.Combine(exeDir, "CategoryInfo"
                         + System.IO.Path.DirectorySeparatorChar + setInfo.ID + "_CategoryStudy.xml");
                     if (File.Exists(filePath) == true)
                     {
-                        File.Delete(filePath);
+                        m_DeleteFilePaths.Add(filePath);
                     }
 
                     //削除
@@ -525,6 +530,15 @@ namespace SortManagerSetting.Sort
                 {
                     MessageControl.OutPutMessage(msg.GetMessage("1", (int)EnumMsgNo.APMSGNO_MakeSortMissConfig, EnumMsgTypeID.ERR.ToString()));
                     return;
+                }
+
+                // 削除した仕分け先のカテゴリ学習ファイルを削除
+                foreach (string deletePath in m_DeleteFilePaths)
+                {
+                    if (File.Exists(deletePath) == true)
+                    {
+                        File.Delete(deletePath);
+                    }
                 }
 
                 //終了
