@@ -87,7 +87,8 @@ namespace SortManagerSetting.UserControls.Custom
 
                     if (txtValue != "")
                     {
-                        if (long.Parse(txtValue) > maxValue || long.Parse(txtValue) < minValue)
+                        long typedValue;
+                        if (!long.TryParse(txtValue, out typedValue) || typedValue > maxValue || typedValue < minValue)
                         {
                             e.Handled = true;
                         }
@@ -140,7 +141,8 @@ namespace SortManagerSetting.UserControls.Custom
                     {
                         txtValue = Text.Substring(0, iCaretPos) + e.KeyChar.ToString() + Text.Substring(iCaretPos + SelectionLength, Text.Length - iCaretPos - SelectionLength);
                     }
-                    if (long.Parse(txtValue) > maxValue || long.Parse(txtValue) < minValue)
+                    long typedValue;
+                    if (!long.TryParse(txtValue, out typedValue) || typedValue > maxValue || typedValue < minValue)
                     {
                         e.Handled = true;
                         return;
@@ -174,7 +176,8 @@ namespace SortManagerSetting.UserControls.Custom
                     }
                     if (txtValue != "")
                     {
-                        if (long.Parse(txtValue) > maxValue || long.Parse(txtValue) < minValue)
+                        long typedValue;
+                        if (!long.TryParse(txtValue, out typedValue) || typedValue > maxValue || typedValue < minValue)
                         {
                             e.Handled = true;
                             return;
