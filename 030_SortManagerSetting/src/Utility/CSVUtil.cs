@@ -162,11 +162,8 @@ namespace SortManagerSetting.Utility
                 if (strLine[i] == '"' & n)
                 {
                     n = false;
-                    // In the quote parser, only quoted text becomes a field. Unquoted text is
-                    // joined into the next quoted field, and a field that is still open at the end
-                    // of the line is dropped.
-                    strColVal.Add(tmpStr);
-                    tmpStr = "";
+                    // In the quote parser, a comma outside quotes ends a field and the quotes
+                    // themselves are dropped; the last field is added at the end of the line.
                 }
                 else if (strLine[i] == '"' && !n)
                 {
@@ -174,13 +171,15 @@ namespace SortManagerSetting.Utility
                 }
                 else if (strLine[i] == ',' && !n)
                 {
-                    continue;
+                    strColVal.Add(tmpStr);
+                    tmpStr = "";
                 }
                 else
                 {
                     tmpStr += strLine[i].ToString();
                 }
             }
+            strColVal.Add(tmpStr);
             return strColVal.ToArray();
         }
 
