@@ -144,6 +144,7 @@ namespace SortManagerSetting.Utility
                         m_regAccess.SetErrorInfo(RegCommon.EnumServiceType.SortMainServiceType, 0, "");
                         m_regAccess.SetErrorInfo(RegCommon.EnumServiceType.PanelServiceType, 0, "");
                         m_regAccess.SetErrorInfo(RegCommon.EnumServiceType.FTPType, 0, "");
+                        m_regAccess.SetErrorInfo(RegCommon.EnumServiceType.BOXType, 0, "");
 
                         // Services are started in the order panel, sort, box; each is started only
                         // when not already Running, and each waits up to m_nTimeOut seconds, which
