@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -9,6 +10,7 @@ using DRADEVIO.CommonControl.Access;
 using DRADEVIO.ScanMfpPanelManager;
 using DRADEVIO.ScanMfpPanelManager.Control;
 using DRADEVIO.SortDataControls.DataAccess;
+using DRADEVIO.SortDataModels.ReName;
 using MfpStub;
 using Microsoft.Win32;
 using Xunit;
@@ -110,7 +112,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
             x.Save(file);
         }
 
-        private static int FreePort()
+        public static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -234,7 +236,53 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
             Assert.Equal("2", (string)ftp.Element("Type"));
             Assert.Equal(new[] { "127.0.0.1", m_Service.FtpPort.ToString(), "scan", "secret", "True", "1" },
                 new[] { "Address", "PortNo", "User", "Password", "Passive", "Anonymous" }.Select(n => (string)ftp.Element("FtpConfiguration").Element(n)));
+
+            // With no FTP service listening on its port, the device gets the error, not a target without an address.
+            InternalDataControlSingleton.GetInstance().ApplicationSetting.FTPPortNo = PanelService.FreePort();
+            try
+            {
+                XElement refused = m_Device.Send("DevReqExtGetApplicationConfiguration", m_Device.Header("1", session));
+                Assert.Equal("2", At(refused, "Result/ResultInfo"));
+                Assert.Null(refused.Element("ImageTransferProtocolSetting"));
+            }
+            finally
+            {
+                InternalDataControlSingleton.GetInstance().ApplicationSetting.FTPPortNo = m_Service.FtpPort;
+            }
             m_Device.Send("DevRptExtDisconnect", new XElement("Session", new XElement("ID", session)), new XElement("DeviceInformation", new XElement("DeviceID", "MFP-T-01")));
+        }
+
+        [Fact]
+        public void UseButtonListEndsAtItsLastTicketAndTheTicketsCustomScreenOpensWithRenameOnAndAnEmptyRenameList()
+        {
+            // The panel shows the use buttons (ScanSortDisplay 2); the rename settings hold no scan elements.
+            InternalDataControl data = InternalDataControlSingleton.GetInstance();
+            data.SortDataAccess.ScanSortSetting.ScanSortDisplay = 2;
+            List<RenameElement> elements = data.SortDataAccess.ReNameSetting.ScanRenameElementList;
+            data.SortDataAccess.ReNameSetting.ScanRenameElementList = new List<RenameElement>();
+            try
+            {
+                string session = Connect("1");
+                // The MFP has rename on (set after the connect, which reloads the panel settings).
+                data.PanelControlDataAccess.GetMFPInfo("1", PanelService.Node).ScanSetting.IsRenameEnable = true;
+                XElement screen = m_Device.Send("DevReqExtGetScreen", m_Device.Header("1", session), MfpPanelSession.FirstEvent(), new XElement("Langcode", "1"));
+                // The one button, asked for in pages of one: the first page is the last.
+                XElement tickets = m_Device.Send("DevReqExtGetData", m_Device.Header("1", session), screen.Element("Screen"),
+                    new XElement("ObtainCondition", new XElement("Start", "1"), new XElement("Length", "1"))).Element("JobTicketData");
+                Assert.Equal("1", (string)tickets.Element("EndFlag"));
+
+                string ticket = (string)tickets.Element("JobTicketList").Element("JobTicket").Element("ID");
+                XElement custom = m_Device.Send("DevReqExtGetScreen", m_Device.Header("1", session), new XElement("EventInfo", new XElement("Type", "2"),
+                    new XElement("Screen", new XElement("ID", At(screen, "Screen/ID"))), new XElement("Source", new XElement("ID", ticket))), new XElement("Langcode", "1"));
+                Assert.Equal("1", At(custom, "Result/ResultInfo"));
+                Assert.Equal("CST_" + ticket, At(custom, "Screen/ID"));
+                m_Device.Send("DevRptExtDisconnect", new XElement("Session", new XElement("ID", session)), new XElement("DeviceInformation", new XElement("DeviceID", "MFP-T-01")));
+            }
+            finally
+            {
+                data.SortDataAccess.ScanSortSetting.ScanSortDisplay = 0;
+                data.SortDataAccess.ReNameSetting.ScanRenameElementList = elements;
+            }
         }
 
         [Fact]
