@@ -67,7 +67,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
                 throw new ArgumentNullException("source");
             }
 
-            // DeviceInformation is not read here, so m_MacAddress is not set by Parse.
+            // Device ID
+            if (source.DeviceInformation != null)
+            {
+                this.m_MacAddress = source.DeviceInformation.DeviceID;
+            }
+
             if (source.ApplicationRegistration != null)
             {
                 this.m_MfpNode = source.ApplicationRegistration.Node;
