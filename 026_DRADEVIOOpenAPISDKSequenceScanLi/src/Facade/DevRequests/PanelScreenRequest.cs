@@ -31,7 +31,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests {
 		public ReqGetScreen ToReqGetScreen() {
 			ReqGetScreen request=new ReqGetScreen();
 			request.DeviceInformation=new DeviceInformation();
-			// DeviceID comes from the inherited MAC address field. Parse never reads
+			// DeviceID comes from the inherited MAC address field, which Parse reads from
 			// DeviceInformation.
 			request.DeviceInformation.DeviceID=m_MacAddress;
 			request.ApplicationRegistration=new ApplicationRegistration();
@@ -57,6 +57,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests {
 			// already had.
 			if (source==null) {
 				throw new ArgumentNullException("source");
+			}
+
+			if (source.DeviceInformation!=null) {
+				m_MacAddress=source.DeviceInformation.DeviceID;
 			}
 
 			if (source.ApplicationRegistration!=null) {
