@@ -67,6 +67,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
             {
                 throw new ArgumentNullException("source");
             }
+            base.Parse(source);
 
             // Clearing first makes a repeated Parse replace the controls instead of appending to
             // those from an earlier call.
