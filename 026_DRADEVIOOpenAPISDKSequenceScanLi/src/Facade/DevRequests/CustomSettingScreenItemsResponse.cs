@@ -52,6 +52,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
             {
                 throw new ArgumentNullException("source");
             }
+            base.Parse(source);
             // Each parse replaces the controls instead of appending to them, so parsing twice does
             // not produce duplicates.
             m_InputControls.Clear();
@@ -60,8 +61,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade.DevRequests
             {
                 foreach (IF.Common.ControlNS.Control control in source.ControlList.Control)
                 {
-                    // This override does not call the base Parse, so Result and ErrorMessage are
-                    // not read from the reply here.
                     m_InputControls.Add(PanelConvert.ToInputControl(control));
                 }
             }
