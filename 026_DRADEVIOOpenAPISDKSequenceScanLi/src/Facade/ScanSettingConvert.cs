@@ -909,12 +909,17 @@ namespace DRADEVIO.OpenAPISDK.SequenceScanLibrary.Facade
 
             SequencePanelLibrary.IF.Controls.ScanSettings.ScanSizeSetting result = new SequencePanelLibrary.IF.Controls.ScanSettings.ScanSizeSetting();
 
-            // All three fields must be present and numeric. Unlike the forward direction, none of
-            // them is optional here, so a null FixedFormSize or PhotoSize throws even when the
-            // size value does not use it.
+            // Value is parsed unconditionally. FixedFormSize and PhotoSize are parsed only when
+            // present, since the forward direction sends only the one the size value uses.
             result.Default = (ScanSizeType)Int32.Parse(source.Value);
-            result.StandardSize = (ScanStandardSizeType)Int32.Parse(source.FixedFormSize);
-            result.PhotoSize = (ScanPhotoSizeType)Int32.Parse(source.PhotoSize);
+            if (source.FixedFormSize != null)
+            {
+                result.StandardSize = (ScanStandardSizeType)Int32.Parse(source.FixedFormSize);
+            }
+            if (source.PhotoSize != null)
+            {
+                result.PhotoSize = (ScanPhotoSizeType)Int32.Parse(source.PhotoSize);
+            }
 
             return result;
         }
