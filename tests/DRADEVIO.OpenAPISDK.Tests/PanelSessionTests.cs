@@ -40,20 +40,9 @@ namespace DRADEVIO.OpenAPISDK.Tests
             int appPort = FreePort(), devicePort = FreePort();
             m_Sdk = new MainControlManager("127.0.0.1");
             m_Sdk.InitCommonLibrarySetting(new CommonLibrarySetting { LogInfo = new LogInfo { OutputType = 0, OutputFolder = Path.GetTempPath() } });
-            m_Sdk.InitDeviceCommunicationSetting(new DeviceCommunicationSetting
-            {
-                SendSetting = new SendSetting
-                {
-                    Port = devicePort,
-                    OpenAPIVersion = new OpenAPIVersion { ProtocolVersion = new ProtocolVersion { Major = "101", Minor = "0" } }
-                },
-                ReceiveSetting = new ReceiveSetting { Port = appPort },
-                SessionSetting = new SessionSetting { AutoNumberSetting = true, ConfirmSessionTimer = 1000 },
-                FunctionVersionSetting = new FunctionVersionSetting
-                {
-                    FunctionVersion = new FunctionVersion { ApplicationType = ApplicationTypeValue.SCAN_TYPE_D, Major = "3", Minor = minor, Special = "" }
-                }
-            });
+            DeviceCommunicationSetting setting = Setting(devicePort, minor);
+            setting.ReceiveSetting = new ReceiveSetting { Port = appPort };
+            m_Sdk.InitDeviceCommunicationSetting(setting);
             m_Sdk.EventConnect += (s, e) => e.Response = new ResConnect { Result = Ok() };
             m_Sdk.EventGetScreen += (s, e) => e.Response = new ResGetScreen { Result = Ok(), Screen = new Screen { ID = "CAT_" + e.Request.EventInfo.Type } };
             m_Sdk.EventGetData += (s, e) =>
@@ -82,6 +71,23 @@ namespace DRADEVIO.OpenAPISDK.Tests
 
             m_Device = new MfpDevice("127.0.0.1", appPort, devicePort, "1/3." + minor, "MFP-01", "0011223344AA");
             m_Device.Start();
+        }
+
+        private static DeviceCommunicationSetting Setting(int devicePort, string minor)
+        {
+            return new DeviceCommunicationSetting
+            {
+                SendSetting = new SendSetting
+                {
+                    Port = devicePort,
+                    OpenAPIVersion = new OpenAPIVersion { ProtocolVersion = new ProtocolVersion { Major = "101", Minor = "0" } }
+                },
+                SessionSetting = new SessionSetting { AutoNumberSetting = true, ConfirmSessionTimer = 1000 },
+                FunctionVersionSetting = new FunctionVersionSetting
+                {
+                    FunctionVersion = new FunctionVersion { ApplicationType = ApplicationTypeValue.SCAN_TYPE_D, Major = "3", Minor = minor, Special = "" }
+                }
+            };
         }
 
         public void Dispose()
@@ -167,6 +173,30 @@ namespace DRADEVIO.OpenAPISDK.Tests
             }
             Assert.False(m_Sdk.IsAlive(session));
             Assert.Equal(new[] { "disconnect " + session }, m_Events);
+        }
+
+        [Fact]
+        public void ScreenAndDataRequestsWithoutASessionReachTheApplication()
+        {
+            Start("6");
+            XElement[] noSession = m_Device.Header("7", null).Where(e => e.Name != "Session").ToArray();
+            XElement answer = m_Device.Send("DevReqExtGetScreen", noSession, new XElement("EventInfo", new XElement("Type", "4")), new XElement("Langcode", "1"));
+            Assert.Equal("CAT_4", At(answer, "Screen/ID"));
+            answer = m_Device.Send("DevReqExtGetData", noSession, answer.Element("Screen"),
+                new XElement("ObtainCondition", new XElement("Start", "1"), new XElement("Length", "2")));
+            Assert.Equal(new[] { "CAT_4/1", "CAT_4/2" }, answer.Element("CategoryList").Elements("Category").Select(c => (string)c.Element("Name")));
+        }
+
+        [Fact]
+        public void AnApplicationThatOnlyCallsTheDeviceNeedsNoReceiveSetting()
+        {
+            int devicePort = FreePort();
+            m_Device = new MfpDevice("127.0.0.1", FreePort(), devicePort, "1/3.6", "MFP-01", "0011223344AA");
+            m_Device.Start();
+            m_Sdk = new MainControlManager("127.0.0.1");
+            m_Sdk.InitDeviceCommunicationSetting(Setting(devicePort, "6"));
+            Assert.Equal("1", m_Sdk.GetDeviceInfo().TotalStatus);
+            Assert.Equal("MFP-01", m_Sdk.DeviceInfo.DeviceInformation.DeviceID);
         }
 
         [Fact]
