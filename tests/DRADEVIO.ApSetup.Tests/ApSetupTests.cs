@@ -6,10 +6,12 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Xml.Linq;
 using DeleteTool;
 using DeleteTool.Control;
 using DRADEVIO.ApSetup.Control;
 using DRADEVIO.ApSetup.DataModels;
+using DRADEVIO.OpenAPISDK.CommonLibrary;
 using DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS;
 using DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ResGetApplicationListNS;
 using MfpStub;
@@ -143,6 +145,28 @@ namespace DRADEVIO.ApSetup.Tests
             Assert.DoesNotContain(list.ApplicationRegistrationList.ApplicationRegistration, a => a.No == "2");
             // An application that is no longer registered cannot be deleted again.
             Assert.Equal("2", info.DeleteApplication(2).TotalStatus);
+        }
+
+        [Fact]
+        public void ADeviceThatReportsNoImplementVersionIsReached()
+        {
+            XDocument description;
+            using (WebClient web = new WebClient())
+            {
+                description = XDocument.Parse(web.DownloadString("http://127.0.0.1:" + DescriptionPort + "/DeviceDescription"));
+            }
+            description.Descendants("ImplementVersion").Remove();
+            // Answers this client in place of the stand-in's description until the test ends.
+            HttpMessageServer.Register(new OpenAPISDK.CommonLibrary.IF.ReceiveSetting { Port = DescriptionPort }, "/DeviceDescription", "127.0.0.1",
+                (xml, remote) => description.ToString(SaveOptions.DisableFormatting));
+            try
+            {
+                List(Connect("12345678"));
+            }
+            finally
+            {
+                HttpMessageServer.Unregister(DescriptionPort, "/DeviceDescription", "127.0.0.1");
+            }
         }
 
         [Fact]
