@@ -84,5 +84,38 @@ namespace SortManagerSetting.Tests
                 Assert.Contains("SalesNotice", notices);
             }
         }
+
+        /// <summary>
+        /// A group that a notice uses is kept when deleted, also where another group's name holds its name
+        /// (the notice screen as the notice step opens it, on the saved groups and notices).
+        /// </summary>
+        [Fact]
+        public void NoticeGroupThatANoticeUsesIsNotDeleted()
+        {
+            var groups = new System.Collections.Generic.List<DRADEVIO.SortDataModels.Notice.NoticeGroupInfo> {
+                new DRADEVIO.SortDataModels.Notice.NoticeGroupInfo { GroupID = "GRP_1", GroupName = "Sales" },
+                new DRADEVIO.SortDataModels.Notice.NoticeGroupInfo { GroupID = "GRP_2", GroupName = "SalesTeam" } };
+            var notice = new DRADEVIO.SortDataModels.Notice.NoticeFolderSetting { NoticeInfoName = "SalesNotice" };
+            notice.GroupIDList.Add("GRP_1");
+            int left = -1;
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.Start().Close();
+                dialogs.On<frmNotice>(f =>
+                {
+                    // "Sales", the first group, is selected as the screen opens.
+                    App.Click(f, "btnGroupDelete");
+                    left = App.Get<CheckedListBox>(f, "chlistGroup").Items.Count;
+                    App.Click(f, "btnCancel");
+                });
+                using (frmNotice notices = new frmNotice(groups, new System.Collections.Generic.List<DRADEVIO.SortDataModels.Notice.NoticeFolderSetting> { notice }))
+                {
+                    notices.ShowDialog();
+                }
+                Assert.Contains("この通知グループは使用されているため、削除できません。", dialogs.Messages);
+                Assert.Equal(2, left);
+            }
+        }
     }
 }
