@@ -215,6 +215,7 @@ namespace OBSPluginProcessingIndexFromSQL
                 switch (indexSql.sgbd)
                 {
                     case "MySQL":
+                    case "MYSQL":
                         connectString = "DRIVER={MySQL ODBC 3.51 Driver};" +
                      String.Format(" SERVER={0}; PORT={1}; DATABASE={2}; USER={3}; PASSWORD={4}; OPTION=0;",
                          indexSql.Serveur, indexSql.Port, indexSql.BD, indexSql.Login, passwordEncrypt);
@@ -222,12 +223,14 @@ namespace OBSPluginProcessingIndexFromSQL
                         break;
 
                     case "SQLServer":
+                    case "SQL_SERVER":
                         connectString = String.Format("Server={0};User ID={1};Password={2};database={3};Persist Security Info=true",
                       indexSql.Serveur, indexSql.Login, passwordEncrypt, indexSql.BD);
                         provider = DataAccessConfig.Providers["Talvotix.Default.SqlServer"];
                         break;
 
                     case "CompactSQL":
+                    case "SQL_COMPACT":
                         if (String.IsNullOrEmpty(indexSql.Password))
                         {
                             connectString = "Data Source=" + indexSql.Serveur + ";Persist Security Info=False;";
