@@ -100,5 +100,42 @@ namespace OBSPlugins.Tests
             Assert.Equal("crm", index.Properties["Serveur"]);
             Assert.Equal("O'Brien & Co", Run(Scan("O'B7", index)).Single().Indexes[1].Value);
         }
+
+        /// <summary>
+        /// The screen lists the server types by both their names; one chosen by its upper-case
+        /// name is tested, kept under that name, and run by it.
+        /// </summary>
+        [Fact]
+        public void TheAdminScreensConfigureAQueryOnTheMysqlTypeThatTheRunFills()
+        {
+            PluginAPI.ListIndex.Clear();
+            PluginAPI.ListIndex.Add(new Index { Name = "Customer", Type = "text", PluginProducer = "Index Manager" });
+            var plugin = PluginAPI.loadPluginByName("OBSPluginProcessingIndexFromSQL");
+            Screens.Run(screens =>
+            {
+                plugin.createAdminUI();
+                var list = (frmListIndex)plugin.AdminUI;
+                list.Show();
+                list.txtBoxIndexName.Text = "CustomerName";
+                list.btnNew.PerformClick();
+                screens.When<frmConfigIndex>(config =>
+                {
+                    Screens.Find<ComboBox>(config, "comboBoxSgbdSemiAuto").SelectedItem = IndexSQL.SGBD.MYSQL;
+                    config.txtBoxServerSemiAuto.Text = "127.0.0.1";
+                    config.txtBoxPortSemiAuto.Text = _db.Port.ToString();
+                    config.txtBoxDBSemiAuto.Text = "crm";
+                    config.txtBoxUserSemiAuto.Text = "scanner";
+                    config.txtBoxPwdSemiAuto.Text = "s3cret";
+                    Screens.Find<RichTextBox>(config, "richTextBoxReqSemiAuto").Text = "SELECT name FROM customers WHERE code = '<<Customer>>' OR code = 'C042'";
+                    Screens.Find<Button>(config, "btnValidate").PerformClick();
+                });
+                list.btnConfigure.PerformClick();
+                list.btnValider.PerformClick();
+            });
+
+            var index = PluginAPI.ListIndex.Single(i => i.Name == "CustomerName");
+            Assert.Equal("MYSQL", index.Properties["sgbd"]);
+            Assert.Equal("Acme", Run(Scan("C042", index)).Single().Indexes[1].Value);
+        }
     }
 }
