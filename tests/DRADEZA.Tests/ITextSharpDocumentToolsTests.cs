@@ -38,6 +38,24 @@ namespace DRADEZA.Tests
             var reader = new PdfReader(pdf);
             Assert.Equal(2, reader.NumberOfPages);
             reader.Close();
+
+            // A later file without keywords or author gets its own index alone, nothing of the
+            // file before it.
+            var letter = Path.Combine(RunFolder.Root, "letter.pdf");
+            document = new iTextSharp.text.Document(PageSize.A4);
+            writer = PdfWriter.GetInstance(document, new FileStream(letter, FileMode.Create));
+            document.Open();
+            document.Add(new Paragraph("letter"));
+            document.Close();
+            writer.Close();
+
+            ITextSharpDocumentTools.IndexToPDFKeywords = new List<Index> { new Index { Name = "Supplier", Value = "Bolt" } };
+            ITextSharpDocumentTools.SetPdfDocumentProperties(new FileInfo(letter));
+
+            reader = new PdfReader(letter);
+            Assert.Equal("Bolt", reader.Info["Keywords"]);
+            Assert.Equal(string.Empty, reader.Info.ContainsKey("Author") ? reader.Info["Author"] : string.Empty);
+            reader.Close();
         }
     }
 }
