@@ -45,7 +45,10 @@ namespace OBSCapture.Tests
             OPI.ObjectXMLSerializer<Workflow>.Save(workflow, OBSConst.WORKFLOWS_FOLDER + "Manual.wf");
             File.Copy(typeof(uctPictureView).Assembly.Location, Path.Combine(OBSConst.BIN_FOLDER, "OBSPluginProcessingIndexManagerPro.dll"), true);
             var scan = RunFolder.Scan("manual.tif", "-", "-", "-");
-            OPI.ObjectXMLSerializer<SerializableDocument>.Save(new SerializableDocument { File = scan }, scan + ".xml");
+            // The document comes with a barcode index read before it, which has no field here.
+            var scanned = new SerializableDocument { File = scan };
+            scanned.Indexes.Add(new Index { Name = "Barcode", Type = "LadBarCode", Value = "INV-7", Properties = new OPI.XmlSerializableDictionary<string, string>() });
+            OPI.ObjectXMLSerializer<SerializableDocument>.Save(scanned, scan + ".xml");
 
             uctPictureView view = null;
             Func<string, Control> field = name => view.Controls.Find(name, true).Last();
@@ -106,6 +109,7 @@ namespace OBSCapture.Tests
             foreach (var document in sent)
             {
                 Assert.Equal(scan, document.File.FullName);
+                Assert.Equal("INV-7", document.Indexes.Single(i => i.Name == "Barcode").Value);
                 Assert.Equal("A-42", document.Indexes.Single(i => i.Name == "Number").Value.Trim());
                 Assert.Equal("Order", document.Indexes.Single(i => i.Name == "Kind").Value);
                 Assert.Equal("28/02/2025", document.Indexes.Single(i => i.Name == "Dated").Value);
