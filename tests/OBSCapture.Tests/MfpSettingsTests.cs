@@ -48,13 +48,18 @@ namespace OBSCapture.Tests
                 ListBox list = Ui.Find<ListBox>(settings, "lbxMFP");
                 string[] listed = null;
                 string[] registered = null;
+                bool keptAfterRefusal = false;
 
                 Ui.Run(() => settings.ShowDialog(),
                     Ui.When(() => settings.Visible && Ui.Find<TextBox>(settings, "txtMFPAlias").Text == "Hall", () =>
                     {
                         listed = list.Items.Cast<string>().ToArray();
-                        Ui.Find<TextBox>(settings, "txtMFPAlias").Text = "Office";
                         Ui.Find<CheckedListBox>(settings, "cbxlistCartesReseaux").SetItemChecked(0, true);
+                        // An edit that the checks turn down (here an empty alias) leaves the saved entry.
+                        Ui.Find<TextBox>(settings, "txtMFPAlias").Text = " ";
+                        Ui.Find<Button>(settings, "cmdValider").PerformClick();
+                        keptAfterRefusal = File.Exists(OBSConst.MFP_FOLDER + "Hall.setting");
+                        Ui.Find<TextBox>(settings, "txtMFPAlias").Text = "Office";
                         Ui.Find<Button>(settings, "cmdValider").PerformClick();
                         registered = Applications(device);
                         Ui.Find<Button>(settings, "cmdDelete").PerformClick();
@@ -63,6 +68,7 @@ namespace OBSCapture.Tests
                     Ui.When(() => Ui.MessageBox() == null, () => settings.Close()));
 
                 Assert.Equal(new[] { "Hall" }, listed);
+                Assert.True(keptAfterRefusal);
                 Assert.Equal(new[] { "Scan Type D", OBSConst.MFP_APPLICATON_NAME }, registered);
                 Assert.Equal(new[] { "Scan Type D" }, Applications(device));
                 Assert.Empty(Directory.GetFiles(OBSConst.MFP_FOLDER.TrimEnd('\\'), "*.setting"));
