@@ -83,6 +83,7 @@ namespace OBSOutput.Tests
             var ftpRoot = Install.NewFolder("ftp");
             Directory.CreateDirectory(Path.Combine(ftpRoot, "archive"));
             Directory.CreateDirectory(Path.Combine(ftpRoot, "scans"));
+            Directory.CreateDirectory(Path.Combine(ftpRoot, "Roots"));
             var ftp = Install.StartFtpServer(port, ftpRoot);
             var plugin = (PluginOutput)PluginAPI.loadPluginByName("OBSPluginOutputFtp");
             plugin.InputType = "PDF";
@@ -106,6 +107,8 @@ namespace OBSOutput.Tests
                 Set(screen, "FtpUser", "user");
                 Set(screen, "FtpUserPwd", "pass");
                 var settings = Field(screen, "uctFtpServerSettings");
+                Assert.Empty(Click((Button)Field(settings, "btnBrowse"), "Roots"));
+                Assert.Equal("/Roots", Get(screen, "FtpSelectedPath"));
                 Assert.Empty(Click((Button)Field(settings, "btnBrowse"), "scans"));
                 Assert.Equal("/scans", Get(screen, "FtpSelectedPath"));
 
