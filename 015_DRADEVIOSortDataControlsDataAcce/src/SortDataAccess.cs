@@ -1630,32 +1630,40 @@ namespace DRADEVIO.SortDataControls.DataAccess
                     List<string> ftpPasswordList = new List<string>();
                     List<string> smbPasswordList = new List<string>();
                     string crptpass;
-                    foreach (SortInfo sortInfo in (m_SortSetting.SortList))
+                    try
                     {
-                        crptpass = sortInfo.FTPInfo.Password;
-                        ftpPasswordList.Add(crptpass);
-                        sortInfo.FTPInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
-                    }
-                    // The SMB passwords are collected in a second pass over the same list. Both
-                    // lists therefore share one index order, which the restore loop below relies
-                    // on.
-                    foreach (SortInfo sortInfo in (m_SortSetting.SortList))
-                    {
-                        crptpass = sortInfo.SMBInfo.Password;
-                        smbPasswordList.Add(crptpass);
-                        sortInfo.SMBInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
-                    }
+                        foreach (SortInfo sortInfo in (m_SortSetting.SortList))
+                        {
+                            crptpass = sortInfo.FTPInfo.Password;
+                            ftpPasswordList.Add(crptpass);
+                            sortInfo.FTPInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
+                        }
+                        // The SMB passwords are collected in a second pass over the same list. Both
+                        // lists therefore share one index order, which the restore loops below rely
+                        // on.
+                        foreach (SortInfo sortInfo in (m_SortSetting.SortList))
+                        {
+                            crptpass = sortInfo.SMBInfo.Password;
+                            smbPasswordList.Add(crptpass);
+                            sortInfo.SMBInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
+                        }
 
-                    // This is the only point at which the encrypted values are in the objects.
-                    // Anything that reads SortList at the same moment would see ciphertext.
-                    serialize.Serialize(fs, m_SortSetting);
-
-                    // Index i matches the order in which the two lists were filled, because the
-                    // list is not changed between encryption and restore.
-                    for (int i = 0; i < m_SortSetting.SortList.Count; i++)
+                        // This is the only point at which the encrypted values are in the objects.
+                        // Anything that reads SortList at the same moment would see ciphertext.
+                        serialize.Serialize(fs, m_SortSetting);
+                    }
+                    finally
                     {
-                        m_SortSetting.SortList[i].FTPInfo.Password = ftpPasswordList[i];
-                        m_SortSetting.SortList[i].SMBInfo.Password = smbPasswordList[i];
+                        // Index i matches the order in which the two lists were filled, because the
+                        // list is not changed between encryption and restore.
+                        for (int i = 0; i < ftpPasswordList.Count; i++)
+                        {
+                            m_SortSetting.SortList[i].FTPInfo.Password = ftpPasswordList[i];
+                        }
+                        for (int i = 0; i < smbPasswordList.Count; i++)
+                        {
+                            m_SortSetting.SortList[i].SMBInfo.Password = smbPasswordList[i];
+                        }
                     }
                 }
             }
@@ -1701,17 +1709,22 @@ namespace DRADEVIO.SortDataControls.DataAccess
                     // length of the serialize call, and the plain values are put back by index
                     // afterward.
                     List<string> Password = new List<string>();
-                    foreach (OtherFileinfo copyInfo in (m_OtherSortSetting.OtherFileList))
+                    try
                     {
-                        string crptpass = copyInfo.SMBInfo.Password;
-                        Password.Add(crptpass);
-                        copyInfo.SMBInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
+                        foreach (OtherFileinfo copyInfo in (m_OtherSortSetting.OtherFileList))
+                        {
+                            string crptpass = copyInfo.SMBInfo.Password;
+                            Password.Add(crptpass);
+                            copyInfo.SMBInfo.Password = PasswordCriptAccess.RegSetStrCrypto(crptpass);
+                        }
+                        serialize.Serialize(fs, m_OtherSortSetting);
                     }
-                    serialize.Serialize(fs, m_OtherSortSetting);
-
-                    for (int i = 0; i < m_OtherSortSetting.OtherFileList.Count; i++)
+                    finally
                     {
-                        m_OtherSortSetting.OtherFileList[i].SMBInfo.Password = Password[i];
+                        for (int i = 0; i < Password.Count; i++)
+                        {
+                            m_OtherSortSetting.OtherFileList[i].SMBInfo.Password = Password[i];
+                        }
                     }
                 }
             }
