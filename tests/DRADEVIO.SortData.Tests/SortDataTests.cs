@@ -129,6 +129,31 @@ namespace DRADEVIO.SortData.Tests
         }
 
         [Fact]
+        public void ASaveThatFailsOnAFullDiskLeavesThePasswordsPlainForTheNextSave()
+        {
+            PanelControlDataAccess panel = new PanelControlDataAccess();
+            Assert.True(panel.Initialize());
+            Assert.True(panel.InsertMFPInfo("00:11:22:33:44:66", "mfp2", "127.0.0.2", 1, "DEV2", "N2", 0, "admin-pass", 1, "SORT001000"));
+            ProfessionalDataAccess professional = new ProfessionalDataAccess();
+            professional.Initialize();
+            professional.SelectBackupInfo().SMBInfo.Password = "backup-pass";
+            SortDataAccess sort = new SortDataAccess();
+            sort.Initialize();
+            SortInfo dest = new SortInfo { ID = "S2", SortName = "ftp2", ProtocolType = (int)SortInfo.ProtocolTypeDefine.FTP };
+            dest.FTPInfo.Password = "ftp-pass";
+            sort.InsertSortInfo(dest);
+
+            // A full disk fails the write after the passwords were encrypted for it.
+            Assert.False(panel.PanelDataSave("/dev/full"));
+            Assert.False(professional.ProfessionalSettingDataSave("/dev/full"));
+            Assert.False(sort.SortDataSave("/dev/full"));
+
+            Assert.Equal("admin-pass", panel.SelectMFPInfo("mfp2").AdminPass);
+            Assert.Equal("backup-pass", professional.SelectBackupInfo().SMBInfo.Password);
+            Assert.Equal("ftp-pass", sort.GetFTPInfo("S2").Password);
+        }
+
+        [Fact]
         public void SortSettingsAreWrittenWhenMissingAndComeBackAfterASave()
         {
             foreach (string name in new[] { "ReNameSetting.xml", "ScanSortSetting.xml", "SortSetting.xml", "OtherSortSetting.xml", "BOXSortSetting.xml", "FAXTSISortSetting.xml", "FAXTransferSortSetting.xml" })
