@@ -73,6 +73,15 @@ namespace DRADEVIO.SortManager.Tests
         }
 
         [Fact]
+        public void PopupForAScanSortedToAnFtpFolderCarriesItsLogin()
+        {
+            Scan("106", "4", "FTPNOTICE");
+            string popup = null;
+            Assert.True(SortService.WaitFor(() => { lock (m_Service.Popups) { return (popup = m_Service.Popups.FirstOrDefault(p => p.Contains("FTPNOTICE_106.pdf"))) != null; } }));
+            Assert.EndsWith("\r\n" + SortService.User + "\r\n" + SortService.Password, popup);
+        }
+
+        [Fact]
         public void BackupKeepsTheOriginalScan()
         {
             string jcf = Scan("105", "1", "BACKUP");

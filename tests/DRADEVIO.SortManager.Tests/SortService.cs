@@ -116,7 +116,7 @@ namespace DRADEVIO.SortManager.Tests
             PanelControlDataAccess panel = new PanelControlDataAccess();
             panel.Initialize();
             MFPInfo mfp = new MFPInfo { MFPName = "MFP-01", IPAddress = "127.0.0.1", MACAddress = "0011223344AA", DeviceID = "MFP-01" };
-            mfp.RegistrationList.Add(new RegistrationInfo { MACAddress = "0011223344AA", APNo = 7, UseButtonList = new List<string> { "Local", "Ftp", "Broken" } });
+            mfp.RegistrationList.Add(new RegistrationInfo { MACAddress = "0011223344AA", APNo = 7, UseButtonList = new List<string> { "Local", "Ftp", "Broken", "FtpNotice" } });
             mfp.ScanSetting.IsRenameEnable = true;
             mfp.ScanSetting.IsNoticeEnable = true;
             mfp.BOXList.Add(new BOXInfo { BOXNo = 1, BOXUsed = 0 });
@@ -131,6 +131,7 @@ namespace DRADEVIO.SortManager.Tests
                 new UseButton { ScanBtnName = "Local", SortInfoID = "SRT_LOCAL", NoticeInfoID = "NTC_1", ReNameIDFile = "REN_1" },
                 new UseButton { ScanBtnName = "Ftp", SortInfoID = "SRT_FTP", NoticeInfoID = "NOTICE_NON", ReNameIDFile = "REN_1" },
                 new UseButton { ScanBtnName = "Broken", SortInfoID = "SRT_BROKEN", NoticeInfoID = "NOTICE_NON", ReNameIDFile = "REN_1" },
+                new UseButton { ScanBtnName = "FtpNotice", SortInfoID = "SRT_FTP", NoticeInfoID = "NTC_1", ReNameIDFile = "REN_1" },
             };
             panel.PanelDataSave(Path.Combine(data, "PanelSetting.xml"));
 
