@@ -60,7 +60,14 @@ namespace DeleteTool.Control
 				{
 					// Clears every attribute, not only read-only. A missing file is left to
 					// FileMode.Open, which throws and makes the load return false.
-					File.SetAttributes(filePath, FileAttributes.Normal);
+					try
+					{
+						File.SetAttributes(filePath, FileAttributes.Normal);
+					}
+					catch (UnauthorizedAccessException)
+					{
+						// Without write permission the attributes are left as they are; reading still works.
+					}
 				}
 
 				//XmlSerializerオブジェクトを作成
@@ -68,7 +75,7 @@ namespace DeleteTool.Control
 				XmlSerializer serializer = new XmlSerializer(typeof(SetupOpenAPISetting));
 
 				//ファイルを開く
-				using (FileStream fs = new FileStream(filePath, FileMode.Open))
+				using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
 				using (XmlReader reader = XmlReader.Create(fs, CreateSafeReaderSettings()))
 				{
 					//読み込んで逆シリアル化する
@@ -96,7 +103,14 @@ namespace DeleteTool.Control
 				//もし読み取り専用属性がついていたら、その属性を解除する。
 				if (File.Exists(filePath))
 				{
-					File.SetAttributes(filePath, FileAttributes.Normal);
+					try
+					{
+						File.SetAttributes(filePath, FileAttributes.Normal);
+					}
+					catch (UnauthorizedAccessException)
+					{
+						// Without write permission the attributes are left as they are; reading still works.
+					}
 				}
 
 				//XmlSerializerオブジェクトを作成
@@ -104,7 +118,7 @@ namespace DeleteTool.Control
 				XmlSerializer serializer = new XmlSerializer(typeof(MFPSearchSetting));
 
 				//ファイルを開く
-				using (FileStream fs = new FileStream(filePath, FileMode.Open))
+				using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
 				using (XmlReader reader = XmlReader.Create(fs, CreateSafeReaderSettings()))
 				{
 					//読み込んで逆シリアル化する
