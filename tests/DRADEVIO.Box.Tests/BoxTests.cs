@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
@@ -15,6 +17,7 @@ using DRADEVIO.SortDataModels.Panel;
 using DRADEVIO.SortDataModels.Sort;
 using DRADEVIO.SortManager.Controls;
 using DRADEVIO.SortManager.DataModels;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DRADEVIO.Box.Tests
@@ -120,6 +123,54 @@ namespace DRADEVIO.Box.Tests
             finally
             {
                 InternalDataControlSingleton.GetInstance().StopService();
+            }
+        }
+
+        /// <summary>
+        /// A device that takes the first request and closes the connection without answering (the SSL port
+        /// refused): the poll ends instead of reading the closed connection for ever.
+        /// </summary>
+        [Fact]
+        public void ADeviceClosingTheConnectionEndsThePoll()
+        {
+            TcpListener device = new TcpListener(IPAddress.Loopback, 0);
+            device.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = device.AcceptTcpClient())
+                    {
+                        // The version request: a WDAT packet and the RREQ of 16 bytes.
+                        BinaryReader reader = new BinaryReader(client.GetStream());
+                        byte[] header = reader.ReadBytes(12);
+                        reader.ReadBytes(BitConverter.ToInt32(header, 4) - 12 + 16);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\Box"))
+            {
+                key.SetValue("TCPPort", ((IPEndPoint)device.LocalEndpoint).Port);
+                key.SetValue("SSLPort", BoxDevice.FreePort());
+            }
+            try
+            {
+                BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(BoxDevice.Mfp(new BOXInfo { BOXNo = 14, BOXPassword = "1234" }));
+                Thread poll = new Thread(() => connector.GetBoxFiles(0)) { IsBackground = true };
+                poll.Start();
+                Assert.True(poll.Join(20000));
+            }
+            finally
+            {
+                device.Stop();
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\Box"))
+                {
+                    key.DeleteValue("TCPPort", false);
+                    key.DeleteValue("SSLPort", false);
+                }
             }
         }
 
