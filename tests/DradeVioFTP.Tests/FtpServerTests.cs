@@ -55,6 +55,8 @@ namespace DRADEVIO.Tests
         public void Dispose()
         {
             m_listener.StopListen();
+            // The session check of a stopped listener would keep setting the session event of the next test's listener.
+            ((System.Timers.Timer)typeof(FtpServerListener).GetField("m_CheckTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_listener)).Stop();
             Directory.Delete(m_root, true);
         }
 
@@ -156,6 +158,41 @@ namespace DRADEVIO.Tests
             }
             Assert.Equal(new[] { Path.Combine(m_root, "in") }, Directory.GetDirectories(m_root));
             Assert.False(Directory.Exists(Path.Combine(m_root, "before")));
+        }
+
+        private static bool SessionMutexExists()
+        {
+            try
+            {
+                Mutex.OpenExisting(FtpServerListener.GLOBAL_MUTEX_STRING_FTP_SESSION).Close();
+                return true;
+            }
+            catch (WaitHandleCannotBeOpenedException)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
+        public void ASessionAfterAnIdleCheckHoldsTheSessionMutex()
+        {
+            // The constructor's connection was the first session. The session check (the 10 s timer's handler)
+            // drops it once it has ended, which releases the mutex; a later check finds no session.
+            MethodInfo check = typeof(FtpServerListener).GetMethod("DeleteListen");
+            for (int i = 0; i < 50 && SessionMutexExists(); i++)
+            {
+                check.Invoke(m_listener, new object[] { null, null });
+                Thread.Sleep(100);
+            }
+            Assert.False(SessionMutexExists());
+            check.Invoke(m_listener, new object[] { null, null });
+
+            using (TcpClient client = new TcpClient("127.0.0.1", m_port))
+            {
+                Assert.StartsWith("220", new StreamReader(client.GetStream()).ReadLine());
+                Thread.Sleep(500);
+                Assert.True(SessionMutexExists());
+            }
         }
     }
 }
