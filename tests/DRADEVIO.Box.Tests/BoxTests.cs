@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceProcess;
+using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using DRADEVIO.Box.BoxConnector;
@@ -171,6 +172,89 @@ namespace DRADEVIO.Box.Tests
                     key.DeleteValue("TCPPort", false);
                     key.DeleteValue("SSLPort", false);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The FTP box login of a device that lists its documents in the Windows (DOS) layout: a poll while the
+        /// device refuses the listing ends empty, the next one downloads the document of the listing.
+        /// </summary>
+        [Fact]
+        public void TheFtpBoxOfADeviceListingInTheWindowsLayoutIsDownloaded()
+        {
+            byte[] document = Encoding.ASCII.GetBytes("%PDF windows listing");
+            TcpListener device = new TcpListener(IPAddress.Parse("127.0.0.2"), 21);
+            device.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    for (bool busy = true; ; busy = false)
+                    {
+                        using (TcpClient client = device.AcceptTcpClient())
+                        {
+                            NetworkStream stream = client.GetStream();
+                            StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                            Action<string> reply = text => { byte[] b = Encoding.ASCII.GetBytes(text + "\r\n"); stream.Write(b, 0, b.Length); };
+                            IPEndPoint data = null;
+                            reply("220 MFP box ready.");
+                            for (string line; (line = reader.ReadLine()) != null; )
+                            {
+                                string verb = line.Split(' ')[0];
+                                if (verb == "PORT")
+                                {
+                                    int[] p = line.Substring(5).Split(',').Select(int.Parse).ToArray();
+                                    data = new IPEndPoint(IPAddress.Parse(string.Join(".", p.Take(4))), p[4] * 256 + p[5]);
+                                }
+                                if (verb == "LIST" && busy)
+                                {
+                                    reply("450 Box in use.");
+                                }
+                                else if (verb == "LIST" || verb == "RETR")
+                                {
+                                    reply("150 Here comes the data.");
+                                    using (TcpClient connection = new TcpClient())
+                                    {
+                                        connection.Connect(data);
+                                        byte[] bytes = verb == "RETR" ? document : Encoding.ASCII.GetBytes("01-31-24  09:00AM               " + document.Length + " SCAN.PDF\r\n");
+                                        connection.GetStream().Write(bytes, 0, bytes.Length);
+                                        connection.Client.Shutdown(SocketShutdown.Send);
+                                        connection.GetStream().Read(new byte[1], 0, 1);
+                                    }
+                                    reply("226 Transfer complete.");
+                                }
+                                else
+                                {
+                                    reply(verb == "USER" ? "331 Password required." : verb == "PASS" ? "230 Logged in." : verb == "QUIT" ? "221 Goodbye." : "200 OK.");
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                MFPInfo mfp = BoxDevice.Mfp(new BOXInfo { BOXNo = 23, BOXPassword = "1234" });
+                mfp.IPAddress = "127.0.0.2";
+                mfp.MFPSpecKey = BoxDevice.FtpModel;
+                int files = 0;
+                for (int poll = 0; poll < 2; poll++)
+                {
+                    BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(mfp);
+                    connector.GetFile += (ref long code, ref string path, ref short delete) => files++;
+                    Thread thread = new Thread(() => connector.GetBoxFiles(0)) { IsBackground = true };
+                    thread.Start();
+                    Assert.True(thread.Join(20000));
+                    Assert.Equal(poll, files);
+                }
+                Assert.Equal(document, File.ReadAllBytes(Path.Combine(m_Device.Temp, "127.0.0.2", "23", "SCAN.PDF")));
+            }
+            finally
+            {
+                device.Stop();
             }
         }
 
