@@ -1476,6 +1476,7 @@ namespace SortManagerSetting.Forms.Fax
                 this.sortAccess.FAXTSISortSetting.FAXTSISortList.Add(faxTSISortInfo);
             }
 
+            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             // DBに反映する
             if (this.Save(true))
             {
