@@ -1586,6 +1586,7 @@ namespace SortManagerSetting.Forms.TSI
 
             }
 
+            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             //コピーされた設定を保存する
             bool result = this.Save(true);
 
