@@ -518,8 +518,9 @@ namespace SortManagerSetting.Forms.Common.Rename
                 }
 
                 // Pads the sample box number 1 to the digit count typed in txtMaxNum; e.g. "3"
-                // gives "001". An empty box gives the format "{0:D}", which yields "1".
-                return string.Format("{0:D" + this.txtMaxNum.Text + "}", 1);// 0詰めを利用する
+                // gives "001". An empty or unreadable box yields "1".
+                int paddingLength;
+                return int.TryParse(this.txtMaxNum.Text, out paddingLength) ? string.Format("{0:D" + paddingLength + "}", 1) : "1";// 0詰めを利用する
             }
             else if(no == RenameUtil.GetFolderNameIndex(renameType))
             {
@@ -924,7 +925,8 @@ namespace SortManagerSetting.Forms.Common.Rename
                     }
                     // txtMaxNum accepts one character with a maximum of 9, so this check leaves 1
                     // to 9 digits.
-                    if (int.Parse(this.txtMaxNum.Text) < 1)
+                    int checkNumber;
+                    if (!int.TryParse(this.txtMaxNum.Text, out checkNumber) || checkNumber < 1)
                     {
                         MessageControl.OutPutMessage(msg.GetMessage("32", 10));
                         this.txtMaxNum.Focus();
@@ -1144,7 +1146,8 @@ namespace SortManagerSetting.Forms.Common.Rename
                 this.m_ReNameList.BoxNoPaddingEnable = this.chkIsAvailable.Checked;
                 // An empty padding length is stored as 9; e.g. "" stores 9 and "4" stores 4. It is
                 // saved even when padding is off.
-                this.m_ReNameList.BoxNoPaddingLength = string.IsNullOrEmpty(this.txtMaxNum.Text) ? 9 : int.Parse(this.txtMaxNum.Text);
+                int paddingLength;
+                this.m_ReNameList.BoxNoPaddingLength = int.TryParse(this.txtMaxNum.Text, out paddingLength) ? paddingLength : 9;
 
                 if (rdbFileNameWithDelimiterAndNum.Checked)
                 {
