@@ -175,6 +175,50 @@ namespace SortManagerSetting.Tests
             }
         }
 
+        /// <summary>
+        /// The box wizard's copy of an MFP (MFP-01, box 12 sorted to a destination) to another device (MFP-02)
+        /// saves the copy with the box's sort destination.
+        /// </summary>
+        [Fact]
+        public void CopiedMfpIsSavedWithTheBoxSortOfTheOriginal()
+        {
+            using (MfpDevice device = new MfpDevice("127.0.0.1", 50082, 50001, "1/3.6", "MFP-02", "0011223344BB"))
+            using (new Kept(App.Base + "Data/PanelSetting.xml", App.Base + "Data/SortSetting.xml", App.Base + "Data/BOXSortSetting.xml", App.Base + "Data/ReNameSetting.xml",
+                App.Base + "Data/ScanSortSetting.xml", App.Base + "Data/FAXTSISortSetting.xml", App.Base + "Data/FAXTransferSortSetting.xml", App.Base + "Data/NoticeSetting.xml"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                device.SetupFunctionVersion = "6/3.5";
+                device.Applications = new MfpApplications("", "12345678", "MFP-02");
+                device.Start();
+                frmMain main = App.Start();
+                SortManagerSetting.Control.InternalDataControl data = SortManagerSetting.Control.InternalDataControlSingleton.GetInstance();
+                MFPInfo mfp = new MFPInfo { MFPName = "MFP-01", IPAddress = "127.0.0.1", DeviceID = "MFP-01", MFPSpecKey = 1 };
+                mfp.BOXList.Add(new BOXInfo { BOXNo = 12, BOXPassword = "1234" });
+                mfp.BOXSetting.IsRenameEnable = false;
+                mfp.BOXSetting.IsNoticeEnable = false;
+                data.PanelControlDataAccess.PanelSetting.MFPList.Add(mfp);
+                data.SortDataAccess.SortSetting.SortList.Add(new DRADEVIO.SortDataModels.Sort.SortInfo { ID = "SORT_COPY", SortName = "CopyDestination" });
+                data.SortDataAccess.BoxSortSetting.BoxSortList.Add(new DRADEVIO.SortDataModels.Sort.BoxSortInfo { DeviceID = "MFP-01", BoxNo = 12, SortInfoID = "SORT_COPY" });
+                dialogs.On<frmMFP>(f =>
+                {
+                    f.txtMFPName.Text = "MFP-02";
+                    f.txtIPAddress.Text = "127.0.0.2";
+                    f.btnOK.PerformClick();
+                });
+                dialogs.On<frmBox>(f =>
+                {
+                    App.Click(App.Get<UserControlMFPRegister>(f, "userControlMFPRegister1"), "btnCopy");
+                    f.Close();
+                });
+                App.Click(main, "btnBox");
+                main.Close();
+                string boxSort = File.ReadAllText(App.Base + "Data/BOXSortSetting.xml");
+                Assert.Contains("<MFPName>MFP-02</MFPName>", File.ReadAllText(App.Base + "Data/PanelSetting.xml"));
+                Assert.Matches("<DeviceID>MFP-02</DeviceID>\\s*<BoxNo>12</BoxNo>\\s*<SortInfoID>SORT_COPY</SortInfoID>", boxSort);
+            }
+        }
+
         /// <summary>The sort screen set to an FTP destination on 127.0.0.1 (user mfp, password secret, passive).</summary>
         internal static void FtpDestination(frmSort f, int port)
         {
