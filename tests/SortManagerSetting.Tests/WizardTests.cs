@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SortManagerSetting.Forms.Address;
@@ -71,6 +72,35 @@ namespace SortManagerSetting.Tests
                 Assert.Contains("<FAXID>0312345678</FAXID>", File.ReadAllText(App.Base + "Data/FaxSenderSetting.xml"));
             }
         }
+
+        [Fact]
+        public void AddressBookDeletesASenderWithItsTransferSortOnEveryMfp()
+        {
+            using (new Kept(App.Base + "Data/FaxSenderSetting.xml", App.Base + "Data/FAXTransferSortSetting.xml"))
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                frmMain main = App.Start();
+                SortManagerSetting.Control.InternalDataControl data = SortManagerSetting.Control.InternalDataControlSingleton.GetInstance();
+                data.FaxSenderDataAccess.FAXSenderSetting.FAXSenderList.Add(new DRADEVIO.SortDataModels.FaxSender.FAXSenderInfo { FAXSenderID = "FAX_DELETED", FAXID = "0377778888" });
+                foreach (string device in new[] { "MFP-01", "MFP-02" })
+                {
+                    data.SortDataAccess.FAXTransferSortSetting.FAXTransferSortList.Add(new DRADEVIO.SortDataModels.Sort.FAXTransferSortInfo { DeviceID = device, FAXSenderID = "FAX_DELETED" });
+                }
+                dialogs.On<frmAddressBook>(f =>
+                {
+                    DataGridView rows = App.Get<DataGridView>(f, "dgvAddress");
+                    rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[4].Value == "FAX_DELETED").Cells[0];
+                    App.Click(f, "btnDelete");
+                    App.Click(f, "btnSave");
+                });
+                App.Click(main, "btnAddressBook");
+                main.Close();
+                Assert.DoesNotContain("0377778888", File.ReadAllText(App.Base + "Data/FaxSenderSetting.xml"));
+                Assert.DoesNotContain("FAX_DELETED", File.ReadAllText(App.Base + "Data/FAXTransferSortSetting.xml"));
+            }
+        }
+
         /// <summary>
         /// The Other wizard saves a watched folder with an FTP destination; the sort service started on the saved
         /// settings moves a file dropped into the folder to the destination.
