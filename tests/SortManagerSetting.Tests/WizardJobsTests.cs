@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using DRADEVIO.SortDataModels.Notice;
 using SortManagerSetting.Forms.Common.Notice;
 using SortManagerSetting.Forms.Common.Sort;
 using SortManagerSetting.Forms.Main;
@@ -14,6 +17,38 @@ namespace SortManagerSetting.Tests
     /// <summary>The jobs of the wizards beyond opening them (issue [K]).</summary>
     public class WizardJobsTests
     {
+        /// <summary>
+        /// A notice import whose file names an existing group, answered No at the overwrite prompt, leaves that
+        /// group as it was, also after a row of the file has made a new group.
+        /// </summary>
+        [Fact]
+        public void NoticeImportLeavesAnExistingGroupAloneWhenOverwriteIsRefused()
+        {
+            string import = Path.Combine(Path.GetTempPath(), "notice-import-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(import, "NewGroup,9000,new@example.com\r\nSalesGroup,9000,added@example.com\r\n");
+            NoticeGroupInfo sales = new NoticeGroupInfo { GroupID = "NTG_SALES", GroupName = "SalesGroup", Port = 9000 };
+            sales.NoticeMailList.Add(new NoticeMailInfo("sales@example.com"));
+            List<NoticeGroupInfo> groups = null;
+            using (Dialogs dialogs = new Dialogs() { Answer = DialogResult.No })
+            using (FileDialogs files = new FileDialogs())
+            {
+                App.Start().Close();
+                dialogs.On<frmNotice>(f =>
+                {
+                    files.Path = import;
+                    App.Click(f, "btnImport");
+                    groups = App.Get<List<NoticeGroupInfo>>(f, "m_TempNoticeGroupList");
+                    f.Close();
+                });
+                using (frmNotice notice = new frmNotice(new List<NoticeGroupInfo> { sales }, new List<NoticeFolderSetting>()))
+                {
+                    notice.ShowDialog();
+                }
+            }
+            Assert.Equal(new[] { "SalesGroup", "NewGroup" }, groups.Select(g => g.GroupName).ToArray());
+            Assert.Equal("sales@example.com", groups[0].GetNoticeMailAddressStrings());
+        }
+
         [Fact]
         public void NoticeGroupWithAMailAddressAndAPopupTargetIsSavedWithItsNotice()
         {
