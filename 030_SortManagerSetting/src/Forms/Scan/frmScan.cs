@@ -1162,6 +1162,7 @@ namespace SortManagerSetting.Forms.Scan
                 this.sortAccess.FAXTSISortSetting.FAXTSISortList.Add(info1);
             }
 
+            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             // 保存
             if (Save(true))
             {
