@@ -141,16 +141,16 @@ namespace DRADEVIO.BestControls.Manager
                 // セッション監視
                 lock (m_SessionTable)
                 {
-                if (m_SessionTable.ContainsValue(session))
-                {
-                    // The session is torn down only if it is still registered. A session already
-                    // removed by DeleteSessionInfo is not disposed a second time here.
-                    session.SessionWatchTimeOut();
-                    string sessionIDTemp = session.SessionID;
-                    m_SessionTable.Remove(sessionIDTemp);
-                    session.Dispose();
-                    session = null;
-                }
+                    if (m_SessionTable.ContainsValue(session))
+                    {
+                        // The session is torn down only if it is still registered. A session already
+                        // removed by DeleteSessionInfo is not disposed a second time here.
+                        session.SessionWatchTimeOut();
+                        string sessionIDTemp = session.SessionID;
+                        m_SessionTable.Remove(sessionIDTemp);
+                        session.Dispose();
+                        session = null;
+                    }
                 }
 
                 // The lock is released check is made whether or not this session was found, so the

@@ -434,25 +434,25 @@ namespace SortManagerSetting.Notice
                 // imported back unchanged. Rows may differ in field count; AddCSVData checks it.
                 try
                 {
-                using (TextFieldParser parser = new TextFieldParser(path, Encoding.GetEncoding(932)))
-                {
-                    //CSVの解析方法を区切り形式に指定
-                    parser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
-                    //デリミタ(区切り文字を指定)
-                    parser.SetDelimiters(",");
-                    //最後までファイルを読み込む
-                    while (!parser.EndOfData)
+                    using (TextFieldParser parser = new TextFieldParser(path, Encoding.GetEncoding(932)))
                     {
-                        //フィールドを読み込んで、文字列型の配列に保存
-                        string[] values = parser.ReadFields();
-                        ArrayList csvData = new ArrayList();
-                        foreach (string str in values)
+                        //CSVの解析方法を区切り形式に指定
+                        parser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
+                        //デリミタ(区切り文字を指定)
+                        parser.SetDelimiters(",");
+                        //最後までファイルを読み込む
+                        while (!parser.EndOfData)
                         {
-                            csvData.Add(str);
+                            //フィールドを読み込んで、文字列型の配列に保存
+                            string[] values = parser.ReadFields();
+                            ArrayList csvData = new ArrayList();
+                            foreach (string str in values)
+                            {
+                                csvData.Add(str);
+                            }
+                            csvArray.Add(csvData);
                         }
-                        csvArray.Add(csvData);
                     }
-                }
                 }
                 catch (Exception ex)
                 {
