@@ -24,7 +24,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The box wizard (main window's btnBox) and the box screens that reach the device (issue [K]).</summary>
+    /// <summary>The box wizard (main window's btnBox) and the box screens that reach the device.</summary>
     public class BoxWizardTests
     {
         /// <summary>The device stand-in's boxes (its TCP box interface on a free port, as the registry gives it).</summary>

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The texts the rename rule screen reads by computed keys (STR32_CMB_n), issue [K].</summary>
+    /// <summary>The texts the rename rule screen reads by computed keys (STR32_CMB_n).</summary>
     public class RenameStringsTests
     {
         [Fact]

@@ -23,7 +23,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The scan wizard (MFP, use button, rename rule, FTP destination with its test, notice) and the sort service (028) on the settings it saved (issue [K], job 1).</summary>
+    /// <summary>The scan wizard (MFP, use button, rename rule, FTP destination with its test, notice) and the sort service (028) on the settings it saved.</summary>
     public class ScanWizardJobTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The connection test of a share destination (issue 23), against Debian's Samba on 127.0.0.1.</summary>
+    /// <summary>The connection test of a share destination, against Debian's Samba on 127.0.0.1.</summary>
     public class ShareConnectionTests
     {
         [Fact]

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The jobs of the wizards beyond opening them (issue [K]).</summary>
+    /// <summary>The jobs of the wizards beyond opening them.</summary>
     public class WizardJobsTests
     {
         /// <summary>

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace SortManagerSetting.Tests
 {
-    /// <summary>The wizards of the main window's six buttons (issue [K]).</summary>
+    /// <summary>The wizards of the main window's six buttons.</summary>
     public class WizardTests
     {
         [Fact]

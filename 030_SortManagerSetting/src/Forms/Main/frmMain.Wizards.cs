@@ -10,7 +10,7 @@ using SortManagerSetting.Forms.TSI;
 namespace SortManagerSetting.Forms.Main
 {
     /// <summary>
-    /// The main window's six wizard buttons; this file builds with the wizards (issue [K]).
+    /// The main window's six wizard buttons; this file builds with the wizards.
     /// </summary>
     public partial class frmMain
     {
