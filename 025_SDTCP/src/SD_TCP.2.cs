@@ -44,7 +44,7 @@ namespace SD_TCP
 			LogEventArgs	logArg = new LogEventArgs();	
 			str = str + " [" + strD + "]";
 			logArg.sLogData = str;
-			puwLogEvent(this, logArg);
+			LogEvent(this, logArg);
 		}
 
 		private void ReqTcpSockMinorVersion()
@@ -95,7 +95,7 @@ namespace SD_TCP
 			LogEventArgs	logArg = new LogEventArgs();	
 			str = str + " [" + strD + "]";
 			logArg.sLogData = str;
-			puwLogEvent(this, logArg);
+			LogEvent(this, logArg);
 		}
 		
 
@@ -149,7 +149,7 @@ namespace SD_TCP
 			
 			LogEventArgs	logArg = new LogEventArgs();	
 			logArg.sLogData = str;
-			puwLogEvent(this, logArg);
+			LogEvent(this, logArg);
 		}
 
 		
@@ -199,7 +199,7 @@ namespace SD_TCP
 			LogEventArgs	logArg = new LogEventArgs();	
 			str = str + " [" + strD + "]";
 			logArg.sLogData = str;
-			puwLogEvent(this, logArg);
+			LogEvent(this, logArg);
 		}
 
 		
@@ -251,7 +251,7 @@ namespace SD_TCP
 			LogEventArgs	logArg = new LogEventArgs();	
 			str = str + " [" + strD + "]";
 			logArg.sLogData = str;
-			puwLogEvent(this, logArg);
+			LogEvent(this, logArg);
 
 		}
 
@@ -645,7 +645,7 @@ namespace SD_TCP
 						string str = GetBoxName() + "BoxAdmin User Password Encode Error";
 						LogEventArgs	logArg = new LogEventArgs();	
 						logArg.sLogData = str;
-						puwLogEvent(this, logArg);
+						LogEvent(this, logArg);
 						m_strLastErrorMsg = str;	
 						//デバッグ情報の取得
 						if( m_bDebugFile ){
@@ -777,7 +777,7 @@ namespace SD_TCP
 				str = str + " [Unknown]";
 				LogEventArgs	logArg = new LogEventArgs();	
 				logArg.sLogData = str;
-				puwLogEvent(this, logArg);
+				LogEvent(this, logArg);
 
 				return;
 			}
@@ -797,7 +797,7 @@ namespace SD_TCP
 			{
 				FinGetMidAuthInfoEventArgs	midArgs = new FinGetMidAuthInfoEventArgs();
 				midArgs.bySuccess = m_pMidAuthInfo;
-				puwFinGetMidAuthInfoEvent(this, midArgs);
+				FinGetMidAuthInfoEvent(this, midArgs);
 			}
 
 			m_nIndexMidAuthInfo = 0;
@@ -952,7 +952,7 @@ namespace SD_TCP
 				}
 				LogEventArgs	logArg = new LogEventArgs();
 				logArg.sLogData = szStatus;
-				puwLogEvent(this, logArg);
+				LogEvent(this, logArg);
 				
 				m_pCstmLoginInfo	= null;
 				m_nIndexCstmLoginInfo	= 0;

@@ -49,7 +49,7 @@ namespace SD_TCP
                 s += " [Unknown] / ";
                 s += System.Reflection.MethodBase.GetCurrentMethod().Name;
                 pEvent.sLogData = s;
-                b.Invoke(this, pEvent);
+                LogEvent.Invoke(this, pEvent);
                 m_dwStatus = STATUS_STOP;
                 return;
             }
@@ -160,14 +160,14 @@ namespace SD_TCP
             s = GetBoxName() + s;
             LogEventArgs plogEve = new LogEventArgs();
             plogEve.sLogData = s;
-            b.Invoke(this, plogEve);
+            LogEvent.Invoke(this, plogEve);
 
             // Reaching MAX_FILECNT only adds a log line; the list is not trimmed here.
             if (m_nFileCnt >= MAX_FILECNT)
             {
                 s = "Count: " + MAX_FILECNT;
                 plogEve.sLogData = s;
-                b.Invoke(this, plogEve);
+                LogEvent.Invoke(this, plogEve);
                 m_dwStatus = STATUS_FIN_DOCINFO2;
             }
             else if (m_nFileCnt == 0)
@@ -327,7 +327,7 @@ namespace SD_TCP
                 s += " [Unknown] / ";
                 s += System.Reflection.MethodBase.GetCurrentMethod().Name;
                 pEvent.sLogData = s;
-                b.Invoke(this, pEvent);
+                LogEvent.Invoke(this, pEvent);
                 m_dwStatus = STATUS_STOP;
                 return;
             }
@@ -440,13 +440,13 @@ namespace SD_TCP
             s = GetBoxName() + s;
             LogEventArgs plogEve = new LogEventArgs();
             plogEve.sLogData = s;
-            b.Invoke(this, plogEve);
+            LogEvent.Invoke(this, plogEve);
 
             if (m_nFileCnt >= MAX_FILECNT)
             {
                 s = "Count: " + MAX_FILECNT;
                 plogEve.sLogData = s;
-                b.Invoke(this, plogEve);
+                LogEvent.Invoke(this, plogEve);
                 m_dwStatus = STATUS_FIN_DOCINFO3;
             }
             else if (m_nFileCnt == 0)
@@ -585,7 +585,7 @@ namespace SD_TCP
                 s += " [Unknown] / ";
                 s += System.Reflection.MethodBase.GetCurrentMethod().Name;
                 pEvent.sLogData = s;
-                b.Invoke(this, pEvent);
+                LogEvent.Invoke(this, pEvent);
                 m_dwStatus = STATUS_STOP;
                 return;
             }
@@ -757,7 +757,7 @@ namespace SD_TCP
                 s += " [Unknown] / ";
                 s += System.Reflection.MethodBase.GetCurrentMethod().Name;
                 pEvent.sLogData = s;
-                b.Invoke(this, pEvent);
+                LogEvent.Invoke(this, pEvent);
                 m_dwStatus = STATUS_STOP;
                 return;
             }
@@ -905,7 +905,7 @@ namespace SD_TCP
             s = GetBoxName() + s;
             LogEventArgs plogEve = new LogEventArgs();
             plogEve.sLogData = s;
-            b.Invoke(this, plogEve);
+            LogEvent.Invoke(this, plogEve);
 
             // This layout finishes with STATUS_FIN_DOCINFO3 on the count limit but with
             // STATUS_FIN_DOCINFO5 on the normal path.
@@ -913,7 +913,7 @@ namespace SD_TCP
             {
                 s = "Count: " + MAX_FILECNT;
                 plogEve.sLogData = s;
-                b.Invoke(this, plogEve);
+                LogEvent.Invoke(this, plogEve);
                 m_dwStatus = STATUS_FIN_DOCINFO3;
             }
             else if (m_nFileCnt == 0)

@@ -25,7 +25,7 @@ namespace SD_TCP
 				this.dwSignature = 3;
 			LogEventArgs args = new LogEventArgs();
 			args.sLogData = "APP ID[" + this.dwSignature + "]code[" + _sCode +"]FAXTransferType[" + _lFAXTransferType + "]BOX[" + _lBoxNo + "]" ;
-			b(this,args);
+			LogEvent(this,args);
 
 			this.dwSize = 12 + (uint)Send_St.Length;
 			this.dwID = 1;
@@ -59,7 +59,7 @@ namespace SD_TCP
 				this.dwSignature = 3;
 			LogEventArgs args = new LogEventArgs();
 			args.sLogData = "APP ID[" + this.dwSignature + "]code[" + _sCode +"]FAXTransferType[" + _lFAXTransferType + "]BOX[" + _lBoxNo + "]";
-			b(this,args);
+			LogEvent(this,args);
 
 			this.dwSize = (uint)(12 + nSize);
 			this.dwID = 1;
@@ -94,7 +94,7 @@ namespace SD_TCP
 				this.dwSignature = 3;
 			LogEventArgs args = new LogEventArgs();
 			args.sLogData = "APP ID[" + this.dwSignature + "]code[" + _sCode +"]FAXTransferType[" + _lFAXTransferType + "]BOX[" + _lBoxNo + "]";
-			b(this,args);
+			LogEvent(this,args);
 
 
 			this.dwSize = 16;
@@ -126,12 +126,12 @@ namespace SD_TCP
 				{
 					m_Err = GetBoxName() + "SslStream Write(" + _lSSLPort+ ") Error: " + ex.Message;
 					args.sLogData = m_Err;
-					b(this,args);
+					LogEvent(this,args);
 					m_strLastErrorMsg = m_Err;
 					return false;
 				}
 				args.sLogData = GetBoxName()+ "Send " + strCommand;
-				b(this,args);
+				LogEvent(this,args);
 			} else {
 				try
 				{
@@ -142,12 +142,12 @@ namespace SD_TCP
 				{
 					m_Err = GetBoxName() + "NetStream Write(" + _lNonSSLPort+ ") Error: " + ex.Message;
 					args.sLogData = m_Err;
-					b(this,args);
+					LogEvent(this,args);
 					m_strLastErrorMsg = m_Err;
 					return false;
 				}
 				args.sLogData = GetBoxName()+ "Send " + strCommand;
-				b(this,args);
+				LogEvent(this,args);
 			}
 
 			return true;
@@ -212,7 +212,7 @@ namespace SD_TCP
 						m_Err = GetBoxName() + "SslStream Read(" + _lSSLPort + ") Error: " + ex.Message;
 
 						args.sLogData = m_Err;
-						b(this,args);
+						LogEvent(this,args);
 						m_strLastErrorMsg = m_Err;
 
 						if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -285,7 +285,7 @@ namespace SD_TCP
 						m_Err = GetBoxName() + "NetStream Read(" + _lNonSSLPort + ") Error: " + ex.Message;
 
 						args.sLogData = m_Err;
-						b(this,args);
+						LogEvent(this,args);
 						m_strLastErrorMsg = m_Err;
 
 						if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -358,7 +358,7 @@ namespace SD_TCP
 				{
 					szLog = GetBoxName() + "Next Data Waiting 1";
 					args.sLogData = szLog;
-					b( this, args );
+					LogEvent( this, args );
 
 					m_bNextDataWaitFlag = true;
 					dwByte = 12 - nTotal_Received;
@@ -370,7 +370,7 @@ namespace SD_TCP
 				szLog = "Receive NYET ";
 				szLog = GetBoxName() + szLog;
 				args.sLogData = szLog;
-				b( this, args );
+				LogEvent( this, args );
 
 				nTotal_Received = 0;
 				bHeaderReceived = false;
@@ -387,7 +387,7 @@ namespace SD_TCP
 				szLog = "Receive NDAT ";
 				szLog = GetBoxName() + szLog;
 				args.sLogData = szLog;
-				b( this, args );
+				LogEvent( this, args );
 
 				return true;
 			}
@@ -398,7 +398,7 @@ namespace SD_TCP
 					szLog = "Receive RDAT [Size Error] " + this.dwSize;
 					szLog = GetBoxName() + szLog;
 					args.sLogData = szLog;
-					b( this, args );
+					LogEvent( this, args );
 					m_strLastErrorMsg = szLog;
 
 					if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -420,11 +420,11 @@ namespace SD_TCP
 						szLog = "Receive RDAT [FileEnd]";
 						szLog = GetBoxName() + szLog;
 						args.sLogData = szLog;
-						b( this, args );
+						LogEvent( this, args );
 
 						OnRecvFileEnd();
 						args.sLogData = "WM_RECV_FILEEND 送信完了 ！！！！  " ;
-						b( this, args );
+						LogEvent( this, args );
 						return true;
 					}
 					else
@@ -434,7 +434,7 @@ namespace SD_TCP
 							szLog = "Receive RDAT [NoData]";
 							szLog = GetBoxName() + szLog;
 							args.sLogData = szLog;
-							b( this, args );
+							LogEvent( this, args );
 							m_strLastErrorMsg = szLog;
 
 							if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -453,7 +453,7 @@ namespace SD_TCP
 							szLog = "Next Data Waiting 2";
 							szLog = GetBoxName() + szLog;
 							args.sLogData = szLog;
-							b( this, args );
+							LogEvent( this, args );
 							m_bNextDataWaitFlag = true;
 							dwByte = (int)this.dwSize - nTotal_Received;
 							return false; //continue
@@ -475,7 +475,7 @@ namespace SD_TCP
 							szLog = "RecvBuf Error!";
 							szLog = GetBoxName() + szLog;
 							args.sLogData = szLog;
-							b( this, args );
+							LogEvent( this, args );
 							m_strLastErrorMsg = szLog;
 
 							if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -495,7 +495,7 @@ namespace SD_TCP
 					{
 						szLog = GetBoxName() + "Next Data Waiting 3";
 						args.sLogData = szLog;
-						b( this, args );
+						LogEvent( this, args );
 
 						m_bNextDataWaitFlag = true;
 						return false; //continue
@@ -513,7 +513,7 @@ namespace SD_TCP
 				szLog = "Receive Unknown Packet ReturnCode: 0x00000000";
 				szLog = GetBoxName() + szLog;
 				args.sLogData = szLog;
-				b( this, args );
+				LogEvent( this, args );
 				m_strLastErrorMsg = szLog;
 
 				if( (m_dwStatus == STATUS_REQ_DATASIZE) || 
@@ -543,7 +543,7 @@ namespace SD_TCP
 				string szLog = GetBoxName() + "Time Out Error";
 				LogEventArgs args = new LogEventArgs();
 				args.sLogData = szLog;
-				b( this, args);
+				LogEvent( this, args);
 
 				m_strLastErrorMsg = szLog;
 
@@ -591,7 +591,7 @@ namespace SD_TCP
 					{
 						FinGetMidAuthInfoEventArgs authArgs = new FinGetMidAuthInfoEventArgs();
 						authArgs.bySuccess = null;
-						j( this, authArgs );
+						FinGetMidAuthInfoEvent( this, authArgs );
 					}
 					break;
 				case 27:

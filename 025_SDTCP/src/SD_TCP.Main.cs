@@ -47,10 +47,7 @@ namespace SD_TCP
 
         // The slices raise the same events under other names.
         private LogHandler LogEvent { get { return Log; } }
-        private LogHandler puwLogEvent { get { return Log; } }
-        private LogHandler b { get { return Log; } }
-        private FinGetMidAuthInfoHandler puwFinGetMidAuthInfoEvent { get { return FinGetMidAuthInfo; } }
-        private FinGetMidAuthInfoHandler j { get { return FinGetMidAuthInfo; } }
+        private FinGetMidAuthInfoHandler FinGetMidAuthInfoEvent { get { return FinGetMidAuthInfo; } }
         private DelFileHandler DelFileEvent { get { return DelFile; } }
         private FileStatusHandler CheckFile { get { return FileStatus; } }
         private GetFileSizeHandler CheckDiskFree { get { return GetFileSize; } }
