@@ -45,7 +45,7 @@ namespace DRADEVIO.ScanMfpPanelManager.Tests
             Folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
             string data = Path.Combine(Folder, "Data");
             Directory.CreateDirectory(data);
-            foreach (string file in Directory.GetFiles(Path.Combine(Folder, "..", "..", "015_DRADEVIOSortDataControlsDataAcce", "Data")))
+            foreach (string file in Directory.GetFiles(Path.Combine(Folder, "..", "..", "DRADEVIO.SortDataControls.DataAccess", "Data")))
             {
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
             }

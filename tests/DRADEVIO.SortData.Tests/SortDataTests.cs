@@ -41,7 +41,7 @@ namespace DRADEVIO.SortData.Tests
                 Directory.Delete(data, true);
             }
             Directory.CreateDirectory(data);
-            foreach (string file in Directory.GetFiles(Path.Combine(folder, "..", "..", "015_DRADEVIOSortDataControlsDataAcce", "Data")))
+            foreach (string file in Directory.GetFiles(Path.Combine(folder, "..", "..", "DRADEVIO.SortDataControls.DataAccess", "Data")))
             {
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
             }
