@@ -11,8 +11,23 @@ rc=0
 # Each test assembly runs in a runner of its own (windows of one assembly's screens stay out of
 # another's), with its own HKCU (Mono keeps HKCU under $HOME/.mono).
 for dll in $(dotnet sln DRADEVIO.sln list | sed -n 's#.*/\([^/]*\.Tests\)\.csproj$#build/\1/\1.dll#p'); do
-  HOME=$(mktemp -d) timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -verbose 2>&1 | tee -a "$out"
-  [ "${PIPESTATUS[0]}" -eq 0 ] || { rc=1; grep -q "$(basename "$dll" .dll) *Total:" "$out" || echo "   $(basename "$dll" .dll)  Total: 1, Errors: 1, Failed: 0, Skipped: 0" >> "$out"; }
+  name=$(basename "$dll" .dll) one=$(mktemp) hung=
+  HOME=$(mktemp -d) timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -verbose > "$one" 2>&1 &
+  job=$!
+  # Mono can hang the runner after its last test: the test domain's unload aborts the timer thread while it
+  # sorts its timers, and the runner never exits. A minute after "Finished:" the runner is stopped, and the
+  # assembly's results are counted from its per-test lines.
+  while kill -0 "$job" 2>/dev/null && ! grep -q "^  Finished: *$name$" "$one"; do sleep 1; done
+  for i in $(seq 60); do kill -0 "$job" 2>/dev/null || break; sleep 1; done
+  kill -0 "$job" 2>/dev/null && hung=1 && pkill -f "^mono $runner $dll "
+  wait "$job"; code=$?
+  tee -a "$out" < "$one"
+  if [ -n "$hung" ] && ! grep -q "$name *Total:" "$one"; then
+    echo "   $name  Total: $(grep -c '\[FINISHED\]' "$one"), Errors: 0, Failed: $(grep -c '\[FAIL\]' "$one"), Skipped: 0 (runner stopped after its last test)" | tee -a "$out"
+  elif [ "$code" -ne 0 ]; then
+    rc=1; grep -q "$name *Total:" "$one" || echo "   $name  Total: 1, Errors: 1, Failed: 0, Skipped: 0" >> "$out"
+  fi
+  rm -f "$one"
 done
 read total failed skipped < <(awk '/Total: +[0-9]+, Errors/ { gsub(/,/, ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Errors:" || $i == "Failed:") f += $(i+1); if ($i == "Skipped:") s += $(i+1) } } END { print t+0, f+0, s+0 }' "$out")
 rm -f "$out"
