@@ -1160,7 +1160,6 @@ namespace SortManagerSetting.Forms.Box {
             if (this.userControlMFPList1.lstMFP.SelectedRows.Count > 0) {
                 index = this.userControlMFPList1.lstMFP.SelectedRows[0].Index;
             }
-            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             this.userControlMFPList1.SetMFPInfoList(e.InfoList);
             this.userControlMFPList1.lstMFP.Rows[index].Selected = true;
             this.m_isUpdateMFPInfo = true;

@@ -1500,7 +1500,6 @@ namespace SortManagerSetting.Forms.Fax
             {
                 selectIndex = 0;
             }
-            this.panelAccess.PanelSetting.MFPList = e.InfoList;
             this.userControlMFPList1.SetMFPInfoList(e.InfoList);
             this.userControlMFPList1.lstMFP.Rows[selectIndex].Selected = true;
         }

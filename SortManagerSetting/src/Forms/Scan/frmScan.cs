@@ -1162,6 +1162,7 @@ namespace SortManagerSetting.Forms.Scan
                 this.sortAccess.FAXTSISortSetting.FAXTSISortList.Add(info1);
             }
 
+            // MFP情報を更新
             this.panelAccess.PanelSetting.MFPList = e.InfoList;
             // 保存
             if (Save(true))
@@ -1186,9 +1187,6 @@ namespace SortManagerSetting.Forms.Scan
                 newIndex = 0;
             }
 
-            // MFP情報を更新
-            this.panelAccess.PanelSetting.MFPList = e.InfoList;
-            
             this.userControlMFPList1.SetMFPInfoList(e.InfoList);
 
             // 選択行を復元

@@ -1586,6 +1586,7 @@ namespace SortManagerSetting.Forms.TSI
 
             }
 
+            //MFP情報の更新
             this.panelAccess.PanelSetting.MFPList = e.InfoList;
             //コピーされた設定を保存する
             bool result = this.Save(true);
@@ -1611,9 +1612,6 @@ namespace SortManagerSetting.Forms.TSI
                 // This falls back to row 0, which needs at least one MFP in e.InfoList.
                 index = 0;
             }
-
-            //MFP情報の更新
-            this.panelAccess.PanelSetting.MFPList = e.InfoList;
 
             //設定画面へ表示
             this.userControlMFPList1.SetMFPInfoList(e.InfoList);
