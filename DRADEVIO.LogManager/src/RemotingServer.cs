@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting;
@@ -23,8 +24,12 @@ namespace DRADEVIO.LogManager
             Properties.Settings.Default["smcConnectionString"] = constr_db;
 
             CommonControl.Access.RegCommon reg = new CommonControl.Access.RegCommon();
-            // TCPチャネルの作成
-            m_channel = new TcpServerChannel("smcServer", reg.GetLogManagerPort());
+            // TCPチャネルの作成(利用者は同じマシンから localhost で接続するため、ループバックでのみ受け付ける)
+            IDictionary props = new Hashtable();
+            props["name"] = "smcServer";
+            props["port"] = reg.GetLogManagerPort();
+            props["bindTo"] = "127.0.0.1";
+            m_channel = new TcpServerChannel(props, null);
 
             //リモートオブジェクトをチャネルへ登録
             ChannelServices.RegisterChannel(m_channel, false);

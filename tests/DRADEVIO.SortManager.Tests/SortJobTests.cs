@@ -158,6 +158,15 @@ namespace DRADEVIO.SortManager.Tests
             Assert.Equal(2, fax.Find("localhost", new FaxLogCondition { SenderFaxId = "0311112222" }).Total);
         }
 
+        [Fact]
+        public void LogServerTakesConnectionsOnTheLoopbackAddressOnly()
+        {
+            int port = new DRADEVIO.CommonControl.Access.RegCommon().GetLogManagerPort();
+            Assert.NotNull(LogServer().CreateBoxLogDataAccess().Find("localhost", new BoxLogCondition()));
+            // Another address of this machine (127.0.0.2 here) is refused.
+            Assert.ThrowsAny<System.Net.Sockets.SocketException>(() => new System.Net.Sockets.TcpClient("127.0.0.2", port).Close());
+        }
+
         private static RemoteDataAccessFactory LogServer()
         {
             RemoteDataAccessFactory factory = RemoteDataAccessFactory.GetInstance();
