@@ -140,6 +140,7 @@ namespace DRADEVIO.SortManager.Tests
             Assert.True(SortService.WaitFor(() => (row = FaxLog("faxtransdest", "UNKNOWN_FAX番号未指定.pdf")) != null));
             Assert.Equal("UNKNOWN", row.SenderCompany);
             Assert.Equal("0288880000", row.ReceiverFaxId);
+            Assert.True(SortService.WaitFor(() => SortService.Files(m_Service.Backup).Any(f => f.StartsWith("FAX") && f.EndsWith("_0455556666_0299990000_0001.pdf"))), string.Join(",", SortService.Files(m_Service.Backup)));
         }
     }
 }

@@ -95,6 +95,7 @@ namespace DRADEVIO.SortManager.Tests
             string sorted = Path.Combine(m_Service.OtherDest, "report.txt");
             Assert.True(SortService.WaitFor(() => File.Exists(sorted)), string.Join(",", SortService.Files(m_Service.OtherDest)));
             Assert.False(File.Exists(Path.Combine(m_Service.Other, "report.txt")));
+            Assert.True(SortService.WaitFor(() => SortService.Files(m_Service.Backup).Any(f => f.StartsWith("OTHER") && f.EndsWith("report.txt"))), string.Join(",", SortService.Files(m_Service.Backup)));
         }
 
         [Fact]

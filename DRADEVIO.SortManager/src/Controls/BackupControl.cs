@@ -43,10 +43,8 @@ namespace DRADEVIO.SortManager.Controls
                         // digits.
                         backupPath = @"SCAN/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
                         break;
-                    // Each case picks its own folder prefix, and they do not all match the case
-                    // name: Fax writes to OTHER and Other writes to FAX.
                     case EnumCheckFolderType.Fax:
-                        backupPath = @"OTHER/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
+                        backupPath = @"FAX/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
                         break;
                     case EnumCheckFolderType.NetFax:
                         backupPath = @"BOX/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
@@ -55,7 +53,7 @@ namespace DRADEVIO.SortManager.Controls
                         backupPath = @"TSI/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
                         break;
                     case EnumCheckFolderType.Other:
-                        backupPath = @"FAX/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
+                        backupPath = @"OTHER/" + DateTime.Now.Year + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0');
                         break;
                 }
 
