@@ -469,10 +469,10 @@ namespace DRADEVIO.Convert
 
             // A disabled rename has its ID blanked so it compares as empty below.
             if (Boolean.Parse(haveReNameFile) == false)
-                SetInnerText(rename, targetNode, "ReNameIDFile", "");
+                SetInnerText(targetNode.OwnerDocument, targetNode, "ReNameIDFile", "");
 
             if (Boolean.Parse(haveReNameFolder) == false)
-                SetInnerText(rename, targetNode, "ReNameIDFolder", "");
+                SetInnerText(targetNode.OwnerDocument, targetNode, "ReNameIDFolder", "");
 
             // When neither rename is enabled, no relation is added and the counter is unchanged.
             if (Boolean.Parse(haveReNameFile) == false && Boolean.Parse(haveReNameFolder) == false)

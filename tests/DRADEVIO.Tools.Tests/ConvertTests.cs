@@ -56,7 +56,9 @@ namespace DRADEVIO.Tools.Tests
             Write("SortSetting", "<SortSetting><SortList><SortInfo><ID>SORT_01</ID><NoticeID>NOTICE_01</NoticeID><ProtocolType>1</ProtocolType>" +
                 "<SMBInfo><HostName>srv</HostName><FilePath>scan</FilePath></SMBInfo></SortInfo></SortList></SortSetting>");
             Write("PanelSetting", Panel);
-            Write("OtherSortSetting", "<OtherSortSetting><OtherFileList /></OtherSortSetting>");
+            // An Other entry with both renames off and no rename ID elements.
+            Write("OtherSortSetting", "<OtherSortSetting><OtherFileList><OtherFileinfo><SortInfoID>SORT_01</SortInfoID>" +
+                "<IsReNameFile>false</IsReNameFile><IsReNameFolder>false</IsReNameFolder></OtherFileinfo></OtherFileList></OtherSortSetting>");
             Write("ScanSortSetting", "<ScanSortSetting><ScanSortDisplay>0</ScanSortDisplay><SortInfoID>SORT_01</SortInfoID>" +
                 "<NoticeInfoID>NOTICE_01</NoticeInfoID></ScanSortSetting>");
             Write("ProfessionalSetting", "<ProfessionalSetting><APButtonInfo><APButtonName /></APButtonInfo></ProfessionalSetting>");
@@ -79,6 +81,9 @@ namespace DRADEVIO.Tools.Tests
             Assert.Equal(2, rename.SelectNodes("//RenameRelationList/RenameRelation").Count);
             Assert.Equal(6, rename.SelectNodes("/ReNameSetting/OtherRenameElementList/RenameElement").Count);
             Assert.Equal(19, rename.SelectNodes("/ReNameSetting/FAXTransferRenameEelementList/RenameElement").Count);
+
+            XmlNode other = Read("OtherSortSetting").SelectSingleNode("//OtherFileinfo");
+            Assert.Equal(new[] { "NOTICE_01", "", "" }, new[] { other["NoticeInfoID"].InnerText, other["ReNameIDFile"].InnerText, other["ReNameIDFolder"].InnerText });
 
             Assert.Equal(@"\\srv\scan", Read("ScanSortSetting").SelectSingleNode("//ScanSortInfo/NoticeList/NoticeInfo/FolderPath").InnerText);
             XmlDocument professional = Read("ProfessionalSetting");
