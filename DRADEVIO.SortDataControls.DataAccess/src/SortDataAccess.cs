@@ -332,8 +332,10 @@ namespace DRADEVIO.SortDataControls.DataAccess
         public bool InitializeForTemporaryFolder()
         {
             // Each section first tries the temporary folder copy and falls back to the normal
-            // setting file. If both fail, defaults are written to the normal folder only.
+            // setting file. If both fail, defaults are written to the normal folder only, and the
+            // result is false.
             bool isLoad = true;
+            bool isAllLoad = true;
             //初期化 - START -
             try
             {
@@ -373,7 +375,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             {
                 //失敗したら読み込みに失敗したら、設定ファイルの新規作成
 
-                isLoad = false;
+                isAllLoad = false;
 
                 // This is the same default set that Initialize builds, and it is saved to the
                 // normal setting folder.
@@ -481,7 +483,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 SortSettingDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/ScanSortSetting.xml");
@@ -518,7 +520,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 SortDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/SortSetting.xml");
@@ -554,7 +556,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 OtherFileDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/OtherSortSetting.xml");
@@ -592,7 +594,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 BoxSortSettingDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/BOXSortSetting.xml");
@@ -631,7 +633,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 FAXTSISortSettingDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/FAXTSISortSetting.xml");
@@ -670,7 +672,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             }
             catch
             {
-                isLoad = false;
+                isAllLoad = false;
 
                 //失敗したら新規ファイルの作成
                 FAXTransferSortSettingDataSave(AppDomain.CurrentDomain.BaseDirectory + EnumFolderName.Setting + "/FAXTransferSortSetting.xml");
@@ -680,7 +682,7 @@ namespace DRADEVIO.SortDataControls.DataAccess
             //初期化 - END -
 
 
-            return isLoad;
+            return isAllLoad;
         }
 
         #endregion

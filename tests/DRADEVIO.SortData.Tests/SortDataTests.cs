@@ -211,8 +211,12 @@ namespace DRADEVIO.SortData.Tests
             service.Initialize();
             Assert.Equal("", service.GetRootPath("S9"));
             SortDataAccess setting = new SortDataAccess();
-            setting.InitializeForTemporaryFolder();
+            Assert.True(setting.InitializeForTemporaryFolder());
             Assert.Equal("/srv/sort", setting.GetRootPath("S9"));
+            // A section rebuilt from defaults makes the result false, though the last one loads its staged copy.
+            File.Delete(Path.Combine(Data, "OtherSortSetting.xml"));
+            Assert.True(sort.FAXTransferSortSettingDataSaveForTemporaryFolder());
+            Assert.False(new SortDataAccess().InitializeForTemporaryFolder());
 
             // The merge saves what was staged where the services read it.
             NoticeDataAccess stagedNotice = new NoticeDataAccess();
