@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 using DRADEVIO.SortDataModels;
 using DRADEVIO.SortDataModels.Panel;
@@ -171,7 +172,15 @@ namespace DRADEVIO.SortDataControls.DataAccess
         /// <returns>コピーを作成。参照型も含む</returns>
         public object Clone()
         {
-            return this.m_PanelSetting;
+            PanelControlDataAccess copy = new PanelControlDataAccess();
+            using (MemoryStream ms = new MemoryStream())
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(ms, this.m_PanelSetting);
+                ms.Position = 0;
+                copy.m_PanelSetting = (PanelSetting)bf.Deserialize(ms);
+            }
+            return copy;
         }
         #endregion
 

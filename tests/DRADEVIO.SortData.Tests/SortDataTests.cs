@@ -117,6 +117,11 @@ namespace DRADEVIO.SortData.Tests
             Assert.Equal("admin-pass", mfp2.AdminPass);
             Assert.Equal(7, mfp2.BOXList[0].BOXNo);
             Assert.Equal("smb-pass", mfp2.FAXTransferSetting.SMBInfo.Password);
+            // A clone is a data access object of its own: a change to it leaves the original as it is.
+            PanelControlDataAccess copy = (PanelControlDataAccess)panel2.Clone();
+            copy.SelectMFPInfo("mfp1").BOXList[0].BOXNo = 8;
+            Assert.Equal(7, mfp2.BOXList[0].BOXNo);
+            Assert.Equal(8, copy.SelectMFPInfo("mfp1").BOXList[0].BOXNo);
 
             ProfessionalDataAccess professional2 = new ProfessionalDataAccess();
             Assert.True(professional2.Initialize());
