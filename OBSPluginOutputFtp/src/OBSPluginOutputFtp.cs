@@ -403,9 +403,7 @@ namespace OBSPluginOutputFtp
         {
             try
             {
-                // This checks HasFolderNaming, not HasDocNaming. The fallback branch compares
-                // folder naming.
-                if ((AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.HasFolderNaming)
+                if ((AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.HasDocNaming)
                 {
                     if (frmDocumentNaming.HasChanges)
                     {
@@ -418,7 +416,7 @@ namespace OBSPluginOutputFtp
                 }
                 else
                 {
-                    return _currentOutput.FolderNaming.Value != (AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.FolderNaming;
+                    return _currentOutput.DocumentNaming.Value != (AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.DocNaming;
                 }
             }
             catch (Exception)
@@ -428,8 +426,7 @@ namespace OBSPluginOutputFtp
         }
 
         /// <summary>
-        /// The body mirrors HasDocNamingModification: in the folder-naming branch it compares the
-        /// document naming text.
+        /// In the folder-naming branch it compares the document naming text.
         /// </summary>
         private bool HasFolderNamingModification()
         {

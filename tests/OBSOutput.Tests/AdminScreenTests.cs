@@ -44,8 +44,8 @@ namespace OBSOutput.Tests
         }
 
         /// <summary>
-        /// Runs the action; each message box shown meanwhile is read and closed, and the FTP
-        /// browser gets the folder chosen.
+        /// Runs the action; each message box shown meanwhile is read and closed, the FTP browser
+        /// gets the folder chosen, and the document naming screen the index of that name.
         /// </summary>
         private static List<string> Answer(System.Action action, string folder = null)
         {
@@ -60,6 +60,12 @@ namespace OBSOutput.Tests
                         {
                             messages.Add((string)Field(form, "msgbox_text"));
                             form.Close();
+                        }
+                        else if (form.GetType().Name == "frmDocumentNaming" && form.Visible)
+                        {
+                            ((ListBox)Field(form, "listAvailable")).SelectedItem = folder;
+                            ((Button)Field(form, "btnAdd")).PerformClick();
+                            ((Button)Field(form, "btnOk")).PerformClick();
                         }
                         else if (form.GetType().Name == "frmFtpServerBrowser" && form.Visible)
                         {
@@ -127,6 +133,42 @@ namespace OBSOutput.Tests
             {
                 screen.Dispose();
                 Install.Stop(ftp);
+            }
+        }
+
+        /// <summary>
+        /// The screen opened on the output a Save stored, as the workflow program reopens it.
+        /// </summary>
+        private static PluginOutput OpenOnStoredOutput()
+        {
+            var plugin = (PluginOutput)PluginAPI.loadPluginByName("OBSPluginOutputFtp");
+            plugin.InputType = "PDF";
+            plugin.Outputs.Add(new FTPOutput { FtpServer = "127.0.0.1", FtpUser = "user", FtpUserPwd = Utility.EncryptString("secret"), FtpPort = "2121", RootFolder = "/scans/", DocFormat = "PDF", FtpEncoding = "utf-8" });
+            plugin.createAdminUI();
+            plugin.FillAdminUI();
+            plugin.AdminUI.Show();
+            Application.DoEvents();
+            return plugin;
+        }
+
+        [Fact]
+        public void EditedDocumentNamingWithoutFolderNamingAsksToSaveOnClose()
+        {
+            PluginAPI.ListIndex.Add(new Index { Name = "Supplier" });
+            var plugin = OpenOnStoredOutput();
+            var screen = (OBSPluginOutputFtp.frmFtpOutPutSetting)plugin.AdminUI;
+            try
+            {
+                // Documents named by Supplier, no subfolders.
+                screen.UctDocFolderNaming.HasFolderNaming = false;
+                Answer(() => typeof(Control).GetMethod("OnClick", Members).Invoke(screen.UctDocFolderNaming.linkLabelDocNaming, new object[] { System.EventArgs.Empty }), "Supplier");
+                Assert.Equal("<<Supplier>>", screen.UctDocFolderNaming.DocNaming);
+                Assert.Equal(new[] { "Save the changes?" }, Answer(screen.Close));
+            }
+            finally
+            {
+                PluginAPI.ListIndex.Clear();
+                screen.Dispose();
             }
         }
     }
