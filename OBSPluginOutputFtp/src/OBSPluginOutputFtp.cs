@@ -1019,9 +1019,9 @@ namespace OBSPluginOutputFtp
         }
         /// <summary>
         /// With more than one model, the current output is a copy of _selectedOutput, which is null
-        /// until a model has been selected. Otherwise the first output is used, and its password is
-        /// decrypted when it parses as Base64. An invalid output with a model id clears all outputs
-        /// and starts a blank one.
+        /// until a model has been selected. Otherwise the first output is used, or a copy of it with
+        /// the password decrypted when that parses as Base64. An invalid output with a model id
+        /// clears all outputs and starts a blank one.
         /// </summary>
         private void GetCurrentOutput(List<Model> models, ref FTPOutput currentOutput)
         {
@@ -1038,7 +1038,9 @@ namespace OBSPluginOutputFtp
                     try
                     {
                         Convert.FromBase64String(((FTPOutput)Outputs[0]).FtpUserPwd);
-                        _currentOutput.FtpUserPwd = Utility.DecryptString(((FTPOutput)Outputs[0]).FtpUserPwd);
+                        // The form works on a copy, so the stored output keeps the encrypted
+                        // password that the upload decrypts.
+                        _currentOutput = new FTPOutput(_currentOutput) { IdModel = _currentOutput.IdModel, IsValide = _currentOutput.IsValide, FtpUserPwd = Utility.DecryptString(((FTPOutput)Outputs[0]).FtpUserPwd) };
                     }
                     catch
                     {

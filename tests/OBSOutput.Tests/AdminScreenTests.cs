@@ -152,6 +152,23 @@ namespace OBSOutput.Tests
         }
 
         [Fact]
+        public void ReopenedScreenShowsThePasswordAndClosedUnsavedKeepsTheStoredOneForTheUpload()
+        {
+            var plugin = OpenOnStoredOutput();
+            var screen = plugin.AdminUI;
+            try
+            {
+                Assert.Equal("secret", Get(screen, "FtpUserPwd"));
+                Assert.Empty(Answer(screen.Close));
+                Assert.Equal("secret", Utility.DecryptString(((FTPOutput)plugin.Outputs.Single()).FtpUserPwd));
+            }
+            finally
+            {
+                screen.Dispose();
+            }
+        }
+
+        [Fact]
         public void EditedDocumentNamingWithoutFolderNamingAsksToSaveOnClose()
         {
             PluginAPI.ListIndex.Add(new Index { Name = "Supplier" });
