@@ -616,7 +616,7 @@ namespace OBSPluginOutputFtp
             // The last good index is remembered here so a later Cancel can restore it. This line
             // also runs after an exception has been handled.
             _comboboxSelectedIndex = (sender as ComboBox).SelectedIndex;
-            _selectedOutput = (FTPOutput)Outputs.FirstOrDefault(o => o.IdModel == ((Model)(sender as ComboBox).Items[_comboboxSelectedIndex]).Id);
+            _selectedOutput = _comboboxSelectedIndex == -1 ? null : (FTPOutput)Outputs.FirstOrDefault(o => o.IdModel == ((Model)(sender as ComboBox).Items[_comboboxSelectedIndex]).Id);
 
         }
 
