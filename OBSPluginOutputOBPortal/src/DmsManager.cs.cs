@@ -498,7 +498,7 @@ namespace OBSPluginOutputOBPortal
             {
                 LastError = string.Empty;
                 DRADEZA.OpenBeePortalSetting setting = DRADEZA.OBPortalManager.LoadOBPSettings();
-                var lists = OpenBeeApi.WSRestV2Facade.Lists(new ObRequestListsGET(new ObWsRequest(setting.DbUser, setting.DbPwd, setting.DbAdress, setting.Port.ToString(), setting.IsHttps, WebProxy, TimeoutOtherRequest)));
+                var lists = OpenBeeApi.WSRestV2Facade.Lists(new ObRequestListsGET(new ObWsRequest(setting.DbUser, setting.DbPwd, setting.DbAdress.Replace(DRADEZA.OBSConst.HttpsUrl, "").Replace(DRADEZA.OBSConst.HttpUrl, ""), setting.Port.ToString(), setting.IsHttps, WebProxy, TimeoutOtherRequest)));
                 // Returns null when the API returns no response, otherwise the lists or the caught
                 // exception.
                 return lists?.Lists;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DRADEZA;
@@ -23,6 +24,7 @@ namespace OBSPlugins.Tests
             OBPortalManager.SaveOBPSetting("http://127.0.0.1", "scanner", "s3cret", false, _portal.Port, false);
             OBPortalManager.LoadOBPSettings();
             var dms = new DmsManager();
+            Assert.IsType<List<ListObject>>(dms.GetLists());
             var type = (DocumentTypeObject)dms.AddDocumentType("Invoice");
             Assert.Equal("1", dms.AddDocumentTypeMetadata(new OBSIndexModel { Name = "Customer", Type = "text", IsMandatory = true }, type.id, string.Empty));
             var plugin = PluginAPI.loadPluginByName("OBSPluginOutputOBPortal");
