@@ -403,9 +403,7 @@ namespace OBSPluginOutputFtp
         {
             try
             {
-                // This checks HasFolderNaming, not HasDocNaming. The fallback branch compares
-                // folder naming.
-                if ((AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.HasFolderNaming)
+                if ((AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.HasDocNaming)
                 {
                     if (frmDocumentNaming.HasChanges)
                     {
@@ -418,7 +416,7 @@ namespace OBSPluginOutputFtp
                 }
                 else
                 {
-                    return _currentOutput.FolderNaming.Value != (AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.FolderNaming;
+                    return _currentOutput.DocumentNaming.Value != (AdminUI as frmFtpOutPutSetting).UctDocFolderNaming.DocNaming;
                 }
             }
             catch (Exception)
@@ -428,8 +426,7 @@ namespace OBSPluginOutputFtp
         }
 
         /// <summary>
-        /// The body mirrors HasDocNamingModification: in the folder-naming branch it compares the
-        /// document naming text.
+        /// In the folder-naming branch it compares the document naming text.
         /// </summary>
         private bool HasFolderNamingModification()
         {
@@ -619,7 +616,7 @@ namespace OBSPluginOutputFtp
             // The last good index is remembered here so a later Cancel can restore it. This line
             // also runs after an exception has been handled.
             _comboboxSelectedIndex = (sender as ComboBox).SelectedIndex;
-            _selectedOutput = (FTPOutput)Outputs.FirstOrDefault(o => o.IdModel == ((Model)(sender as ComboBox).Items[_comboboxSelectedIndex]).Id);
+            _selectedOutput = _comboboxSelectedIndex == -1 ? null : (FTPOutput)Outputs.FirstOrDefault(o => o.IdModel == ((Model)(sender as ComboBox).Items[_comboboxSelectedIndex]).Id);
 
         }
 
@@ -1022,9 +1019,9 @@ namespace OBSPluginOutputFtp
         }
         /// <summary>
         /// With more than one model, the current output is a copy of _selectedOutput, which is null
-        /// until a model has been selected. Otherwise the first output is used, and its password is
-        /// decrypted when it parses as Base64. An invalid output with a model id clears all outputs
-        /// and starts a blank one.
+        /// until a model has been selected. Otherwise the first output is used, or a copy of it with
+        /// the password decrypted when that parses as Base64. An invalid output with a model id
+        /// clears all outputs and starts a blank one.
         /// </summary>
         private void GetCurrentOutput(List<Model> models, ref FTPOutput currentOutput)
         {
@@ -1041,7 +1038,9 @@ namespace OBSPluginOutputFtp
                     try
                     {
                         Convert.FromBase64String(((FTPOutput)Outputs[0]).FtpUserPwd);
-                        _currentOutput.FtpUserPwd = Utility.DecryptString(((FTPOutput)Outputs[0]).FtpUserPwd);
+                        // The form works on a copy, so the stored output keeps the encrypted
+                        // password that the upload decrypts.
+                        _currentOutput = new FTPOutput(_currentOutput) { IdModel = _currentOutput.IdModel, IsValide = _currentOutput.IsValide, FtpUserPwd = Utility.DecryptString(((FTPOutput)Outputs[0]).FtpUserPwd) };
                     }
                     catch
                     {
