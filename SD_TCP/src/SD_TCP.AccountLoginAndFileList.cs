@@ -216,7 +216,7 @@ namespace SD_TCP
                             int nAPasswordLen = (int)nAPadding;
                             byte[] byAccountPass = new byte[200 * 2]; //10.40 200 -> 200*2
                             Array.Copy(sjs.GetBytes(_sAccountPass), 0, byAccountPass, 0, _sAccountPass.Length);
-                            KM_MES_AES_CBC_EncryptWord(byAccountPass, _sAccountPass.Length, 0, sha1, nAPasswordLen);
+                            KM_MES_AES_CBC_EncryptWord(byAccountPass, _sAccountPass.Length, 0, sha1, ref nAPasswordLen);
                             nPassLen = nAPasswordLen;
 
                             byte[] SendBuf = sjs.GetBytes(szEsc + "*w" + (nPassLen + 1).ToString() + "A");

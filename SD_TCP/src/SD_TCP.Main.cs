@@ -507,9 +507,9 @@ namespace SD_TCP
         /// <summary>
         /// AES-CBCで暗号化する(機器のAES DLLの関数。stubs/aes の置き換えを呼ぶ)
         /// </summary>
-        private static void KM_MES_AES_CBC_EncryptWord(byte[] pbyData, int nDataLen, int nMode, byte[] pbyKey, int nOutLen)
+        private static void KM_MES_AES_CBC_EncryptWord(byte[] pbyData, int nDataLen, int nMode, byte[] pbyKey, ref int nOutLen)
         {
-            KM_MES_AES.Aes.KM_MES_AES_CBC_EncryptWord(pbyData, nDataLen, nMode, pbyKey, nOutLen);
+            KM_MES_AES.Aes.KM_MES_AES_CBC_EncryptWord(pbyData, nDataLen, nMode, pbyKey, ref nOutLen);
         }
     }
 }

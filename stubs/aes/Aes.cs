@@ -9,9 +9,10 @@ namespace KM_MES_AES
     {
         /// <summary>
         /// Encrypts the first nDataLen bytes of pbyData in place (zero padded to 16 bytes) with the first
-        /// 16 bytes of pbyKey, CBC, zero IV. nMode and nOutLen are taken as the caller passes them.
+        /// 16 bytes of pbyKey, CBC, zero IV, and gives the encrypted length in nOutLen. nMode is taken as the
+        /// caller passes it.
         /// </summary>
-        public static void KM_MES_AES_CBC_EncryptWord(byte[] pbyData, int nDataLen, int nMode, byte[] pbyKey, int nOutLen)
+        public static void KM_MES_AES_CBC_EncryptWord(byte[] pbyData, int nDataLen, int nMode, byte[] pbyKey, ref int nOutLen)
         {
             byte[] key = new byte[16];
             Array.Copy(pbyKey, key, Math.Min(16, pbyKey.Length));
@@ -23,6 +24,7 @@ namespace KM_MES_AES
                 aes.IV = new byte[16];
                 byte[] result = aes.CreateEncryptor().TransformFinalBlock(pbyData, 0, nDataLen);
                 Array.Copy(result, pbyData, Math.Min(result.Length, pbyData.Length));
+                nOutLen = result.Length;
             }
         }
     }

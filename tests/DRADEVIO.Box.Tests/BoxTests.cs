@@ -278,5 +278,110 @@ namespace DRADEVIO.Box.Tests
             Assert.Equal(new[] { "(127.0.0.1:13)BoxLogin ErrorCode: 21" }, errors.ToArray());
             Assert.Empty(Directory.GetFiles(Path.Combine(m_Device.Temp, "127.0.0.1", "13")));
         }
+
+        /// <summary>
+        /// A department login on a device of TCP interface 3.0 without SSL sends the account password
+        /// encrypted with the key that the device's challenge gives.
+        /// </summary>
+        [Fact]
+        public void ADepartmentLoginSendsTheEncryptedAccountPassword()
+        {
+            MFPInfo mfp = BoxDevice.Mfp(new BOXInfo { BOXNo = 15, BOXPassword = "1234" });
+            mfp.BOXList[0].SectionAuth.Password = "5678";
+            byte[] login = LoginRequest(mfp, "3");
+
+            Assert.Equal("\x1b*w17A\0", Encoding.ASCII.GetString(login.Take(7).ToArray()));
+            byte[] key = System.Security.Cryptography.SHA1.Create().ComputeHash(Challenge).Take(16).ToArray();
+            Assert.Equal(Encoding.ASCII.GetBytes("5678").Concat(new byte[12]).ToArray(), Decrypt(System.Security.Cryptography.Aes.Create(), key, login.Skip(7)));
+        }
+
+        private static readonly byte[] Challenge = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
+
+        private static byte[] Decrypt(System.Security.Cryptography.SymmetricAlgorithm cipher, byte[] key, IEnumerable<byte> data)
+        {
+            byte[] bytes = data.ToArray();
+            cipher.Padding = System.Security.Cryptography.PaddingMode.None;
+            cipher.Key = key;
+            cipher.IV = new byte[cipher.BlockSize / 8];
+            return cipher.CreateDecryptor().TransformFinalBlock(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// Polls the MFP's first box on a device of the test's own (no SSL, the given TCP interface major
+        /// version, no user login, department account login), which closes the connection at the first login
+        /// request, returned here, or at a reply asked for before any request.
+        /// </summary>
+        private static byte[] LoginRequest(MFPInfo mfp, string version)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            byte[] login = null;
+            Thread device = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        BinaryReader reader = new BinaryReader(client.GetStream());
+                        byte[] answer = null;
+                        while (login == null)
+                        {
+                            byte[] header = reader.ReadBytes(12);
+                            byte[] payload = reader.ReadBytes(BitConverter.ToInt32(header, 4) - 12);
+                            string request = Encoding.ASCII.GetString(payload);
+                            if (BitConverter.ToInt32(header, 8) == 2)
+                            {
+                                if (answer == null)
+                                {
+                                    return;
+                                }
+                                byte[] packet = BitConverter.GetBytes(3).Concat(BitConverter.GetBytes(12 + answer.Length)).Concat(BitConverter.GetBytes(0x80000001)).Concat(answer).ToArray();
+                                client.GetStream().Write(packet, 0, packet.Length);
+                                answer = null;
+                            }
+                            else if (request.StartsWith("\x1b*s"))
+                            {
+                                // The version, the challenge, the device name and the login types (user none, account by department).
+                                string id = request.Substring(3, request.Length - 4);
+                                string value = id == "21004" ? version : id == "261" ? "16" : id == "259" ? "1" : id == "20003" ? "2" : "0";
+                                byte[] data = id == "261" ? Challenge : id == "259" ? Encoding.ASCII.GetBytes(new string(' ', 42) + "MFP".PadRight(81, '\0')) : new byte[0];
+                                answer = Encoding.ASCII.GetBytes("\x1b*s" + id + ":" + value + "W").Concat(data).ToArray();
+                            }
+                            else
+                            {
+                                login = payload;
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true };
+            device.Start();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\Box"))
+            {
+                key.SetValue("TCPPort", ((IPEndPoint)listener.LocalEndpoint).Port);
+                key.SetValue("SSLPort", BoxDevice.FreePort());
+            }
+            try
+            {
+                BoxConnector.BoxConnector connector = new BoxConnector.BoxConnector(mfp);
+                Thread poll = new Thread(() => connector.GetBoxFiles(0)) { IsBackground = true };
+                poll.Start();
+                Assert.True(poll.Join(20000) && device.Join(1000));
+                Assert.NotNull(login);
+                return login;
+            }
+            finally
+            {
+                listener.Stop();
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRADEVIO\SortExpert\Box"))
+                {
+                    key.DeleteValue("TCPPort", false);
+                    key.DeleteValue("SSLPort", false);
+                }
+            }
+        }
     }
 }
