@@ -326,6 +326,30 @@ namespace SD_TCP
 					Array.Copy(cData, 0, bByte, 0, cData.Length);
 					Array.Copy(passBuf, 0, bByte, cData.Length, nBoxPassCharSize);
 					SendWDAT(bByte, cData.Length + 1 + nBoxPassCharSize, COMMAND_SETBOXNUM_POD);
+				}else{
+					byte[] passBuf = new byte[nBoxPassCharSize];
+					Array.Copy(utf8.GetBytes(_sBoxPass), 0, passBuf, 0, nBoxPassCharSize);
+					if (!EncodeDes(_sMachineType, ref passBuf, (short)nBoxPassCharSize)) {
+						string str = GetBoxName() + "BoxAdmin User Password Encode Error";
+						LogEventArgs	logArg = new LogEventArgs();
+						logArg.sLogData = str;
+						LogEvent(this, logArg);
+						m_strLastErrorMsg = str;
+						if( m_bDebugFile ){
+							this.DebugFile.WriteDebugFile1(m_strInstallDir, "パスワード DES暗号化 失敗", _sHostName);
+						}
+						m_dwStatus	= 4;
+						return;
+					}
+					nBoxPassCharSize = passBuf.Length;
+
+					int nSizeCount = "Public".Length + nBoxPassCharSize + 1;
+					cData = utf8.GetBytes(szEsc+"*h"+strList+":1p"+nSizeCount.ToString()+"BPublic");
+					bByte = new byte[cData.Length + nBoxPassCharSize + 1];
+
+					Array.Copy(cData, 0, bByte, 0, cData.Length);
+					Array.Copy(passBuf, 0, bByte, cData.Length, nBoxPassCharSize);
+					SendWDAT(bByte, cData.Length + 1 + nBoxPassCharSize, COMMAND_SETBOXNUM_POD);
 				}
 			}
 			else

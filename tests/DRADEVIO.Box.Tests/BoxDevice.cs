@@ -68,10 +68,18 @@ namespace DRADEVIO.Box.Tests
                 spec.GetMFPSpecInfoList().Add(new MFPSpecInfo { Key = FtpModel, SelectName = "MFP FTP box", DetailCode = "DTL_AC32" });
                 spec.MFPSpecDataSave();
             }
+            if (spec.GetMFPSpecInfo(PodModel) == null)
+            {
+                spec.GetMFPSpecInfoList().Add(new MFPSpecInfo { Key = PodModel, SelectName = "MFP POD", MachineType = "POD", DetailCode = "MD_POD" });
+                spec.MFPSpecDataSave();
+            }
         }
 
         /// <summary>The MFPSpec.xml model whose boxes are fetched over the FTP box login.</summary>
         public const int FtpModel = 2;
+
+        /// <summary>The MFPSpec.xml model of the POD class (machine type "POD"), whose box login names the Public user.</summary>
+        public const int PodModel = 3;
 
         /// <summary>The device as the settings program saves it (spec 1 of MFPSpec.xml, a TCP box model).</summary>
         public static MFPInfo Mfp(params BOXInfo[] boxes)

@@ -295,6 +295,21 @@ namespace DRADEVIO.Box.Tests
             Assert.Equal(Encoding.ASCII.GetBytes("5678").Concat(new byte[12]).ToArray(), Decrypt(System.Security.Cryptography.Aes.Create(), key, login.Skip(7)));
         }
 
+        /// <summary>
+        /// A POD box on a device before CHAP (TCP interface 1.0) without SSL logs in with the box password
+        /// encrypted with the model's machine type, as the other box login does.
+        /// </summary>
+        [Fact]
+        public void APodBoxLoginWithoutChapSendsTheEncryptedBoxPassword()
+        {
+            MFPInfo mfp = BoxDevice.Mfp(new BOXInfo { BOXNo = 16, BOXPassword = "1234" });
+            mfp.MFPSpecKey = BoxDevice.PodModel;
+            byte[] login = LoginRequest(mfp, "1");
+
+            Assert.Equal("\x1b*h16:1p15BPublic", Encoding.ASCII.GetString(login.Take(17).ToArray()));
+            Assert.Equal(Encoding.ASCII.GetBytes("1234").Concat(new byte[4]).ToArray(), Decrypt(System.Security.Cryptography.DES.Create(), Encoding.ASCII.GetBytes("POD\0\0\0\0\0"), login.Skip(17).Take(8)));
+        }
+
         private static readonly byte[] Challenge = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
 
         private static byte[] Decrypt(System.Security.Cryptography.SymmetricAlgorithm cipher, byte[] key, IEnumerable<byte> data)
