@@ -21,14 +21,22 @@ namespace GenericSql
 
         /// <summary>
         /// Runs the command on the connection, opening it when needed; the rows land in the
-        /// DataSet's table "Table".
+        /// DataSet's table "Table". The values go as its parameters @p0, @p1... in order (ODBC binds
+        /// them in order to its ? markers).
         /// </summary>
-        public DataSet ExecuteDataset(IDbConnection connection, CommandType commandType, string commandText)
+        public DataSet ExecuteDataset(IDbConnection connection, CommandType commandType, string commandText, params string[] values)
         {
             using (var command = connection.CreateCommand())
             {
                 command.CommandType = commandType;
                 command.CommandText = commandText;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    var parameter = command.CreateParameter();
+                    parameter.ParameterName = "@p" + i;
+                    parameter.Value = values[i];
+                    command.Parameters.Add(parameter);
+                }
                 var adapter = _provider.CreateDataAdapter();
                 adapter.SelectCommand = command;
                 var dataSet = new DataSet();

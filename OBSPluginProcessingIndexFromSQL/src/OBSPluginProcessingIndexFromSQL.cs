@@ -9,6 +9,7 @@ using GenericSql;
 using OPI;
 using System.Windows.Forms;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace OBSPluginProcessingIndexFromSQL
 {
@@ -178,9 +179,10 @@ namespace OBSPluginProcessingIndexFromSQL
 
                         IndexSQL index = GetIndexParameters(localDoc.Indexes[i]);
                         string recup = null;
-                        if (ReplaceValueOnRequest(ref index, localDoc))
+                        List<string> values = new List<string>();
+                        if (ReplaceValueOnRequest(ref index, localDoc, values))
                         {
-                            getValue(ref recup, index);
+                            getValue(ref recup, index, values);
                         }
                         localDoc.Indexes[i].Value = recup;                       
 
@@ -202,7 +204,7 @@ namespace OBSPluginProcessingIndexFromSQL
                 documentQueue.Queue.Enqueue(localDoc);
             }
         }
-        private void getValue(ref string value, IndexSQL indexSql)
+        private void getValue(ref string value, IndexSQL indexSql, List<string> values)
         {
 
             DataAccessConfig.Initialize();
@@ -253,7 +255,7 @@ namespace OBSPluginProcessingIndexFromSQL
                 using (IDbConnection conn = ConnectionFactory.CreateConnection(provider, connectString))
                 {
                     LogFileManager.Info("Requete sql : " + indexSql.Requete, GetType(), null);
-                    DataSet ds = connection.ExecuteDataset(conn, System.Data.CommandType.Text, indexSql.Requete);
+                    DataSet ds = connection.ExecuteDataset(conn, System.Data.CommandType.Text, indexSql.Requete, values.ToArray());
 
                     try
                     {
@@ -271,7 +273,7 @@ namespace OBSPluginProcessingIndexFromSQL
             }
         }
 
-        private bool ReplaceValueOnRequest(ref IndexSQL indexSql, Document doc)
+        private bool ReplaceValueOnRequest(ref IndexSQL indexSql, Document doc, List<string> values)
         {
             bool isOk = true;
             try
@@ -287,11 +289,25 @@ namespace OBSPluginProcessingIndexFromSQL
                         fieldsName.Add(FieldInSQL[i].Remove(FieldInSQL[i].IndexOf(">>")));
                     }
                 }
+                Dictionary<string, string> fieldValues = new Dictionary<string, string>();
                 foreach (string indexName in fieldsName)
                 {
                     string fieldValue = doc.Indexes.Find(idx => idx.Name.Equals(indexName)).Value;
-                    indexSql.Requete = indexSql.Requete.Replace("#" + indexName + ">>", fieldValue == null ? null : fieldValue.Replace("'", "''"));
+                    fieldValues[indexName] = fieldValue == null ? "" : fieldValue;
                 }
+                // Each value goes to the database as a parameter, in the order of the text: a
+                // placeholder alone, or the whole quoted text that holds it ('' in it read as '),
+                // with the values in its place. ODBC marks a parameter with ?, the others with @p0...
+                bool odbc = indexSql.sgbd == "ODBC" || indexSql.sgbd.ToUpper() == "MYSQL";
+                indexSql.Requete = Regex.Replace(indexSql.Requete, "'((?:[^']|'')*)'|#([^#]*?)>>", m =>
+                {
+                    if (!m.Groups[2].Success && !Regex.IsMatch(m.Value, "#[^#]*?>>"))
+                    {
+                        return m.Value;
+                    }
+                    values.Add(m.Groups[2].Success ? fieldValues[m.Groups[2].Value] : Regex.Replace(m.Groups[1].Value.Replace("''", "'"), "#([^#]*?)>>", f => fieldValues[f.Groups[1].Value]));
+                    return odbc ? "?" : "@p" + (values.Count - 1);
+                });
             }
             catch (Exception ex)
             {

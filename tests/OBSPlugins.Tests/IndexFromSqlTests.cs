@@ -57,6 +57,28 @@ namespace OBSPlugins.Tests
         }
 
         /// <summary>
+        /// A value goes to the server as it was read, with its backslash; a placeholder within a
+        /// longer quoted text takes the value in its place.
+        /// </summary>
+        [Fact]
+        public void AValueWithABackslashOrWithinALongerQuotedTextIsLookedUpAsRead()
+        {
+            _db.Sql("INSERT INTO crm.customers VALUES (CONCAT('D', CHAR(92), '42'), 'Dee & Sons'), ('D42', 'Dalton');");
+            var index = new Index { Name = "CustomerName", Type = "IndexFromSql", PluginProducer = "Index From SQL" };
+            index.Properties.Add("sgbd", "MySQL");
+            index.Properties.Add("Serveur", "127.0.0.1");
+            index.Properties.Add("Port", _db.Port.ToString());
+            index.Properties.Add("BD", "crm");
+            index.Properties.Add("Login", "scanner");
+            index.Properties.Add("Password", Utility.EncryptString("s3cret"));
+            index.Properties.Add("Requete", "SELECT name FROM customers WHERE code = '<<Customer>>' OR code = 'O''<<Customer>>'");
+
+            var documents = Run(Scan("D\\42", index), Scan("B7", index));
+
+            Assert.Equal(new[] { "Dee & Sons", "O'Brien & Co" }, documents.Select(d => d.Indexes[1].Value));
+        }
+
+        /// <summary>
         /// frmListIndex adds the index and opens frmConfigIndex, where the ODBC source is picked
         /// and the query tested before it is kept; the plug-in then runs it through the source.
         /// </summary>
