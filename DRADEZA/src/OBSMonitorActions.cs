@@ -46,16 +46,15 @@ namespace DRADEZA
                 {
                     try
                     {
-                        // A row is added before the cells are set, so a failure here leaves a
-                        // blank row and shifts later rows against the list.
-                        messageGrid.Rows.Add();
+                        // A row is added before the cells are set, so a failure here leaves its
+                        // row part blank; the row still stands for its message.
+                        i = messageGrid.Rows.Add();
                         messageGrid.Rows[i].Cells[1].Value = msqDocu.WorkflowName;
                         messageGrid.Rows[i].Cells[2].Value = (new FileInfo(msqDocu.File)).Name;
                         messageGrid.Rows[i].Cells[2].ToolTipText = msqDocu.File;
                         messageGrid.Rows[i].Cells[3].Value = msqDocu.FirstSendDate;
                         messageGrid.Rows[i].Cells[4].Value = msqDocu.LastSendDate;
                         messageGrid.Rows[i].Cells[5].Value = GetErrorMsg(msqDocu.ErrorMsg);
-                        i++;
                     }
                     catch { }
                 }

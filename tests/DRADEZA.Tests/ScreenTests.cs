@@ -94,6 +94,35 @@ namespace DRADEZA.Tests
             }
         }
 
+        /// <summary>
+        /// A queued document without a file path fills only part of its row; the row after it
+        /// still stands for the next message, which Send puts back in the queue.
+        /// </summary>
+        [Fact]
+        public void MonitorRowsStayWithTheirMessagesWhenARowCannotBeFilled()
+        {
+            System.Environment.SetEnvironmentVariable("MSMQ_STORE", System.IO.Path.Combine(RunFolder.Root, "queue"));
+            var scan = System.IO.Path.Combine(RunFolder.Root, "monitor.pdf");
+            new MSMQsender().ResendDocumentToMSMQ(new MSQDocument { File = "", WorkflowName = "Invoices", SourceOwner = "OBSPluginOutputFtp" }, "OBSPluginOutputFtp", false, "FTP_E1");
+            new MSMQsender().ResendDocumentToMSMQ(new MSQDocument { File = scan, WorkflowName = "Invoices", SourceOwner = "OBSPluginOutputFtp", TryTimes = 4 }, "OBSPluginOutputFtp", false, "FTP_E1");
+            var grid = new DataGridView { AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewCheckBoxColumn());
+            for (int i = 0; i < 5; i++)
+            {
+                grid.Columns.Add("c" + i, "c" + i);
+            }
+
+            var monitor = new OBSMonitorActions(ref grid);
+            Assert.Equal("monitor.pdf", grid.Rows[1].Cells[2].Value);
+            grid.Rows[1].Cells[0].Value = true;
+            monitor.ExecuteSendAction();
+
+            var queue = new System.Messaging.MessageQueue(MSMQConfigurationManager.oMSMQSettings.QueueName);
+            var queued = queue.GetAllMessages().Select(m => OPI.ObjectXMLSerializer<MSQDocument>.XmlToObject(m.Body.ToString())).ToArray();
+            Assert.Equal(new[] { "", scan }, queued.Select(d => d.File));
+            Assert.Equal(new[] { 1, 1 }, queued.Select(d => d.TryTimes));
+        }
+
         [Fact]
         public void OrderPopupMovesTheSelectedIndexUp()
         {
