@@ -342,9 +342,9 @@ namespace OBSOutPutService
                 }
                 System.Threading.Thread.Sleep(100);
                 GC.Collect();
-                // Returns true even when no workflow entry matched the plugin name, so the message
-                // is still removed.
-                return true;
+                // Returns false when no workflow entry matched the plugin name, so the message
+                // stays queued.
+                return !i;
             }
             catch (Exception ex)
             {

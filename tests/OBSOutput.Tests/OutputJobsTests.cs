@@ -107,10 +107,14 @@ namespace OBSOutput.Tests
             Assert.Equal(aside, queued.File);
             Assert.Equal(1, queued.TryTimes);
 
-            // Beside it, a document past the maximum tries (2 here, a try each pass) and one whose
-            // file is gone.
+            // Beside it, a document past the maximum tries (2 here, a try each pass), one whose
+            // file is gone, and one of a workflow that has no FTP output (any more), which stays.
             File.WriteAllText(OBSConst.MSQ_Settings, "<MSMQSettings><QueueName>" + MSMQConfigurationManager.oMSMQSettings.QueueName +
                                                      "</QueueName><Periodicity>0</Periodicity><MaxTryTimes>2</MaxTryTimes></MSMQSettings>");
+            File.WriteAllText(OBSConst.WORKFLOWS_FOLDER + "Archive.wf", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Workflow><WorkflowConfiguration><WorkflowPlugins>" +
+                                                                    "<WorkflowPlugin><Name>Input</Name></WorkflowPlugin></WorkflowPlugins></WorkflowConfiguration></Workflow>");
+            var unsent = new MSQDocument { File = Scan("scan6.pdf"), WorkflowName = "Archive" };
+            new MSMQsender().ResendDocumentToMSMQ(unsent, "OBSPluginOutputFtp", true, "FTP_E1");
             var tooMany = new MSQDocument { File = Scan("scan5.pdf"), WorkflowName = "Invoices", TryTimes = 2 };
             new MSMQsender().ResendDocumentToMSMQ(tooMany, "OBSPluginOutputFtp", false, "FTP_E1");
             new MSMQsender().ResendDocumentToMSMQ(new MSQDocument { File = aside + ".gone", WorkflowName = "Invoices" }, "OBSPluginOutputFtp", true, "FTP_E1");
@@ -119,10 +123,10 @@ namespace OBSOutput.Tests
             var service = Install.StartOutputService(queueStore);
             try
             {
-                Assert.True(Install.WaitFor(() => Install.Files(ftpRoot).Contains("/scans/Supplier/Year/Supplier-Number.pdf") && Queued(queueStore).Length == 1, 60));
+                Assert.True(Install.WaitFor(() => Install.Files(ftpRoot).Contains("/scans/Supplier/Year/Supplier-Number.pdf") && Queued(queueStore).All(d => d.File != aside + ".gone"), 60));
                 Assert.True(Install.WaitFor(() => !File.Exists(aside), 5));
                 Assert.Equal(new[] { "/scans/Supplier/Year/Supplier-Number.pdf", "/scans/Supplier/Year/Supplier-Number.xml" }, Install.Files(ftpRoot));
-                Assert.Equal(tooMany.File, Queued(queueStore).Single().File);
+                Assert.Equal(new[] { unsent.File, tooMany.File }, Queued(queueStore).Select(d => d.File));
             }
             finally
             {
