@@ -1281,7 +1281,7 @@ namespace OBSPluginProcessingIndexManagerPro
 
         private void cCopy_Click(object sender, EventArgs e)
         {
-            _sText = richTextBox1.SelectedText;
+            richTextBox1.Copy();
         }
 
         private void cPaste_Click(object sender, EventArgs e)
@@ -1292,8 +1292,8 @@ namespace OBSPluginProcessingIndexManagerPro
                 {
                     if (this.panelLeft.Controls[i].Focused)
                     {
-                        // The paste takes the system clipboard into the focused field, not the
-                        // text stored by cCopy.
+                        // The paste takes the system clipboard, where cCopy puts the selected
+                        // text, into the focused field.
                         this.panelLeft.Controls[i].Text = Clipboard.GetText();
                         _sText = "";
                     }

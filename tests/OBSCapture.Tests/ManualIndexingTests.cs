@@ -82,6 +82,15 @@ namespace OBSCapture.Tests
                     Ui.When(() => Ui.MessageBox() == null, () =>
                     {
                         Assert.Null(view.DocumentTobeSent);
+                        // The number copied from the text with the Copy item, pasted with Paste.
+                        var text = (RichTextBox)field("richTextBox1");
+                        text.Text = "Ref A-42";
+                        text.Select(4, 4);
+                        view.cCopy.PerformClick();
+                        field("Number").Text = "";
+                        field("Number").Focus();
+                        view.cPaste.PerformClick();
+                        Assert.Equal("A-42", field("Number").Text.Trim());
                         field("Dated").Text = "28/02/2025";
                         view.ImagePreview.Controls.OfType<CheckedListBox>().First().SetItemChecked(0, true);
                         view.BtnNext.PerformClick();
