@@ -114,7 +114,7 @@ namespace SortManagerSetting.Forms.Common.Rename
             // The count uses the same target and type filter as the grid, so row 0 exists whenever
             // it is non-zero.
             if(RenameUtil.GetReNameSettingListCount(m_ReNameSettingList,
-                                        EnumRenameTarget.FileName,
+                                        EnumRenameTarget.Folder,
                                         renameType) != 0)
             {
                 UpdateRegisteredRule(0);
@@ -223,9 +223,9 @@ namespace SortManagerSetting.Forms.Common.Rename
                 int rowNum = 0;
                 foreach (ReNameList info in this.m_ReNameSettingList)
                 {
-                    // Only FileName-target rules of the current type are shown. rowNum counts
+                    // Only Folder-target rules of the current type are shown. rowNum counts
                     // shown rows only, so a grid row index is not a list index.
-                    if (info.ReNameTarget == (int)EnumRenameTarget.FileName 
+                    if (info.ReNameTarget == (int)EnumRenameTarget.Folder 
                         && info.ReNameType == (int)renameType)
                     {
                         this.dgvResisteredRule.Rows.Add();
@@ -374,7 +374,7 @@ namespace SortManagerSetting.Forms.Common.Rename
         /// <param name="e"></param>
         private void btnNew_Click(object sender, EventArgs e)
         {
-            // New rules are capped at 50 shown rows, that is, FileName-target rules of this type.
+            // New rules are capped at 50 shown rows, that is, Folder-target rules of this type.
             // The limit is passed into the message text.
             if (dgvResisteredRule != null && dgvResisteredRule.Rows.Count >= 50)
             {
@@ -392,7 +392,7 @@ namespace SortManagerSetting.Forms.Common.Rename
                 // appended at the end of the list and matches the grid filter. For example, 3
                 // matching rules after adding gives row 2, the new last row.
                 UpdateRegisteredRule(RenameUtil.GetReNameSettingListCount(this.m_ReNameSettingList,
-                                                        EnumRenameTarget.FileName,
+                                                        EnumRenameTarget.Folder,
                                                         renameType) - 1);
             }
             dlg.Dispose();
@@ -470,7 +470,7 @@ namespace SortManagerSetting.Forms.Common.Rename
                 // focus returns to row 0, or to none when the list is empty.
                 this.m_ReNameSettingList.Remove(GetReNameListById((string)this.dgvResisteredRule.SelectedRows[0].Cells[2].Value));
                 if (RenameUtil.GetReNameSettingListCount(this.m_ReNameSettingList,
-                                                         EnumRenameTarget.FileName,
+                                                         EnumRenameTarget.Folder,
                                                          renameType) != 0)
                 {
                     UpdateRegisteredRule(0);
