@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DRADEVIO.SortDataModels;
 using DRADEVIO.SortDataModels.Notice;
+using DRADEVIO.SortDataModels.ReName;
 using SortManagerSetting.Forms.Common.Notice;
+using SortManagerSetting.Forms.Common.Rename;
 using SortManagerSetting.Forms.Common.Sort;
 using SortManagerSetting.Forms.Main;
 using SortManagerSetting.Forms.Other;
@@ -150,6 +153,62 @@ namespace SortManagerSetting.Tests
                 }
                 Assert.Contains("この通知グループは使用されているため、削除できません。", dialogs.Messages);
                 Assert.Equal(2, left);
+            }
+        }
+
+        /// <summary>
+        /// The folder rule screen (as a file rule's rename screen opens it, on the wizard's rules and relations)
+        /// lists the folder rule made with its New; the rule is kept when deleted while it is set there, and
+        /// while the relation of a registered file rule names it.
+        /// </summary>
+        [Fact]
+        public void FolderRuleScreenListsANewFolderRuleAndKeepsItWhileItIsUsed()
+        {
+            List<ReNameList> rules = new List<ReNameList>();
+            List<RenameRelation> relations = new List<RenameRelation>();
+            RenameRelation first = new RenameRelation { ReNameFileID = "REN_FIRST" };
+            List<string[]> listed = new List<string[]>();
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.Start().Close();
+                dialogs.On<frmFolderRulePart>(f =>
+                {
+                    App.Get<TextBox>(f, "txtFolderRuleName").Text = "DateFolder";
+                    App.Get<CheckedListBox>(f, "clbFolderItemList").SetItemChecked(0, true);
+                    App.Click(f, "btnRegister");
+                });
+                dialogs.On<frmFolderRule>(f =>
+                {
+                    App.Click(f, "btnNew");
+                    listed.Add(f.dgvResisteredRule.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                    App.Click(f, "btnSet");
+                    App.Click(f, "btnDelete");
+                    listed.Add(f.dgvResisteredRule.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                    App.Click(f, "btnRegister");
+                });
+                using (frmFolderRule folders = new frmFolderRule(new ReNameList { ID = "REN_FIRST" }, rules, first, relations, EnumRenameType.Other))
+                {
+                    folders.ShowDialog();
+                }
+                // The file rule is registered with its relation; the next file rule's screen deletes the folder rule.
+                rules.Add(new ReNameList { ID = "REN_FIRST", ReName = "FirstRule", ReNameType = (int)EnumRenameType.Other });
+                relations.Add(first);
+                dialogs.On<frmFolderRule>(f =>
+                {
+                    App.Click(f, "btnDelete");
+                    listed.Add(f.dgvResisteredRule.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                    App.Click(f, "btnCancel");
+                });
+                using (frmFolderRule folders = new frmFolderRule(new ReNameList { ID = "REN_SECOND" }, rules, new RenameRelation { ReNameFileID = "REN_SECOND" }, relations, EnumRenameType.Other))
+                {
+                    folders.ShowDialog();
+                }
+                Assert.Equal(new[] { "DateFolder" }, listed[0]);
+                Assert.Equal(new[] { "DateFolder" }, listed[1]);
+                Assert.Equal(new[] { "DateFolder" }, listed[2]);
+                Assert.Equal(2, dialogs.Messages.Count(m => m == "このフォルダルールは使用されているため、削除できません。"));
+                Assert.Equal(rules.Single(r => r.ReNameTarget == 1).ID, first.ReNameIDFolder);
             }
         }
     }

@@ -485,15 +485,15 @@ namespace SortManagerSetting.Forms.Common.Rename
         }
 
         /// <summary>
-        /// A rule is in use when a relation whose ReNameFileID belongs to a Folder-target rule of
+        /// A rule is in use when a relation whose ReNameFileID belongs to a FileName-target rule of
         /// this type names the selected rule, either as ReNameIDFolder or inside
-        /// RenameIDFolderList.
+        /// RenameIDFolderList, or when it is the rule currently set in this dialog.
         /// </summary>
         private bool IsReNameListUsed()
         {
             foreach (ReNameList info in this.m_ReNameSettingList)
             {
-                if (info.ReNameType == (int)renameType && info.ReNameTarget == (int)EnumRenameTarget.Folder)
+                if (info.ReNameType == (int)renameType && info.ReNameTarget == (int)EnumRenameTarget.FileName)
                 {
                     foreach (RenameRelation relation in this.m_RenameRelationList)
                     {
@@ -516,16 +516,16 @@ namespace SortManagerSetting.Forms.Common.Rename
                             }
                         }
                     }
-                    // Reached only once a Folder-target rule of this type has been found. It also
-                    // treats the rule currently set in this dialog as in use.
-                    if (!string.IsNullOrEmpty(this.setRenameId))
-                    {
-                        ReNameList folder = GetReNameListById((string)this.dgvResisteredRule.SelectedRows[0].Cells[2].Value);
-                        if (this.setRenameId == folder.ID)
-                        {
-                            return true;
-                        }
-                    }
+                }
+            }
+            // The rule currently set in this dialog is in use too, also when no file rule of this
+            // type exists yet.
+            if (!string.IsNullOrEmpty(this.setRenameId))
+            {
+                ReNameList folder = GetReNameListById((string)this.dgvResisteredRule.SelectedRows[0].Cells[2].Value);
+                if (this.setRenameId == folder.ID)
+                {
+                    return true;
                 }
             }
             return false;
