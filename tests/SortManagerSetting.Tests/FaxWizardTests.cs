@@ -233,5 +233,38 @@ namespace SortManagerSetting.Tests
                 });
             }
         }
+
+        /// <summary>
+        /// The transfer destination screen (as the transfer wizard's MFP page opens it) of a device without a
+        /// BOX 0: a memory box password and format changed after the box detail are the ones registered.
+        /// </summary>
+        [Fact]
+        public void DestinationRegistersTheMemoryBoxPasswordAndFormatChangedAfterTheBoxDetail()
+        {
+            MFPInfo mfp = new MFPInfo { MFPName = "FAX-DEST" };
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.Start().Close();
+                dialogs.On<frmBoxDetail>(f => App.Click(f, "btnRgst"));
+                dialogs.On<frmDestination>(f =>
+                {
+                    App.Get<RadioButton>(f, "rdbMemoryBOX").Checked = true;
+                    App.Get<TextBox>(f, "txtMemoryPass").Text = "1111";
+                    App.Get<RadioButton>(f, "rbtnPdf").Checked = true;
+                    App.Click(f, "btnDetailSet");
+                    App.Get<TextBox>(f, "txtMemoryPass").Text = "2222";
+                    App.Get<RadioButton>(f, "rbtnTiff").Checked = true;
+                    App.Click(f, "btnRgst");
+                });
+                using (frmDestination destination = new frmDestination(mfp, new List<MFPInfo> { mfp }))
+                {
+                    Assert.Equal(DialogResult.OK, destination.ShowDialog());
+                }
+            }
+            BOXInfo box = mfp.BOXList.Single(b => b.BOXNo == 0);
+            Assert.Equal("2222", box.BOXPassword);
+            Assert.Equal(2, box.BOXFileFormat);
+        }
     }
 }

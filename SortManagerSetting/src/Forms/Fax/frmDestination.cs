@@ -225,9 +225,8 @@ namespace SortManagerSetting.Forms.Fax
                     else
                     {
                         // This is non-null only when the detail dialog built the box earlier in
-                        // this session. That instance is added as it is, so its password and
-                        // format are the ones set around the detail dialog and are not re-read
-                        // from the fields here.
+                        // this session. That instance is added, with the password and format the
+                        // fields hold now.
                         if (m_BOX0Info == null)
                         {
                             //DTO初期化
@@ -238,9 +237,9 @@ namespace SortManagerSetting.Forms.Fax
                             m_BOX0Info.BOXUsed = (int)BOXUsed.Fax_Trans;
                             m_BOX0Info.IsBoxFunction = true;
                             m_BOX0Info.BOXType = (int)BOXType.STANDARD;
-                            m_BOX0Info.BOXPassword = txtMemoryPass.Text.Trim();
-                            getRbtnToBOXFileFormat();
                         }
+                        m_BOX0Info.BOXPassword = txtMemoryPass.Text.Trim();
+                        getRbtnToBOXFileFormat();
 #region BOX情報
                         //BOX一覧に存在しない場合は追加する
                         m_MFPinfo.BOXList.Add(m_BOX0Info);
