@@ -266,5 +266,39 @@ namespace SortManagerSetting.Tests
             Assert.Equal("2222", box.BOXPassword);
             Assert.Equal(2, box.BOXFileFormat);
         }
+
+        /// <summary>
+        /// The transfer destination screen of a device with a BOX 0, its transfer box or a box of another use,
+        /// cancelled after the box detail: the device's BOX 0 keeps its password and format.
+        /// </summary>
+        [Fact]
+        public void DestinationCancelledAfterTheBoxDetailLeavesTheDevicesBox0AsItWas()
+        {
+            using (new Licence(DateTime.Now))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                App.Start().Close();
+                dialogs.On<frmBoxDetail>(f => App.Click(f, "btnRgst"));
+                dialogs.On<frmDestination>(f =>
+                {
+                    App.Get<RadioButton>(f, "rdbMemoryBOX").Checked = true;
+                    App.Get<TextBox>(f, "txtMemoryPass").Text = "2222";
+                    App.Get<RadioButton>(f, "rbtnTiff").Checked = true;
+                    App.Click(f, "btnDetailSet");
+                    App.Click(f, "btnCancel");
+                });
+                foreach (int used in new[] { 2, 0 })
+                {
+                    MFPInfo mfp = new MFPInfo { MFPName = "FAX-DEST", FAXTransferSetting = new FAXTransferSetting { FAXTransferType = 1 } };
+                    mfp.BOXList.Add(new BOXInfo { BOXNo = 0, BOXUsed = used, BOXPassword = "1111", BOXFileFormat = 1 });
+                    using (frmDestination destination = new frmDestination(mfp, new List<MFPInfo> { mfp }))
+                    {
+                        Assert.Equal(DialogResult.Cancel, destination.ShowDialog());
+                    }
+                    Assert.Equal("1111", mfp.BOXList[0].BOXPassword);
+                    Assert.Equal(1, mfp.BOXList[0].BOXFileFormat);
+                }
+            }
+        }
     }
 }

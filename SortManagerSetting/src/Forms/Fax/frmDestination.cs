@@ -308,10 +308,9 @@ namespace SortManagerSetting.Forms.Fax
                 }
                 else
                 {
-                    // This is the same object as the list entry, so the password and file format
-                    // written just below change m_MFPinfo.BOXList directly, before the dialog is
-                    // registered or cancelled.
-                    m_BOX0Info = m_MFPinfo.BOXList[m_BOX0Idx];
+                    // A copy of the list entry, so the password and file format written just below
+                    // reach m_MFPinfo.BOXList only when btnRgst writes the box back.
+                    m_BOX0Info = (BOXInfo)Control.InternalDataControlSingleton.GetInstance().DeepCopy(m_MFPinfo.BOXList[m_BOX0Idx]);
                 }
             }
 
@@ -390,7 +389,8 @@ namespace SortManagerSetting.Forms.Fax
                 if (m_MFPinfo.BOXList[i].BOXNo == 0)
                 {
                     m_BOX0Idx = i;
-                    m_BOX0Info = m_MFPinfo.BOXList[i];
+                    // A copy: the entry itself changes only when btnRgst writes the box back.
+                    m_BOX0Info = (BOXInfo)Control.InternalDataControlSingleton.GetInstance().DeepCopy(m_MFPinfo.BOXList[i]);
                 }
             }
             // The designer leaves this button unchecked, so this is a change:
