@@ -6,7 +6,8 @@ namespace SortManagerSetting.UserControls.Custom
 {
     /// <summary>
     /// Text box that accepts only digits, Backspace and Delete, and checks each edit against
-    /// MinValue..MaxValue. When neither limit is set, any digit string is accepted.
+    /// MinValue..MaxValue (a typed value with fewer digits than MinValue against MaxValue only).
+    /// When neither limit is set, any digit string is accepted.
     /// </summary>
     public class UserControlNumericTextBox : TextBox
     {
@@ -142,7 +143,9 @@ namespace SortManagerSetting.UserControls.Custom
                         txtValue = Text.Substring(0, iCaretPos) + e.KeyChar.ToString() + Text.Substring(iCaretPos + SelectionLength, Text.Length - iCaretPos - SelectionLength);
                     }
                     long typedValue;
-                    if (!long.TryParse(txtValue, out typedValue) || typedValue > maxValue || typedValue < minValue)
+                    // A value with fewer digits than MinValue can still reach it as more digits are
+                    // typed, so it is checked against MaxValue only: with MinValue 10, "1" is kept.
+                    if (!long.TryParse(txtValue, out typedValue) || typedValue > maxValue || (typedValue < minValue && txtValue.Length >= minValue.Value.ToString().Length))
                     {
                         e.Handled = true;
                         return;
