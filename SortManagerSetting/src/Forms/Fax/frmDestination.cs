@@ -225,9 +225,8 @@ namespace SortManagerSetting.Forms.Fax
                     else
                     {
                         // This is non-null only when the detail dialog built the box earlier in
-                        // this session. That instance is added as it is, so its password and
-                        // format are the ones set around the detail dialog and are not re-read
-                        // from the fields here.
+                        // this session. That instance is added, with the password and format the
+                        // fields hold now.
                         if (m_BOX0Info == null)
                         {
                             //DTO初期化
@@ -238,9 +237,9 @@ namespace SortManagerSetting.Forms.Fax
                             m_BOX0Info.BOXUsed = (int)BOXUsed.Fax_Trans;
                             m_BOX0Info.IsBoxFunction = true;
                             m_BOX0Info.BOXType = (int)BOXType.STANDARD;
-                            m_BOX0Info.BOXPassword = txtMemoryPass.Text.Trim();
-                            getRbtnToBOXFileFormat();
                         }
+                        m_BOX0Info.BOXPassword = txtMemoryPass.Text.Trim();
+                        getRbtnToBOXFileFormat();
 #region BOX情報
                         //BOX一覧に存在しない場合は追加する
                         m_MFPinfo.BOXList.Add(m_BOX0Info);
@@ -309,10 +308,9 @@ namespace SortManagerSetting.Forms.Fax
                 }
                 else
                 {
-                    // This is the same object as the list entry, so the password and file format
-                    // written just below change m_MFPinfo.BOXList directly, before the dialog is
-                    // registered or cancelled.
-                    m_BOX0Info = m_MFPinfo.BOXList[m_BOX0Idx];
+                    // A copy of the list entry, so the password and file format written just below
+                    // reach m_MFPinfo.BOXList only when btnRgst writes the box back.
+                    m_BOX0Info = (BOXInfo)Control.InternalDataControlSingleton.GetInstance().DeepCopy(m_MFPinfo.BOXList[m_BOX0Idx]);
                 }
             }
 
@@ -391,7 +389,8 @@ namespace SortManagerSetting.Forms.Fax
                 if (m_MFPinfo.BOXList[i].BOXNo == 0)
                 {
                     m_BOX0Idx = i;
-                    m_BOX0Info = m_MFPinfo.BOXList[i];
+                    // A copy: the entry itself changes only when btnRgst writes the box back.
+                    m_BOX0Info = (BOXInfo)Control.InternalDataControlSingleton.GetInstance().DeepCopy(m_MFPinfo.BOXList[i]);
                 }
             }
             // The designer leaves this button unchecked, so this is a change:
