@@ -489,8 +489,8 @@ namespace OBSPluginOutputOBPortal
         }
 
         /// <summary>
-        /// Builds a separate request from freshly loaded settings instead of the cached one, and
-        /// without the keep-alive option.
+        /// Builds a separate request from freshly loaded settings (the load also refreshes the ones
+        /// that Adress reads) instead of the cached one, and without the keep-alive option.
         /// </summary>
         public object GetLists()
         {
@@ -498,7 +498,7 @@ namespace OBSPluginOutputOBPortal
             {
                 LastError = string.Empty;
                 DRADEZA.OpenBeePortalSetting setting = DRADEZA.OBPortalManager.LoadOBPSettings();
-                var lists = OpenBeeApi.WSRestV2Facade.Lists(new ObRequestListsGET(new ObWsRequest(setting.DbUser, setting.DbPwd, setting.DbAdress.Replace(DRADEZA.OBSConst.HttpsUrl, "").Replace(DRADEZA.OBSConst.HttpUrl, ""), setting.Port.ToString(), setting.IsHttps, WebProxy, TimeoutOtherRequest)));
+                var lists = OpenBeeApi.WSRestV2Facade.Lists(new ObRequestListsGET(new ObWsRequest(setting.DbUser, setting.DbPwd, Adress, setting.Port.ToString(), setting.IsHttps, WebProxy, TimeoutOtherRequest)));
                 // Returns null when the API returns no response, otherwise the lists or the caught
                 // exception.
                 return lists?.Lists;
